@@ -1,0 +1,6 @@
+/*
+ * A callback that receives one UnityEngine Color and returns nothing.
+ */
+using UnityEngine;
+
+public delegate void DelegateVoidOneColor(Color _c);

@@ -1,0 +1,37 @@
+/*
+ * Hides every renderer under theObject while a collider enters this object's trigger, and shows
+ * them again on exit. The renderer list is gathered once in Start, so renderers added later are
+ * not toggled.
+ */
+using UnityEngine;
+
+public class DisableObjects : MonoBehaviour {
+	public GameObject theObject;
+	private Renderer[] renders;
+	// Use this for initialization
+	void Start () {
+		// Each component is cast to Renderer so the trigger handlers can set enabled directly.
+		Component[] comp = theObject.transform.GetComponentsInChildren(typeof(Renderer));
+		renders = new Renderer[comp.Length];
+		for (int i = 0;i<comp.Length;i++){
+			renders[i] = comp[i] as Renderer;
+		}
+		if (renders == null) renders = new Renderer[0]{};
+	}
+	
+	/// <summary>
+	/// Enter and exit are not counted, so the first collider to leave shows the renderers even if
+	/// another is still inside.
+	/// </summary>
+	void OnTriggerEnter(){
+		foreach(Renderer r in renders){
+			r.enabled = false;
+		}
+	}
+	
+	void OnTriggerExit(){
+		foreach(Renderer r in renders){
+			r.enabled = true;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NeonParentDetach : MonoBehaviour {
+    void Start () 
+	{
+		transform.parent = transform.root;
+	}
+}

@@ -1,0 +1,154 @@
+using UnityEngine;
+
+// ========================== Assembly-CSharp
+class PaintMenu : Menu
+{
+  public PaintInterfaceController PaintControl;
+  public CurrentCarInfo UserCar;
+
+  public PaintInfo CurPaint;
+  public float LastPrice;
+
+  public PaintMenu()
+  {
+    PointsHandles = new DelegateVoidNoParams[1] { new DelegateVoidNoParams(CameraPoint) };
+    PaintControl = InterfaceC.PaintControl;
+    PointsButtons = new string[1] { "camera" };
+    PointsShifts = new bool[1];
+
+    Parent = new VisualTuningMenu();
+    UserCar = StaticCarsController.UserCurrentCar;
+
+    PaintInfo[] current_colors;
+
+    if (Configuration.CheckCarColors(UserCar.Name))
+      current_colors = Configuration.GetCarColors(UserCar.Name);
+    else
+    {
+      current_colors = new PaintInfo[2] {
+        new PaintInfo(UserCar.BodyGO.renderer.material.color, PaintCarPartsE.Body, PaintMaterialTypeE.Metallic),
+        new PaintInfo(UserCar.DisksGO[0].renderer.material.color, PaintCarPartsE.Disk, PaintMaterialTypeE.Metallic)
+      };
+    }
+
+    LanguageStruct lang = Configuration.LangStruct;
+    PaintControl.SetTopLabelsAndButtons(lang.PaintInterfaceLabels, lang.PaintInterfaceButtons);
+    PaintControl.Init(current_colors, BuyPoint, ChangeMaterialTypeHandler, ChangeObjectHandler, ChangeColorHandler);
+    CurPaint = PaintControl.CurrentPaint;
+
+    StaticCarsController.ExpandUserInfoPanel(true);
+  }
+
+  void ChangeMaterialTypeHandler(int _type) 
+  {
+    CurPaint = PaintControl.CurrentPaint;
+    UserCar.SetCustomPaint(CurPaint._Color, CurPaint.Part, (PaintMaterialTypeE)_type);
+    PriceUpdate(PaintControl.BuyPaints);
+  }
+  void ChangeObjectHandler(int _obj) 
+  { 
+    CurPaint = PaintControl.CurrentPaint;
+    UserCar.SetCustomPaint(CurPaint._Color, (PaintCarPartsE)_obj, CurPaint.MatType); 
+    PriceUpdate(PaintControl.BuyPaints);
+  }
+  void ChangeColorHandler(Color _c) { 
+    CurPaint = PaintControl.CurrentPaint;
+    UserCar.SetCustomPaint(_c, CurPaint.Part, CurPaint.MatType);  
+  }
+
+  void PriceUpdate(PaintInfo[] p)
+  {
+    float price = CalcPrice(0, (int)p[0].MatType) + CalcPrice(1, (int)p[1].MatType);
+    PaintControl.SetPriceLabel(ReturnFormat.Money(price));
+    LastPrice = price;
+  }
+
+  float CalcPrice(int _obj, int _mat)
+  {
+    float result = UserCar.Price * 0.03f;
+
+    if (_obj == 1)
+      result *= 0.5f;
+
+    if (_mat == (int)PaintMaterialTypeE.Metallic)
+      result *= 3;
+    else if (_mat == (int)PaintMaterialTypeE.MatePearlescent)
+      result *= 2;
+    else if (_mat == (int)PaintMaterialTypeE.Pearlescent)
+      result *= 4;
+
+    return result;
+  }
+
+  void CameraPoint()
+  {
+    CreateMenu.ChangeButton(0, "cancel", Configuration.LangDictionary["LookAroundCancel"]);
+    StaticCarsController.LookAround(true);
+    PointsHandles[0] = new DelegateVoidNoParams(CancelCameraPoint);
+    PaintControl.VisibleRoot(false);
+  }
+  void CancelCameraPoint()
+  {
+    CreateMenu.ChangeButton(0, PointsButtons[0], PointsStrings[0]);
+    StaticCarsController.LookAround(false, PaintControl.CurrentCameraPos);
+    StaticCarsController.ShowCarInfoRects(false);
+    PointsHandles[0] = new DelegateVoidNoParams(CameraPoint);
+    PaintControl.VisibleRoot(true);
+  }
+
+  void BuyPoint(int _code)
+  {
+    if (_code == -1)
+    {
+      DelegateVoidOneBool pTextHandle = (_a) => { PaintControl.VisibleRoot(true); };
+
+      PaintControl.VisibleRoot(false);
+      new TextWindow(Dict["PaintAlready"], pTextHandle).Build();
+    }
+    else
+    {
+      string message = string.Format(Dict["PaintConfirmationBuy"], ReturnFormat.Money(LastPrice));
+
+      PaintControl.VisibleRoot(false);
+      new ConfirmationWindow(message, BuyConfirmation).Build();
+    }
+  }
+
+  void BuyConfirmation(bool _a)
+  {
+    if (_a)
+    {
+      PaintInfo[] Buyed = PaintControl.BuyPaints;
+
+      bool result = Configuration.SaveCarColors(UserCar.Name, Buyed, LastPrice);
+      if (result == false)
+      {
+        DelegateVoidOneBool pTextHandle = (_b) => { PaintControl.VisibleRoot(true); };
+
+        PaintControl.VisibleRoot(false);
+        new TextWindow(Dict["PaintNotEnoughMoney"], pTextHandle).Build();
+      }
+      else
+      {
+        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+
+        PaintControl.Unload();
+        new TextWindow(Dict["PaintSuccessfulBuy"], pTextHandle).Build();
+      }
+    }
+    else
+      PaintControl.VisibleRoot(true);
+  }
+
+  public override void BackButtonHandler()
+  {
+    base.BackButtonHandler();
+    PaintControl.Unload();
+
+    StaticCarsController.ChangeCar(0);
+
+    CreateMenu.ChangeCameraPosition(1);
+    StaticCarsController.ShowCarInfoRects(false);
+    StaticCarsController.ShowCarFeatures(false);
+  }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TestNormals : MonoBehaviour {
+
+    
+	void Start () 
+    {
+	
+	}
+	
+	void Update () 
+    {
+        
+	}
+}

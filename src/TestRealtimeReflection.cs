@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TestRealtimeReflection : MonoBehaviour 
+{
+	
+	void Start () 
+    {
+	
+	}
+	
+	void Update () 
+    {
+	
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class TrafficController : MonoBehaviour {
+
+    public Material[] materials;
+    private int _i;
+    private float time = 2F;
+	
+   
+	void Update () 
+    {
+        if (_i != 2)
+        {
+            time -= Time.deltaTime;
+            if (time <= 0F)
+            {
+                SwitchLight();
+            }
+        }
+	}
+
+    private void SwitchLight()
+    {
+        time = 2F;
+        transform.gameObject.renderer.material = materials[_i];
+        _i++;
+    }
+}

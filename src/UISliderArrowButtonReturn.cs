@@ -1,0 +1,34 @@
+/*
+ * Maps this arrow's name to a spoiler slider index: "Left" with "Length" gives 0, "Left" alone
+ * gives 1, "Length" alone gives 2, and neither gives 3.
+ */
+using System;
+using UnityEngine;
+
+public class UISliderArrowButtonReturn : MonoBehaviour
+{
+	public SpoilersInterfaceController SpoilerControl;
+
+	private void OnPress()
+	{
+		bool flag = base.name.Contains("Left");
+		bool flag2 = base.name.Contains("Length");
+		int sliderIndex = 0;
+		if (flag)
+		{
+			if (!flag2)
+			{
+				sliderIndex = 1;
+			}
+		}
+		else if (flag2)
+		{
+			sliderIndex = 2;
+		}
+		else
+		{
+			sliderIndex = 3;
+		}
+		this.SpoilerControl.SetPressSliderArrows(sliderIndex);
+	}
+}
