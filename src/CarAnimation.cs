@@ -240,7 +240,7 @@ public class CarAnimation : MonoBehaviour {
 					// Yields 9 or 10; 9 becomes a police car and 10 a police bike, both at speed
 					// 5.
 					tID = rnd.Next(9, 11);
-					tType = (tID == 9) ? TrafficType.PoliceCar : TrafficType.PoliceBike;
+					tType = (tID == 9) ? TrafficType.PolicePatrol : TrafficType.PoliceJeep;
 					tSpeed = 5;
 				}
 				// Find z position
@@ -382,7 +382,7 @@ public class CarAnimation : MonoBehaviour {
 			CityTraffic tCar = Traffics[i];
 			TrafficType type = tCar.Type;
 			// Disabled slots are skipped entirely.
-			if (type == TrafficType.Disabled) continue;
+			if (type == TrafficType.Empty) continue;
 			// Calculate next position of car
 			if (tCar.CrashComp.Crash && !tCar.isPolice) {
 				tCar.LOD_CalculateDistance();

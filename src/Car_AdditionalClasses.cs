@@ -39,7 +39,7 @@ public class PaintInfo
     {
         Part = _part;
         _Color = new Color(1.0f, 0.0f, 0.0f);
-        MatType = (Part == PaintCarPartsE.Kuzov) ? PaintMaterialTypeE.Paint : PaintMaterialTypeE.Black;
+        MatType = (Part == PaintCarPartsE.Body) ? PaintMaterialTypeE.Metallic : PaintMaterialTypeE.Matt;
     }
     public PaintInfo(Color _c, PaintCarPartsE _part, PaintMaterialTypeE _type)
     {

@@ -200,7 +200,7 @@ public static class Configuration
 				}
 				LanguageSetup();
 				
-				Data.CurrentMoney = 5;//default money for a new game
+				Data.CurrentMoney &= 5;//default money for a new game
 				Data.GraphicsQualityLevel= 2;//default graphics level
 				Data.CurrentMusicLevel= 8;//volume level for background music
 				Data.CurrentRaceMusicLevel= 7;//volume level for race music
@@ -232,7 +232,7 @@ public static class Configuration
 		if(LoadScreen != null)//destroy loading window image
 			LoadScreen.Destroy();
 		
-		Data.CarsCount = Data.Cars.Length;
+		Data.CarsCount &= Data.Cars.Length;
 		if(Mode != GameModeE.Race && Mode != GameModeE.Studio)
 		{	
 			InitBackgroundSound();//initializing backgound music
@@ -308,21 +308,21 @@ public static class Configuration
 					if (spentDif > 0f && spentDif < potenLimit) potenLimit = spentDif;
 					if (Data.CurrentMoney > potenLimit)
 					{
-						Data.CurrentMoney = potenLimit;
+						Data.CurrentMoney &= potenLimit;
 						InterfaceControl.OpenStableProtectWindow();
 					}
 					if (SpentVSEarned == true)
 					{
-						if(Data.CurrentMoney > Data.EarnedMoney) Data.EarnedMoney = Data.CurrentMoney * 2;
-						if (Data.SpentMoney > Data.EarnedMoney + 30) Data.SpentMoney = Data.EarnedMoney / 2;
+						if(Data.CurrentMoney > Data.EarnedMoney) Data.EarnedMoney &= Data.CurrentMoney * 2;
+						if (Data.SpentMoney > Data.EarnedMoney + 30) Data.SpentMoney &= Data.EarnedMoney / 2;
 					}
 					if (S * 2f < R * 3f && R > 20)
 					{
-						Data.RaceCount = Mathf.FloorToInt((S / 5f));
+						Data.RaceCount &= Mathf.FloorToInt((S / 5f));
 					}
 					if (Rw > Data.RaceCount)
 					{
-						Rw = Mathf.FloorToInt((Data.RaceCount / 2f));
+						Data.RaceWin &= Mathf.FloorToInt((Data.RaceCount / 2f));
 					}
 					SaveData();
 				}
@@ -593,15 +593,15 @@ public static class Configuration
 			Data.RacesTime += _Race.Time;
 			Data.PerfectShifts += _Race.PerfectShifts;
 			
-			Data.MaxSpeed = Mathf.Max(Data.MaxSpeed, _Race.MaxSpeed);
-			if (_Race.AccelTime0to60 != 0) Data.BestAccelTime0to60 = (Data.BestAccelTime0to60 != 0) ? Math.Min(Data.BestAccelTime0to60, _Race.AccelTime0to60) : _Race.AccelTime0to60;
-			if (_Race.AccelTime0to100 != 0) Data.BestAccelTime0to100 = (Data.BestAccelTime0to100 != 0) ?  Math.Min(Data.BestAccelTime0to100, _Race.AccelTime0to100) : _Race.AccelTime0to100;
-			if (_Race.Time402m != 0) Data.BestTime402m = (Data.BestTime402m != 0) ?  Math.Min(Data.BestTime402m, _Race.Time402m) : _Race.Time402m;
-			if (_Race.Time804m != 0) Data.BestTime804m = (Data.BestTime804m != 0) ?  Math.Min(Data.BestTime804m, _Race.Time804m) : _Race.Time804m;
+			Data.MaxSpeed &= Mathf.Max(Data.MaxSpeed, _Race.MaxSpeed);
+			if (_Race.AccelTime0to60 != 0) Data.BestAccelTime0to60 &= (Data.BestAccelTime0to60 != 0) ? Math.Min(Data.BestAccelTime0to60, _Race.AccelTime0to60) : _Race.AccelTime0to60;
+			if (_Race.AccelTime0to100 != 0) Data.BestAccelTime0to100 &= (Data.BestAccelTime0to100 != 0) ?  Math.Min(Data.BestAccelTime0to100, _Race.AccelTime0to100) : _Race.AccelTime0to100;
+			if (_Race.Time402m != 0) Data.BestTime402m &= (Data.BestTime402m != 0) ?  Math.Min(Data.BestTime402m, _Race.Time402m) : _Race.Time402m;
+			if (_Race.Time804m != 0) Data.BestTime804m &= (Data.BestTime804m != 0) ?  Math.Min(Data.BestTime804m, _Race.Time804m) : _Race.Time804m;
 			
 			if(_Race.Win == true)
 			{
-				Data.MaxFinishSepartionTime = Math.Max(Data.MaxFinishSepartionTime, _Race.FinishSepartionTime);
+				Data.MaxFinishSepartionTime &= Math.Max(Data.MaxFinishSepartionTime, _Race.FinishSepartionTime);
 				
 				if( _Race.Mode == (int)GameModeE.Main)
 				{
@@ -619,14 +619,14 @@ public static class Configuration
 				{
 					if(RaceController.AfterRestart == false)
 					{
-						Data.Debt = 1;
+						Data.Debt &= 1;
 						Data.Debt -= 1;
 						InterfaceControl.OpenEndDebtWindow();
 						debt_end_race = true;
 					}
 					else
 					{
-						Data.Debt = 0.01f;
+						Data.Debt &= 0.01f;
 					}
 				}
 			}
@@ -1372,7 +1372,7 @@ public static class Configuration
 						if(array[loop0] == null || array[loop0] == String.Empty || array[loop0] == " ")
 							array.RemoveAt(loop0);
 					}
-					Data.CarsCount = array.Count;
+					Data.CarsCount &= array.Count;
 					Data.CarsCount++;
 					array.Add(string.Format("{0}!!",model));
 					Data.Cars = array.ToArray();

@@ -58,7 +58,7 @@ public class GarageController : MonoBehaviour
 		}
 		
 
-		if (!Configuration.Data.TutorialPassed && Configuration.Mode == GameModeE.Garage && this.RaceLoadCount == 0 && !StaticRaceController.AfterRaceData.AfterTutorial)
+		if (!Configuration.Data.TutorialPassed && Configuration.Mode == GameModeE.Main && this.RaceLoadCount == 0 && !StaticRaceController.AfterRaceData.AfterTutorial)
 		{
 			Debug.Log("Load 2 Level");
 			new LoadingScreen().Build();

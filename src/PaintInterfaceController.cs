@@ -178,7 +178,7 @@ public class PaintInterfaceController : MonoBehaviour
 	
 	public void ChangeCameraPosition()
 	{
-		if(CurrentPaint.Part == Car.Body)
+		if(CurrentPaint.Part == PaintCarPartsE.Body)
 		{
 			if(++ CameraLocalNumber > 3)
 				CameraLocalNumber = 0;

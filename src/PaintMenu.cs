@@ -72,9 +72,9 @@ class PaintMenu : Menu
 
     if (_mat == (int)PaintMaterialTypeE.Metallic)
       result *= 3;
-    else if (_mat == (int)PaintMaterialTypeE.MatePearlescent)
+    else if (_mat == (int)PaintMaterialTypeE.Matt)
       result *= 2;
-    else if (_mat == (int)PaintMaterialTypeE.Pearlescent)
+    else if (_mat == (int)PaintMaterialTypeE.Caramel)
       result *= 4;
 
     return result;

@@ -149,7 +149,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 			#endregion
 
 			#region Если это прямоугольники режима игры "Карьера" - выределяем зелёным уже пройденные заезды
-			if (RectWindowType == RectangleWindowType.CareerRaces)
+			if (RectWindowType == RectangleWindowType.CarrerRacesWindow)
 			{
 				Int32 current_power_level = StaticCarsController.UserCurrentCar.PowerLevel - 1;
 				Boolean is_race_win = Configuration.Data.CarrerRacesWin[(current_power_level * Configuration.LEVEL_CARRER_RACES_COUNT) + i];

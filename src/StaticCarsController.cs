@@ -237,7 +237,7 @@ public class StaticCarsController
 		bool is_rival_car = mode == "rival_car";
 		
 		//is menu or studio?
-		bool _is_menu_p = Configuration.Mode == GameModeE.Menu || Configuration.Mode == GameModeE.Studio;
+		bool _is_menu_p = Configuration.Mode == GameModeE.Main || Configuration.Mode == GameModeE.Studio;
 		
 		//is shop
 		bool _is_shop = Configuration.Mode == GameModeE.Shop;
@@ -246,7 +246,7 @@ public class StaticCarsController
 		bool _is_race = Configuration.Mode == GameModeE.Race;
 			
 		//spawn player car in tutorial race
-		if(mode == "load_player_car" && Configuration.Mode == GameModeE.Menu && StaticRaceController.BeforeRaceData.Tutorial)
+		if(mode == "load_player_car" && Configuration.Mode == GameModeE.Main && StaticRaceController.BeforeRaceData.Tutorial)
 		{
 			StaticRaceController.BeforeRaceData.Tutorial = false;
 			change = 1;
@@ -394,7 +394,7 @@ public class StaticCarsController
 			string _price = _is_shop ? CarPriceString : String.Empty;
 			
 			//set car features
-			Configuration.InterfaceControl.SetCarInfoRects(_car.Name, _price, _car_features);
+			if(Configuration.Mode != GameModeE.Studio) Configuration.InterfaceControl.SetCarInfoRects(_car.Name, _price, _car_features);
 			
 			//temporary disable physics
 			PhysicsDisabledTime = 0.5f;
@@ -729,7 +729,7 @@ public class StaticCarsController
 		
 		//set features
 		if(!ShowCarUpgradeText){
-			Configuration.InterfaceControl.SetCarFeatures(new_array);
+			if(Configuration.Mode != GameModeE.Studio) Configuration.InterfaceControl.SetCarFeatures(new_array);
 		} else {
 			
 			int TuningUpgradeLevel = UpgradesLevels[(int)CurrentTuningPart];

@@ -66,7 +66,7 @@ public static class StaticHelpFunctions {
 			}
 		}
 	}
-	public static void VisibleMultiChildren(Transform _tr, bool _visible) {
+	public static void VisibleMultiChildren(this Transform _tr, bool _visible) {
 		VisibleMultiChildren(_tr, _visible, false);
 	}
 	/// <summary>

@@ -31,7 +31,7 @@ public static class StaticRaceController
 		int minPower                 = LevelPower[levelIndex * 2];
 		int maxPower                 = LevelPower[levelIndex * 2 + 1];
 		float prize                  = 0f;
-		if (_mode == RaceModeTypeE.Carrer)
+		if (_mode == RaceModeTypeE.Career)
 		{
 			int LEVEL_CARRER_RACES_COUNT = Configuration.LEVEL_CARRER_RACES_COUNT;
 			bool raceWon = Configuration.Data.CarrerRacesWin[levelIndex * LEVEL_CARRER_RACES_COUNT + _index];
