@@ -5,6 +5,12 @@ using UnityEngine;
 
 public class AxisCarController : CarController
 {
+	public bool gearUp, gearDown, during_depose;
+	public int current_line, BlockedTurn;
+	public void TurnLeft() { }
+	public void TurnRight() { }
+	public void CancelPlannedTurn() { }
+
 	protected override void GetInput(out float throttleInput, out float brakeInput, out float steerInput, out float handbrakeInput, out float clutchInput, out int targetGear)
 	{
 		steerInput = Input.GetAxisRaw("Horizontal");

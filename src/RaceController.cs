@@ -5,7 +5,7 @@
  */
 using UnityEngine;
 
-public class RaceController : MonoBehaviour
+public partial class RaceController : MonoBehaviour
 {
 	public static bool Tutorial = false;
 	

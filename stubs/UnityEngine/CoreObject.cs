@@ -116,6 +116,7 @@ namespace UnityEngine
 		Transform _transform;
 		public string tag = "Untagged";
 		public int layer;
+		public bool isStatic;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)

@@ -363,6 +363,12 @@ namespace UnityEngine
         public float b;
         public float a;
 
+        public float this[int index]
+        {
+            get { return index == 0 ? r : index == 1 ? g : index == 2 ? b : index == 3 ? a : throw new IndexOutOfRangeException("Invalid Color index!"); }
+            set { if (index == 0) r = value; else if (index == 1) g = value; else if (index == 2) b = value; else if (index == 3) a = value; else throw new IndexOutOfRangeException("Invalid Color index!"); }
+        }
+
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
@@ -447,6 +453,7 @@ namespace UnityEngine
 
         // Setting a min edge keeps the opposite edge where it was; setting a max edge changes the size.
         public float xMin { get { return m_x; } set { float old = xMax; m_x = value; m_width = old - m_x; } }
+        [Obsolete] public float top { get { return yMin; } }
         public float yMin { get { return m_y; } set { float old = yMax; m_y = value; m_height = old - m_y; } }
         public float xMax { get { return m_x + m_width; } set { m_width = value - m_x; } }
         public float yMax { get { return m_y + m_height; } set { m_height = value - m_y; } }
