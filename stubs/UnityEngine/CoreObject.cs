@@ -78,6 +78,8 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t)
 		{
 			if (obj == null) return;
+			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			if (go != null && go.isAsset) { Debug.LogError("Destroying assets is not permitted to avoid data loss."); return; }
 			SceneRuntime.ScheduleDestroy(obj, Time.time + t);
 		}
 		public static void DestroyImmediate(Object obj) { if (obj != null) obj.DestroyNow(); }
@@ -94,6 +96,7 @@ namespace UnityEngine
 			var found = new List<Object>();
 			foreach (GameObject go in SceneRuntime.AllObjects)
 			{
+				if (!go.activeInHierarchy) continue;
 				if (type.IsInstanceOfType(go)) found.Add(go);
 				else foreach (Component c in go.components) if (type.IsInstanceOfType(c)) found.Add(c);
 			}
@@ -310,9 +313,9 @@ namespace UnityEngine
 			if (destroyed) return;
 			if (activeInHierarchy) OnHierarchyDeactivated();
 			foreach (Transform child in _transform.ChildList()) child.gameObject.DestroyNow();
-			foreach (Component c in components.ToArray()) c.DestroyNow();
+			foreach (Component c in components.ToArray()) if (c != _transform) c.DestroyNow();
 			if (_transform.parent != null) _transform.parent.RemoveChild(_transform);
-			destroyed = true;
+			destroyed = _transform.destroyed = true;
 			SceneRuntime.Unregister(this);
 		}
 

@@ -177,6 +177,7 @@ namespace UnityEngine
 				LoadLevel(level);
 				op.isDone = true;
 			}
+			DestroyDue();
 			float dt = FrameTime * Time.timeScale;
 			Time.unscaledDeltaTime = FrameTime;
 			Time.realtimeSinceStartup += FrameTime;
@@ -200,11 +201,16 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Live()) if (mb.started && mb.enabled) mb.Call("LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour mb in Live()) if (mb.started && mb.enabled) mb.Call("OnGUI");
+			DestroyDue();
+			Input.EndFrame();
+			PlayerPrefs.Flush();
+		}
+		/// What was destroyed from outside a frame (a command) goes before the next frame starts.
+		static void DestroyDue()
+		{
 			foreach (var d in toDestroy.ToArray())
 				if (d.Value <= Time.time) { toDestroy.Remove(d); d.Key.DestroyNow(); }
 			behaviours.RemoveAll(b => b.destroyed);
-			Input.EndFrame();
-			PlayerPrefs.Flush();
 		}
 		static List<MonoBehaviour> Live()
 		{
