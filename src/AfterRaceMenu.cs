@@ -6,18 +6,13 @@
 using System;
 using UnityEngine;
 
-class AfterRaceMenu : Menu
+class AfterRaceMenu : InRaceMenu
 {
     public AfterRaceMenu()
     {
         PointsHandles = new DelegateVoidNoParams[] { RestartPoint, NextRacePoint, QuitPoint };
         PointsButtons = new string[] { "restart", "right", "quit" };
         PointsShifts = new bool[] { false, false, false };
-    }
-
-    private void RestartPoint()
-    {
-        LoadRace();
     }
 
     /// <summary>
@@ -35,30 +30,6 @@ class AfterRaceMenu : Menu
         StaticRaceController.BeforeRaceData.Number = before.Number + 1;
         StaticRaceController.BeforeRaceData.RivalCarId = next.RivalCarId;
 
-        LoadRace();
-    }
-
-    /// <summary>
-    /// Scene 2 again, as a restart: the result of this race is applied there.
-    /// </summary>
-    private void LoadRace()
-    {
-        RaceController.QuitAfterRace();
-        RaceController.AfterRestart = true;
-        new LoadingScreen().Build();
-
-        HistoryController.Save();
-
-        Configuration.LoadLevel(2);
-    }
-
-    private void QuitPoint()
-    {
-        RaceController.QuitAfterRace();
-        new LoadingScreen().Build();
-
-        HistoryController.Save();
-
-        Configuration.LoadLevel(1);
+        RestartPoint();
     }
 }

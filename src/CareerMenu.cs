@@ -11,9 +11,9 @@ class CareerMenu : Menu
     /// <summary>
     /// The races, cell by cell.
     /// </summary>
-    private RaceData[] Races;
+    protected RaceData[] Races;
 
-    private int PowerLevel;
+    protected int PowerLevel;
 
     public CareerMenu()
     {
@@ -26,7 +26,7 @@ class CareerMenu : Menu
         BuildWindow();
     }
 
-    private void BuildWindow()
+    protected virtual void BuildWindow()
     {
         PowerLevel = StaticCarsController.UserCurrentCar.PowerLevel;
 
@@ -47,7 +47,7 @@ class CareerMenu : Menu
         new RectanglesWindow(String.Format(Dict["CareerLevel"], PowerLevel - 1), matrix, cells, RectangleWindowType.CarrerRacesWindow, RaceCellHandler).Build();
     }
 
-    private void RaceCellHandler(int _cell)
+    protected void RaceCellHandler(int _cell)
     {
         RaceData race = Races[_cell];
 

@@ -36,7 +36,7 @@ class InRaceMenu : Menu
     /// <summary>
     /// The same race again.
     /// </summary>
-    private void RestartPoint()
+    protected void RestartPoint()
     {
         RaceController.QuitAfterRace();
         RaceController.AfterRestart = true;
@@ -47,7 +47,7 @@ class InRaceMenu : Menu
         Configuration.LoadLevel(2);
     }
 
-    private void QuitPoint()
+    protected void QuitPoint()
     {
         RaceController.QuitAfterRace();
         new LoadingScreen().Build();

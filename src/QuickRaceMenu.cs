@@ -1,32 +1,13 @@
 /*
  * The quick races of the car's power level, in a RectanglesWindow: a row for each difficulty, a
- * column for each distance. A cell starts its race as the race menu's tutorial point does: the race
- * data, the loading screen, the save, then scene 2.
+ * column for each distance. A cell starts its race as a career cell does.
  */
 using System;
 using UnityEngine;
 
-class QuickRaceMenu : Menu
+class QuickRaceMenu : CareerMenu
 {
-    /// <summary>
-    /// The races, cell by cell.
-    /// </summary>
-    private RaceData[] Races;
-
-    private int PowerLevel;
-
-    public QuickRaceMenu()
-    {
-        PointsHandles = new DelegateVoidNoParams[0];
-        PointsButtons = new string[0];
-        PointsShifts = new bool[0];
-
-        Parent = new RaceMenu();
-
-        BuildWindow();
-    }
-
-    private void BuildWindow()
+    protected override void BuildWindow()
     {
         PowerLevel = StaticCarsController.UserCurrentCar.PowerLevel;
 
@@ -46,30 +27,5 @@ class QuickRaceMenu : Menu
 
         // The level as the garage shows it.
         new RectanglesWindow(String.Format(Dict["QuickRaceLevel"], PowerLevel - 1), matrix, cells, RectangleWindowType.QiuckRacesWindow, RaceCellHandler).Build();
-    }
-
-    private void RaceCellHandler(int _cell)
-    {
-        RaceData race = Races[_cell];
-
-        StaticRaceController.BeforeRaceData.PowerLevel = PowerLevel;
-        StaticRaceController.BeforeRaceData.Index = race.Index;
-        StaticRaceController.BeforeRaceData.Number = _cell;
-        StaticRaceController.BeforeRaceData.RivalCarId = race.RivalCarId;
-        StaticRaceController.BeforeRaceData.DifficultyType = race.DifficultyType;
-
-        CreateMenu.Destroy();
-        new LoadingScreen().Build();
-
-        HistoryController.Save();
-
-        Configuration.LoadLevel(2);
-    }
-
-    public override void BackButtonHandler()
-    {
-        base.BackButtonHandler();
-        StaticWindowController.DestroyWindow();
-        StaticCarsController.VisibleCar(true);
     }
 }
