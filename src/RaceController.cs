@@ -111,6 +111,9 @@ public class RaceController : MonoBehaviour
 		CarControllers[0].Update();
 		CarControllers[1].Update();
 		
+		// The tutorial's race ends with its last stage, the turn it asks for once it is made.
+		if(Tutorial && TutorialControl.CurrentStage == TutorialControl.Stages.Length - 2 && Time.timeScale != 0f)
+			CarAnimation.RaceFinish = true;
 		if(!RaceEnded && CarAnimation.RaceFinish)
 		{
 			RaceEnded = true;

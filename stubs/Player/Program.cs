@@ -52,7 +52,8 @@ public static class Program
 
 	public static void Execute(string line)
 	{
-		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		// Words split at spaces; a word in double quotes may hold spaces ("Main Camera").
+		string[] w = System.Text.RegularExpressions.Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
 		switch (w[0])
 		{
 			case "frames": Frames(int.Parse(w[1])); break;
@@ -67,7 +68,7 @@ public static class Program
 					Frames(1);
 					break;
 				}
-			case "send": Path(w[1]).SendMessage(w[2], Path(w[1])); Frames(1); break;
+			case "send": Path(w[1]).SendMessage(w[2], w.Length > 3 ? Inspector.Word(w[3]) : Path(w[1])); Frames(1); break;
 			case "scroll":
 				{
 					GameObject go = Path(w[1]);
@@ -90,12 +91,7 @@ public static class Program
 				break;
 			case "key": Hold(Key(w[1]), 1); break;
 			case "hold": Hold(Key(w[1]), int.Parse(w[2])); break;
-			case "add":
-				{
-					GameObject go = new GameObject(w[1]);
-					foreach (string type in w.Skip(2)) go.AddComponent(type);
-					break;
-				}
+			case "add": Inspector.Add(w[1], w.Skip(2)); break;
 			case "show": if (w.Length > 1) ShowObject(Path(w[1])); else Show(); break;
 			case "prefs":
 				foreach (var kv in PlayerPrefs.All) Console.WriteLine(kv.Key + " = " + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
@@ -139,7 +135,7 @@ public static class Program
 			if (!go.activeInHierarchy) continue;
 			foreach (UILabel l in go.GetComponents<UILabel>()) if (l.enabled) Console.WriteLine("label " + PathOf(go.transform) + ": " + l.text);
 			foreach (UISprite s in go.GetComponents<UISprite>()) if (s.enabled) Console.WriteLine("sprite " + PathOf(go.transform) + ": " + s.spriteName);
-			foreach (GUITexture t in go.GetComponents<GUITexture>()) if (t.enabled) Console.WriteLine("texture " + go.name + " " + t.pixelInset);
+			foreach (GUITexture t in go.GetComponents<GUITexture>()) if (t.enabled) Console.WriteLine("texture " + go.name + " " + t.GetScreenRect());
 		}
 		foreach (var d in GUI.Drawn) Console.WriteLine("gui " + d.rect + ": " + d.text);
 		if (StaticWindowController.CurrentWindow != null) Console.WriteLine("window " + StaticWindowController.CurrentWindow.GetType().Name);
@@ -156,6 +152,7 @@ public static class Program
 			Console.WriteLine("  " + c.GetType().Name + (b != null && !b.enabled ? " (disabled)" : ""));
 			foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
 				Console.WriteLine("    " + f.Name + " = " + Value(f.GetValue(c)));
+			foreach (string line in Inspector.Shown(c)) Console.WriteLine("    " + line);
 		}
 		foreach (Transform child in t) Console.WriteLine("  child " + child.name);
 	}

@@ -159,6 +159,8 @@ public static class RaceScene
 		// the launch, shift, lane and nitro stages point at their button.
 		int[] paused = { 3, 4, 5, 6, 8, 9 };
 		int[] thumbs = { 2, 4, 5, 6, 8, 9 };
+		// The dashboard is hidden from the launch on: the shift, lane and nitro stages show their block.
+		Transform[] shows = { null, null, null, tacho, tacho, lines, lines, null, pedals, lines, null };
 		tc.Stages = new TutorialStage[stageTexts.Length];
 		for (int i = 0; i < stageTexts.Length; i++)
 		{
@@ -176,6 +178,7 @@ public static class RaceScene
 			if (Array.IndexOf(thumbs, i) >= 0)
 				Sprite(Child(stageGO.transform, "ThumbBackground").transform, "Thumb", "thumb").transform.localPosition = new Vector3(0f, 100f, 0f);
 			stage.PauseGame = Array.IndexOf(paused, i) >= 0;
+			stage.ShowObjects = shows[i] != null ? new[] { shows[i].gameObject } : new GameObject[0];
 			tc.Stages[i] = stage;
 			stageGO.SetActive(false);
 		}

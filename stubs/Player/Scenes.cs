@@ -20,6 +20,9 @@ public static class Scenes
 		order[typeof(MenuController)] = -30;
 		order[typeof(GarageMenuScript)] = -30;
 		order[typeof(GarageInterfaceController)] = -20;
+		// Its Start finds EnviromentSound, which a first launch's loading screen (from
+		// GarageController.Start) switches off.
+		order[typeof(MenuSoundController)] = -10;
 		order[typeof(GarageController)] = 0;
 		// After Configuration.Init: CarCameras reads Configuration.Data, UILabelsReplaced the
 		// dictionary that LanguageSetup fills.
@@ -44,6 +47,7 @@ public static class Scenes
 			case 0: Loading(); break;
 			case 1: Garage(); break;
 			case 2: RaceScene.Build(); break;
+			case 3: StudioScene.Build(); break;
 		}
 	}
 
@@ -75,7 +79,7 @@ public static class Scenes
 
 		// The garage itself: the car's place, the roof fans, the lights and the sounds.
 		Obj("CarPoint");
-		GameObject garage = Obj("garage");
+		Obj("garage");
 		Obj("garage/floor"); Obj("garage/walls");
 		for (int i = 1; i <= 6; i++)
 			Obj("garage/roof/RoofFan" + i).transform.localPosition = new Vector3((i - 3.5f) * 3f, 5f, 0f);
@@ -255,9 +259,11 @@ public static class Scenes
 			gic.KitsListSprite[i] = row.GetComponent<UISprite>();
 			gic.KitsListLabels[i] = Caption(row);
 		}
-		gic.StalinLikeSprite = Sprite(kits.transform, "StalinLike", "stalin_like").gameObject;
-		gic.StalinDislikeSprite = Sprite(kits.transform, "StalinDislike", "stalin_dislike").gameObject;
 		gic.CarBodyKitsParent = kits;
+		// Stalin's opinion of the car being bought or sold.
+		gic.StalinLikeSprite = Sprite(topLeft, "StalinLike", "stalin_like").gameObject;
+		gic.StalinDislikeSprite = Sprite(topLeft, "StalinDislike", "stalin_dislike").gameObject;
+		gic.StalinLikeSprite.transform.localPosition = gic.StalinDislikeSprite.transform.localPosition = new Vector3(120f, -250f, 0f);
 
 		// ---- the tuning screens
 		paint.InterfaceControl = disk.InterfaceControl = neonUI.InterfaceControl = spoilers.InterfaceControl = susp.InterfaceControl = gic;

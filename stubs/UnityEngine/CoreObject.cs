@@ -498,6 +498,7 @@ namespace UnityEngine
 		internal bool Receive(string method, object value, bool hasValue)
 		{
 			MethodInfo m = hasValue ? SceneRuntime.FindMethod(GetType(), method, 1) : null;
+			if (m != null && value != null && !m.GetParameters()[0].ParameterType.IsInstanceOfType(value)) m = null; // an argument of another type goes to the overload without one
 			object[] args = null;
 			if (m != null) args = new object[] { value };
 			else m = SceneRuntime.FindMethod(GetType(), method, 0);
