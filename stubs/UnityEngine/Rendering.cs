@@ -126,6 +126,15 @@ namespace UnityEngine
 		public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
 		public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
 
+		/// Host: the properties this material was given ("_Cube=city_cubemap (Cubemap)", "_MainTex.offset=(0.2, 0.0)"), for the player's show.
+		public IEnumerable<string> Properties()
+		{
+			foreach (var p in textures) yield return p.Key + "=" + (p.Value == null ? "null" : p.Value.ToString());
+			foreach (var p in offsets) yield return p.Key + ".offset=" + p.Value;
+			foreach (var p in floats) yield return p.Key + "=" + p.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			foreach (var p in colors) yield return p.Key + "=" + p.Value;
+		}
+
 		// The shaders here declare no property lists: a material has the properties it was given.
 		public bool HasProperty(string propertyName)
 		{
