@@ -79,7 +79,7 @@ public static class Configuration
 		bool CheatHash = false;
 		bool TutorialCheck = (Mode == GameModeE.Race && Data.TutorialPassed == false) || StaticRaceController.BeforeRaceData.Tutorial;
 		bool AfterTutorialCheck = StaticRaceController.AfterRaceData.AfterTutorial;
-		if(Mode != GameModeE.Race && !TutorialCheck && !AfterTutorialCheck)
+		if(Mode != GameModeE.Race && Mode != GameModeE.Studio && !TutorialCheck && !AfterTutorialCheck)
 		{
 			bool VCCheck = PlayerPrefs.HasKey("VersionString");
 			bool KeyCheck = PlayerPrefs.HasKey("HashKey");
@@ -219,7 +219,7 @@ public static class Configuration
 			LanguageSetup();
 			UpdatePlayerCars();
 			LoadCurrentPlayerCar();
-			if(Mode != GameModeE.Race)
+			if(Mode != GameModeE.Race && Mode != GameModeE.Studio)
 			{
 				if(!AfterTutorialCheck)
 				{
@@ -261,7 +261,7 @@ public static class Configuration
 			return;
 		}
 		
-		if (Mode != GameModeE.Race)
+		if (Mode != GameModeE.Race && Mode != GameModeE.Studio)
 		{
 			if (!TutorialCheck && !AfterTutorialCheck)
 			{
@@ -2653,7 +2653,7 @@ public static class Configuration
 				LangDictionary.Add("NeonDisableFlick", "disable flicker");
 				LangDictionary.Add("NeonEnableFlick", "enable flicker");
 				LangDictionary.Add("NeonWithout", "without neon lights");
-				LangDictionary.Add("NeonConfirmationRemove", "Do you want to install this neon light?");
+				LangDictionary.Add("NeonConfirmationRemove", "Do you really want to remove your neon light?");
 				LangDictionary.Add("NeonSuccessfulRemove","You have successfully removed your old neon!");
 				LangDictionary.Add("NeonConfirmationBuy","Do you really waant to install this neon light? It will cost you {0}.");
 				LangDictionary.Add("NeonAlready","Your neon is the same.");

@@ -57,7 +57,8 @@ public class DiskInterfaceController : MonoBehaviour
     System.Collections.Generic.List<int> CurListIDs;
 
     /// <summary>
-    /// ResId of the highlighted rim, or -1 when none is selected.
+    /// ResId of the chosen rim (highlighted when the shown group holds it), or -1 when none is
+    /// selected.
     /// </summary>
     int SelectedId;
     /// <summary>
@@ -216,7 +217,7 @@ public class DiskInterfaceController : MonoBehaviour
 
     /// <summary>
     /// Builds one grid item per rim of the group, then highlights the earlier selection again if it
-    /// is in the new list; otherwise SelectedId becomes -1.
+    /// is in the new list; otherwise it stays chosen (the car keeps it) without a highlight.
     /// </summary>
     public void BuildList(int _group)
     {
@@ -250,8 +251,6 @@ public class DiskInterfaceController : MonoBehaviour
             if(index != -1){
                 SetGridItemActive(index,true);
             }
-            else
-                SelectedId = -1;
         }
     }
 
@@ -283,7 +282,7 @@ public class DiskInterfaceController : MonoBehaviour
     {
         if(SelectedId != _disk_id )
         {
-            if(SelectedId != -1)
+            if(CurListIDs.Contains(SelectedId))
             {
                 int index = CurListIDs.IndexOf(SelectedId);
                 SetGridItemActive(index,false);

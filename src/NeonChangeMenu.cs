@@ -73,6 +73,7 @@ class NeonChangeMenu : Menu
     if (_a)
     {
       Configuration.RemoveNeon(UserCar.Name);
+      Configuration.SaveData();
 
       DelegateVoidOneBool pTextHandle = (_b) => 
       {

@@ -65,6 +65,7 @@ class SuspensionChangeMenu : Menu
     if (_a)
     {
       Configuration.RemoveSuspensions(UserCar.Name);
+      Configuration.SaveData();
       SuspensionControl.VisibleRoot(true);
 
       SuspensionControl.NullPercents();

@@ -30,7 +30,9 @@ public static class Scenes
 		order[typeof(UILabelsReplaced)] = 10;
 
 		// The input manager: an axis is pairs of negative and positive keys (None for no key).
-		Input.Axes["Horizontal"] = new[] { KeyCode.A, KeyCode.D, KeyCode.LeftArrow, KeyCode.RightArrow };
+		// Horizontal is the stick's axis (no stick here): Unity eases its keys in, so a tap of A/D
+		// or an arrow never reaches ±1 there; the race reads those taps on their key-up.
+		Input.Axes["Horizontal"] = new[] { KeyCode.None, KeyCode.None };
 		Input.Axes["Horizontal2"] = new[] { KeyCode.Q, KeyCode.E };
 		Input.Axes["Throttle"] = new[] { KeyCode.None, KeyCode.T };
 		Input.Axes["Brake"] = new[] { KeyCode.None, KeyCode.B };
@@ -455,7 +457,7 @@ public static class Scenes
 		c.OldSpoilerButton = Button(root, "ReturnOldButton", target, "SpoilersReturnOld", "");
 		c.ButtonsLabels = new[]
 		{
-			Caption(Button(root, "BuyButton", target, "SpoilersBuy", "")),
+			Caption(Button(parameters, "BuyButton", target, "SpoilersBuy", "")), // shown with a chosen spoiler's settings
 			Caption(Button(root, "CameraButton", target, "SpoilersChangeCamera", "")),
 			Caption(c.SellSpoilerButton),
 			Caption(c.OldSpoilerButton)
