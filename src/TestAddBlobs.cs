@@ -56,7 +56,7 @@ public class TestAddBlobs : MonoBehaviour
                 Transform _fl = FLs[i];
                 Transform _fl_Data = _lenslights.FindChild(lightnames[i] + "FrontLight");
 
-                _fl = ((GameObject)Instantiate(light_prefab)).transform;
+                _fl = FLs[i] = ((GameObject)Instantiate(light_prefab)).transform;
                 _fl.parent = _lenslights;
                 _fl.localPosition = _fl_Data.localPosition;
                 _fl.localRotation = new Quaternion();

@@ -43,7 +43,7 @@ public class VeloReflection : MonoBehaviour {
 			for(int i=0;i<RivalReflObjs.Count;i++)
 			{
 				ReflectionObject refl_obj = RivalReflObjs[i];
-				refl_obj.GO.renderer.materials[refl_obj.MaterialID].SetTexture(refl_obj.PropertyName, CubemapTexture);
+				if(refl_obj.GO!=null) refl_obj.GO.renderer.materials[refl_obj.MaterialID].SetTexture(refl_obj.PropertyName, CubemapTexture);
 			}
 		}
 		else
@@ -57,7 +57,7 @@ public class VeloReflection : MonoBehaviour {
 			for(int i=0;i<RivalReflObjs.Count;i++)
 			{
 				ReflectionObject refl_obj = RivalReflObjs[i];
-				refl_obj.GO.renderer.materials[refl_obj.MaterialID].SetTexture(refl_obj.PropertyName, city_cubemap);
+				if(refl_obj.GO!=null) refl_obj.GO.renderer.materials[refl_obj.MaterialID].SetTexture(refl_obj.PropertyName, city_cubemap);
 			}
 		}
 	}

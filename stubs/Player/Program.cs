@@ -26,6 +26,7 @@ public static class Program
 					Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]);
 					break;
 				case "--language": Application.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), args[i + 1], true); break;
+				case "--frame-time": SceneRuntime.FrameTime = Num(args[i + 1]); break;
 				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 			}
 		}

@@ -32,7 +32,7 @@ public static class StudioScene
 		mc.WindowListTextStyle = Style(26, TextAnchor.UpperLeft, true);
 		mc.WindowRectangleTextStyle = Style(16, TextAnchor.MiddleCenter, true);
 
-		// The car shown: Sultan (id 21 of the car database).
+		// The car shown: id 21 of the car database (sorted by price), the President.
 		Obj("Studio", typeof(WhiteSceneControl)).GetComponent<WhiteSceneControl>()._car_id = 21;
 	}
 
