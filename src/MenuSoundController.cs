@@ -18,6 +18,7 @@ public class MenuSoundController : MonoBehaviour
 
             MainCamera = GameObject.Find("Main Camera").transform;
             BackgroundMusicS = CreateAudioSource(GameObject.Find("EnviromentSound").transform, BackgroundMusic, true, 128);
+            BackgroundMusicS.Play();
 
             GameObject t_trees = GameObject.Find("Trees");
             GameObject t_streetLights = GameObject.Find("StreetLights");
