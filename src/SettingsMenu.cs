@@ -172,7 +172,8 @@ public class SettingsMenu : Menu
 			new SettingsLine(Dict["Units"], Changes(0), Changes),
 			new SettingsLine(Dict["VibroEnable"], VibroChanges(0), VibroChanges),
 			new SettingsLine(Dict["ShowFPS"], FPSChanges(0), FPSChanges),
-			new SettingsLine(Dict["StandartCamera"], CameraChange(0), CameraChange)
+			new SettingsLine(Dict["StandartCamera"], CameraChange(0), CameraChange),
+			new SettingsLine(Dict["HideInterfacePC"], HiddingInterface(0), HiddingInterface)
 		};
 
 		new SettingsWindow(Dict["GeneralSettings"], GeneralSettingsLines).Build();
