@@ -1403,6 +1403,7 @@ public static class Configuration
 			UpdatePlayerCars();
 			SaveData();
 			StaticCarsController.ChangeCar(1);
+			SaveData();
 			return true;
 		}
 		return false;
@@ -1618,6 +1619,7 @@ public static class Configuration
 			string[] carData = Data.Cars[_index].Split('!');
 			carData[2] = data;
 			SaveModelData(_index, carData);
+			SaveData();
 				
 			return true;
 		}
@@ -2401,8 +2403,8 @@ public static class Configuration
 				LangStruct.MenuDictionary.Add("UpgradePatternMenu", new MenuStrings(string.Empty,
 												new string[]
 												{
-													"buy",
-													"sell"
+													"sell",
+													"buy"
 													}
 												)
 											);

@@ -25,7 +25,9 @@ class UpgradePatternMenu : Menu {
             PointsButtons = new string[] { "up" };
 						PointsShifts = new bool[1]{false};
 
-            // With the buy point alone, slot 0 takes the text held in slot 1.
+            // With the buy point alone, slot 0 takes the text held in slot 1, in a copy: the array
+            // is the dictionary's own, shared by every page.
+            PointsStrings = (string[])PointsStrings.Clone();
             PointsStrings[0] = PointsStrings[1];
         }
         else if (t_currentUpgradeResult >= 4) {
@@ -73,7 +75,7 @@ class UpgradePatternMenu : Menu {
         string t_message = Configuration.LangStruct.UpgradeConfirmationBuyParts[(int)UpgradePart] + Configuration.LangDictionary["ConfirmBuyUpgrade"];
 
         float t_vitality = StaticCarsController.UserCurrentCar.WithUpgradeParameters[0];
-        float t_deltaVitality = StaticCarsController.UpgradeParts[(int)UpgradePart].CalculateImprovement(t_newLevel - 1, 0);
+        float t_deltaVitality = StaticCarsController.UpgradeParts[(int)UpgradePart].CalculateImprovement(t_newLevel, 0);
         int t_newPower = StaticCarsController.UserCurrentCar.CheckLevelChange(t_vitality + t_deltaVitality, (int)UpgradePart, 1);
 
         if (t_newPower != -1)
