@@ -6,8 +6,9 @@
  * dashboard. Each car's CarDragInformator records its speed and distance marks. The launch puts
  * the car in first gear with the throttle held; the rival launches and shifts by itself, as quick
  * and as close to the red zone as the race difficulty says. A car that reaches the race's
- * distance has finished; the player's finish (or a failure) ends the race (CarAnimation.RaceFinish)
- * and both cars brake. The car's power and weight come from its figures with the upgrades.
+ * distance has finished; the player's finish (or a failure, or the player's car running into
+ * traffic: a crash, or the police's capture) ends the race (CarAnimation.RaceFinish) and both
+ * cars brake. The car's power and weight come from its figures with the upgrades.
  */
 using System;
 using UnityEngine;
@@ -29,6 +30,8 @@ public class CarDragControllerClass
 	public static bool EngineOverheating;
 	//the race ended in a failure (overheated engine or a crash)
 	public static bool FailureRace;
+	//the race ended with the player caught by the police
+	public static bool PoliceCaught;
 	public static CarCameras CarCamerasComponent;
 	
 	public Drivetrain DrivetrainControl;
@@ -162,7 +165,32 @@ public class CarDragControllerClass
 		}
 		
 		if(!Rival)
+		{
 			UpdateLabels();
+			// The tutorial has no failure: its own stages end it.
+			if(!CarAnimation.RaceFinish && !RaceController.Tutorial)
+				CheckTraffic();
+		}
+	}
+	
+	/// <summary>
+	/// A traffic car that the player's car ran into (its TrafficCrash.UserCrash) ends the race: a
+	/// police car has caught the player; any other car crashed the player's car, a failure shown
+	/// with the crash screen.
+	/// </summary>
+	private void CheckTraffic()
+	{
+		foreach(CityTraffic car in CarAnimation.Traffics)
+		{
+			if(car.Type == TrafficType.Empty || !car.CrashComp.UserCrash)
+				continue;
+			PoliceCaught = car.isPolice;
+			FailureRace = !PoliceCaught;
+			InterfaceControl.VisibleCrashBackground(FailureRace);
+			CarAnimation.RaceFinish = true;
+			Debug.Log((PoliceCaught ? "Caught by " : "Crash into ") + car.CarTransform.name);
+			return;
+		}
 	}
 	
 	/// <summary>
@@ -268,6 +296,7 @@ public class CarDragControllerClass
 		RaceStartBool = false;
 		EngineOverheating = false;
 		FailureRace = false;
+		PoliceCaught = false;
 		CarDragInformator.raceTime = 0f;
 		if(!Rival)
 		{
@@ -352,7 +381,7 @@ public class CarDragControllerClass
 	/// </summary>
 	public void OnGUI()
 	{
-		if(CarAnimation.RaceFinish && !RaceController.Tutorial && StaticWindowController.CurrentWindow == null)
+		if(CarAnimation.RaceFinish && !RaceController.Tutorial && !PoliceCaught && StaticWindowController.CurrentWindow == null)
 		{
 			string key = FailureRace ? (EngineOverheating ? "EngineOverheating" : "Failure") : (StaticRaceController.AfterRaceData.Win ? "YouWin" : "YouLose");
 			GUI.Label(MessageRect, Configuration.LangDictionary[key], MessageStyle);

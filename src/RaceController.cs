@@ -6,7 +6,8 @@
  * the tutorial, applies the settings and starts the countdown. Update ticks the drag controllers.
  * At the race end (the player's finish or a failure) StaticRaceController.AfterRaceData is filled
  * and AfterRace set, which the next Configuration.Init applies; a few seconds later, or at a tap,
- * the rewards and the after-race menu are shown. In the tutorial the tutorial ends the race.
+ * the rewards and the after-race menu are shown; a capture by the police shows the fine in the
+ * police punishment window instead. In the tutorial the tutorial ends the race.
  */
 using System;
 using System.Collections.Generic;
@@ -20,6 +21,8 @@ public class RaceController : MonoBehaviour
 	private static readonly float[] Distances = new float[] { 402f, 804f, 1609f };
 	//share of a prize that goes to the debt while there is one
 	private const float DEBT_PAY_PART = 0.3f;
+	//share of the player's money that the police fine takes (AboutPoliceWindowText)
+	private const float POLICE_FINE_PART = 0.2f;
 	
 	public static bool Tutorial = false;
 	
@@ -124,7 +127,10 @@ public class RaceController : MonoBehaviour
 			else
 			{
 				FillAfterRaceData();
-				ResultsTime = RESULTS_DELAY;
+				if(CarDragControllerClass.PoliceCaught)
+					ShowPoliceFine();
+				else
+					ResultsTime = RESULTS_DELAY;
 			}
 		}
 		
@@ -180,10 +186,22 @@ public class RaceController : MonoBehaviour
 			after.DebtPay = prize * DEBT_PAY_PART;
 		}
 		after.PrizeCost = prize - after.DebtPay;
+		if(CarDragControllerClass.PoliceCaught)
+			after.Fine = Configuration.Data.CurrentMoney * POLICE_FINE_PART;
 		
 		StaticRaceController.AfterRaceData = after;
 		StaticRaceController.AfterRace = true;
-		Debug.Log("Race end: win " + after.Win + ", time " + after.Time + ", prize " + after.PrizeCost + ", debt pay " + after.DebtPay);
+		Debug.Log("Race end: win " + after.Win + ", time " + after.Time + ", prize " + after.PrizeCost + ", debt pay " + after.DebtPay + ", fine " + after.Fine);
+	}
+	
+	/// <summary>
+	/// Caught by the police: the punishment window with the fine, whose close quits the race.
+	/// </summary>
+	private void ShowPoliceFine()
+	{
+		InterfaceControl.HideInterface(false);
+		InterfaceControl.SetPoliceFinedLabel(String.Format(Configuration.LangDictionary["PoliceFinedMoney"], ReturnFormat.Money(StaticRaceController.AfterRaceData.Fine)));
+		InterfaceControl.OpenPolicePunishmentWindow();
 	}
 	
 	/// <summary>
@@ -194,6 +212,7 @@ public class RaceController : MonoBehaviour
 		Dictionary<string, string> dict = Configuration.LangDictionary;
 		AfterRaceInfoStruct after = StaticRaceController.AfterRaceData;
 		InterfaceControl.HideInterface(false);
+		InterfaceControl.VisibleCrashBackground(false);
 		new AfterRaceMenu().Build();
 		
 		string title = dict[CarDragControllerClass.FailureRace ? (CarDragControllerClass.EngineOverheating ? "EngineOverheating" : "Failure") : (after.Win ? "YouWin" : "YouLose")];

@@ -37,7 +37,7 @@ public class TrafficCrash : MonoBehaviour {
         if (tag == "TrafficCar" && _col.gameObject.tag!="Road")
         {
             Crash = true;
-            if (_col.collider.gameObject.tag == "UnityPhysicsCar")
+            if (_col.collider.gameObject.tag == "UnityPhysicsCar" && !_col.collider.transform.root.name.Contains("Rival"))
             {
                 UserCrash = true;
             }
@@ -50,6 +50,7 @@ public class TrafficCrash : MonoBehaviour {
 
             RaceController.CarControllers[0].SideCollision(this_pos.x - pcar_pos.x);
 
+            Destroy(ActiveSparks);
             Transform active = ((GameObject)Instantiate(SparksPrefab, _col.contacts[0].point, Quaternion.identity)).transform;
             active.transform.parent = transform;
             ActiveSparks = active.gameObject;
@@ -62,7 +63,7 @@ public class TrafficCrash : MonoBehaviour {
         {
             Destroy(ActiveSparks);
             int _planned = RaceController.CarControllers[0].PlannedTurnIndex;
-            RaceController.CarControllers[_planned].CurrentController.CancelPlannedTurn();
+            if (_planned != -1) RaceController.CarControllers[_planned].CurrentController.CancelPlannedTurn();
             RaceController.CarControllers[0].PlannedTurnIndex = -1;
             RaceController.CarControllers[0].CurrentController.BlockedTurn = 0;
             RaceController.CarControllers[1].CurrentController.BlockedTurn = 0;
