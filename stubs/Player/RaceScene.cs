@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using static Scenes;
 
 public static class RaceScene
 {
@@ -240,52 +241,6 @@ public static class RaceScene
 
 	// ------------------------------------------------------------------ helpers
 
-	/// The object at PATH (names joined by '/' from a root object), made where missing, with
-	/// the components given.
-	static GameObject Obj(string path, params Type[] components)
-	{
-		string[] names = path.Split('/');
-		Transform t = null;
-		foreach (GameObject go in SceneRuntime.AllObjects)
-			if (go.transform.parent == null && go.name == names[0]) { t = go.transform; break; }
-		if (t == null) t = new GameObject(names[0]).transform;
-		for (int i = 1; i < names.Length; i++) t = t.Find(names[i]) ?? Child(t, names[i]).transform;
-		foreach (Type type in components) t.gameObject.AddComponent(type);
-		return t.gameObject;
-	}
-
-	/// A new child at the parent's origin.
-	static GameObject Child(Transform parent, string name, params Type[] components)
-	{
-		GameObject go = new GameObject(name, components);
-		go.transform.parent = parent;
-		go.transform.localPosition = Vector3.zero;
-		go.transform.localRotation = Quaternion.identity;
-		go.transform.localScale = Vector3.one;
-		return go;
-	}
-
-	static Transform At(string path, float x, float y)
-	{
-		Transform t = Obj(path).transform;
-		t.localPosition = new Vector3(x, y, 0f);
-		return t;
-	}
-
-	static UILabel Label(Transform parent, string name, string text)
-	{
-		UILabel l = Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
-		l.text = text;
-		return l;
-	}
-
-	static UISprite Sprite(Transform parent, string name, string sprite)
-	{
-		UISprite s = Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
-		s.spriteName = sprite;
-		return s;
-	}
-
 	/// A dashboard button as RaceInterfaceController holds it: the "Sprite" it holds, under an
 	/// object with the collider, the press colour and scale and the message to the race object.
 	static UISprite Pad(Transform parent, string name, string sprite, GameObject target, string function, UIButtonMessage.Trigger trigger)
@@ -302,34 +257,5 @@ public static class RaceScene
 	static UILabel Caption(UISprite button, string key)
 	{
 		return Label(button.transform.parent, "Label", key);
-	}
-
-	static UIButtonMessage Message(GameObject go, GameObject target, string function, UIButtonMessage.Trigger trigger)
-	{
-		UIButtonMessage m = go.AddComponent<UIButtonMessage>();
-		m.target = target;
-		m.functionName = function;
-		m.trigger = trigger;
-		return m;
-	}
-
-	/// A centred window with a backdrop, a title and a text (dictionary keys).
-	static GameObject Window(Transform center, string name, string title, string text, List<UILabel> keys)
-	{
-		GameObject go = Child(center, name);
-		Sprite(go.transform, "Background", "window").transform.localScale = new Vector3(600f, 400f, 1f);
-		keys.Add(Label(go.transform, "Title", title));
-		keys.Add(Label(go.transform, "Text", text));
-		return go;
-	}
-
-	static GUIStyle Style(int fontSize, TextAnchor alignment, bool wordWrap)
-	{
-		GUIStyle s = new GUIStyle();
-		s.fontSize = fontSize;
-		s.alignment = alignment;
-		s.wordWrap = wordWrap;
-		s.normal.textColor = Color.white;
-		return s;
 	}
 }

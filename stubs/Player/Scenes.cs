@@ -493,7 +493,7 @@ public static class Scenes
 
 	/// The object at PATH (names joined by '/' from a root object), made where missing, with
 	/// the components given.
-	static GameObject Obj(string path, params Type[] components)
+	internal static GameObject Obj(string path, params Type[] components)
 	{
 		string[] names = path.Split('/');
 		Transform t = null;
@@ -506,7 +506,7 @@ public static class Scenes
 	}
 
 	/// A new child at the parent's origin.
-	static GameObject Child(Transform parent, string name, params Type[] components)
+	internal static GameObject Child(Transform parent, string name, params Type[] components)
 	{
 		GameObject go = new GameObject(name, components);
 		go.transform.parent = parent;
@@ -516,7 +516,7 @@ public static class Scenes
 		return go;
 	}
 
-	static Transform At(string path, float x, float y)
+	internal static Transform At(string path, float x, float y)
 	{
 		Transform t = Obj(path).transform;
 		t.localPosition = new Vector3(x, y, 0f);
@@ -532,14 +532,14 @@ public static class Scenes
 		return go;
 	}
 
-	static UILabel Label(Transform parent, string name, string text)
+	internal static UILabel Label(Transform parent, string name, string text)
 	{
 		UILabel l = Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
 		l.text = text;
 		return l;
 	}
 
-	static UISprite Sprite(Transform parent, string name, string sprite)
+	internal static UISprite Sprite(Transform parent, string name, string sprite)
 	{
 		UISprite s = Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
 		s.spriteName = sprite;
@@ -561,7 +561,7 @@ public static class Scenes
 		return go;
 	}
 
-	static UIButtonMessage Message(GameObject go, GameObject target, string function, UIButtonMessage.Trigger trigger)
+	internal static UIButtonMessage Message(GameObject go, GameObject target, string function, UIButtonMessage.Trigger trigger)
 	{
 		UIButtonMessage m = go.AddComponent<UIButtonMessage>();
 		m.target = target;
@@ -617,7 +617,7 @@ public static class Scenes
 	}
 
 	/// A centred window with a backdrop, a title and a text (keys for UILabelsReplaced; "" for none).
-	static GameObject Window(Transform center, string name, string title, string text, System.Collections.Generic.List<UILabel> keys)
+	internal static GameObject Window(Transform center, string name, string title, string text, System.Collections.Generic.List<UILabel> keys)
 	{
 		GameObject go = Child(center, name);
 		Sprite(go.transform, "Background", "window").transform.localScale = new Vector3(600f, 400f, 1f);
@@ -637,12 +637,12 @@ public static class Scenes
 		return box;
 	}
 
-	static void Clips(Animation animation, params string[] names)
+	internal static void Clips(Animation animation, params string[] names)
 	{
 		foreach (string n in names) animation.AddClip(new AnimationClip { name = n }, n);
 	}
 
-	static GUIStyle Style(int fontSize, TextAnchor alignment, bool wordWrap)
+	internal static GUIStyle Style(int fontSize, TextAnchor alignment, bool wordWrap)
 	{
 		GUIStyle s = new GUIStyle();
 		s.fontSize = fontSize;

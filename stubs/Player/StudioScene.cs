@@ -5,6 +5,7 @@
 // the car it shows (`_car_id`).
 using System;
 using UnityEngine;
+using static Scenes;
 
 public static class StudioScene
 {
@@ -34,20 +35,5 @@ public static class StudioScene
 
 		// The car shown: id 21 of the car database (sorted by price), the President.
 		Obj("Studio", typeof(WhiteSceneControl)).GetComponent<WhiteSceneControl>()._car_id = 21;
-	}
-
-	static GameObject Obj(string name, params Type[] components)
-	{
-		return new GameObject(name, components);
-	}
-
-	static GUIStyle Style(int fontSize, TextAnchor alignment, bool wordWrap)
-	{
-		GUIStyle s = new GUIStyle();
-		s.fontSize = fontSize;
-		s.alignment = alignment;
-		s.wordWrap = wordWrap;
-		s.normal.textColor = Color.white;
-		return s;
 	}
 }
