@@ -190,47 +190,12 @@ public static class RaceScene
 		tc.TutorialCamera = tutorialCamera.transform;
 
 		// ---- the menu strip (GarageMenuScript clones Point for each button)
-		GameObject menuGO = Child(bottom, "MenuExample");
-		menuGO.transform.localPosition = new Vector3(0f, 70f, 0f);
-		GarageMenuScript menu = menuGO.AddComponent<GarageMenuScript>();
-		Sprite(menuGO.transform, "Background", "menu_background").transform.localScale = new Vector3(W, 140f, 1f);
-		menu.MenuNameLabel = Label(menuGO.transform, "MenuName", "");
-		menu.MenuNameLabel.transform.localPosition = new Vector3(0f, 60f, 0f);
-		menu.MenuGrid = Child(menuGO.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>();
-		menu.MenuGrid.cellWidth = 90f;
-		menu.MenuGrid.cellHeight = 90f;
-		GameObject point = Child(menu.MenuGrid.transform, "Point");
-		GameObject pointSprite = Child(point.transform, "Sprite", typeof(UISprite), typeof(Animation), typeof(UIButtonColor), typeof(UIButtonScale));
-		pointSprite.transform.localScale = new Vector3(80f, 80f, 1f);
-		foreach (string clip in new[] { "ngui_menu_from_left", "ngui_menu_to_right" })
-			pointSprite.animation.AddClip(new AnimationClip { name = clip }, clip);
-		Message(pointSprite, pointSprite, "ButtonPress", UIButtonMessage.Trigger.OnPress);
-		Message(pointSprite, pointSprite, "ButtonRelease", UIButtonMessage.Trigger.OnRelease);
-		pointSprite.AddComponent<GarageMenuPointHandler>().MenuController = menu;
-		Label(point.transform, "Label", "").transform.localPosition = new Vector3(0f, 60f, 0f);
-		menu.ExamplePointGO = point;
-		GameObject back = Child(menuGO.transform, "BackButton", typeof(UISprite), typeof(BoxCollider), typeof(UIButtonColor));
-		back.transform.localPosition = new Vector3(-W / 2f + 60f, 0f, 0f);
-		back.GetComponent<UISprite>().spriteName = "back";
-		Message(back, menuGO, "BackButtonHandler", UIButtonMessage.Trigger.OnClick);
-		menu.BackButtonSprite = back.GetComponent<UISprite>();
+		GameObject menuGO = MenuStrip(bottom, W);
 
 		translated.Labels = keys.ToArray();
 
 		// ---- the menu controller: styles, the rival's colours, the NGUI camera
-		MenuController mc = Obj("MenuController", typeof(MenuController)).GetComponent<MenuController>();
-		mc.HintStyle = Style(22, TextAnchor.MiddleCenter, false);
-		mc.UserInfoStyle = Style(16, TextAnchor.MiddleLeft, false);
-		mc.WindowTextStyle = Style(20, TextAnchor.MiddleCenter, true);
-		mc.WindowListTitleStyle = Style(24, TextAnchor.UpperCenter, false);
-		mc.WindowListTextStyle = Style(26, TextAnchor.UpperLeft, true);
-		mc.WindowRectangleTextStyle = Style(16, TextAnchor.MiddleCenter, true);
-		mc.NGUICam = ngui;
-		mc.StandartRivalColors = new[]
-		{
-			new Color(0.8f, 0.05f, 0.05f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.9f, 0.9f), new Color(0.05f, 0.2f, 0.7f),
-			new Color(0.95f, 0.75f, 0.05f), new Color(0.1f, 0.5f, 0.15f), new Color(0.55f, 0.55f, 0.6f), new Color(0.9f, 0.4f, 0.05f)
-		};
+		MenuControl(ngui);
 
 		// Shown only when the game asks; the menu strip's parts until a menu is built.
 		foreach (GameObject hidden in new[] { ric.CrashBackground, ric.CrashLabel, ric.AboutPoliceWindow, ric.PolicePunishmentWindow, keyboard })

@@ -150,28 +150,7 @@ public static class Scenes
 		var keys = new System.Collections.Generic.List<UILabel>();
 
 		// ---- the menu strip (GarageMenuScript clones Point for each button)
-		GameObject menuGO = Child(bottom, "MenuExample");
-		menuGO.transform.localPosition = new Vector3(0f, 70f, 0f);
-		GarageMenuScript menu = menuGO.AddComponent<GarageMenuScript>();
-		Sprite(menuGO.transform, "Background", "menu_background").transform.localScale = new Vector3(W, 140f, 1f);
-		menu.MenuNameLabel = Label(menuGO.transform, "MenuName", "");
-		menu.MenuNameLabel.transform.localPosition = new Vector3(0f, 60f, 0f);
-		menu.MenuGrid = Child(menuGO.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>();
-		menu.MenuGrid.cellWidth = 90f;
-		menu.MenuGrid.cellHeight = 90f;
-		GameObject point = Child(menu.MenuGrid.transform, "Point");
-		GameObject pointSprite = Child(point.transform, "Sprite", typeof(UISprite), typeof(Animation), typeof(UIButtonColor), typeof(UIButtonScale));
-		pointSprite.transform.localScale = new Vector3(80f, 80f, 1f);
-		Clips(pointSprite.animation, "ngui_menu_from_left", "ngui_menu_to_right");
-		Message(pointSprite, pointSprite, "ButtonPress", UIButtonMessage.Trigger.OnPress);
-		Message(pointSprite, pointSprite, "ButtonRelease", UIButtonMessage.Trigger.OnRelease);
-		pointSprite.AddComponent<GarageMenuPointHandler>().MenuController = menu;
-		Label(point.transform, "Label", "").transform.localPosition = new Vector3(0f, 60f, 0f);
-		menu.ExamplePointGO = point;
-		GameObject back = Button(menuGO.transform, "BackButton", menuGO, "BackButtonHandler", null);
-		back.transform.localPosition = new Vector3(-W / 2f + 60f, 0f, 0f);
-		back.GetComponent<UISprite>().spriteName = "back";
-		menu.BackButtonSprite = back.GetComponent<UISprite>();
+		MenuStrip(bottom, W);
 
 		// ---- the info panel (car, money, debt) and the search boxes of MenuController
 		float pw = 0.285f * W * (W > 1280f ? 1280f / (W * 0.7f) : 1f), ph = 0.145f * H;
@@ -312,23 +291,11 @@ public static class Scenes
 		translated.Labels = keys.ToArray();
 
 		// ---- the menu controller: styles, colours, the NGUI camera and its search boxes
-		GameObject mcGO = Obj("MenuController");
-		MenuController mc = mcGO.AddComponent<MenuController>();
-		mc.HintStyle = Style(22, TextAnchor.MiddleCenter, false);
-		mc.UserInfoStyle = Style(16, TextAnchor.MiddleLeft, false);
-		mc.WindowTextStyle = Style(20, TextAnchor.MiddleCenter, true);
-		mc.WindowListTitleStyle = Style(24, TextAnchor.UpperCenter, false);
-		mc.WindowListTextStyle = Style(26, TextAnchor.UpperLeft, true);
-		mc.WindowRectangleTextStyle = Style(16, TextAnchor.MiddleCenter, true);
-		mc.NGUICam = ngui;
+		MenuController mc = MenuControl(ngui);
+		GameObject mcGO = mc.gameObject;
 		mc.UIPanelBox = panelBox;
 		mc.UIPanelDebtBox = debtBox;
 		mc.NeonBottomBox = neonBox;
-		mc.StandartRivalColors = new[]
-		{
-			new Color(0.8f, 0.05f, 0.05f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.9f, 0.9f), new Color(0.05f, 0.2f, 0.7f),
-			new Color(0.95f, 0.75f, 0.05f), new Color(0.1f, 0.5f, 0.15f), new Color(0.55f, 0.55f, 0.6f), new Color(0.9f, 0.4f, 0.05f)
-		};
 		MenuSoundController sound = mcGO.AddComponent<MenuSoundController>();
 		sound.BackgroundMusic = AudioClip.Create("garage_ambience", 44100 * 60, 2, 44100, false, false);
 
@@ -490,6 +457,53 @@ public static class Scenes
 	}
 
 	// ------------------------------------------------------------------ helpers
+
+	/// The menu strip that GarageMenuScript builds its buttons in, by cloning Point for each.
+	internal static GameObject MenuStrip(Transform bottom, float W)
+	{
+		GameObject menuGO = Child(bottom, "MenuExample");
+		menuGO.transform.localPosition = new Vector3(0f, 70f, 0f);
+		GarageMenuScript menu = menuGO.AddComponent<GarageMenuScript>();
+		Sprite(menuGO.transform, "Background", "menu_background").transform.localScale = new Vector3(W, 140f, 1f);
+		menu.MenuNameLabel = Label(menuGO.transform, "MenuName", "");
+		menu.MenuNameLabel.transform.localPosition = new Vector3(0f, 60f, 0f);
+		menu.MenuGrid = Child(menuGO.transform, "Grid", typeof(UIGrid)).GetComponent<UIGrid>();
+		menu.MenuGrid.cellWidth = 90f;
+		menu.MenuGrid.cellHeight = 90f;
+		GameObject point = Child(menu.MenuGrid.transform, "Point");
+		GameObject pointSprite = Child(point.transform, "Sprite", typeof(UISprite), typeof(Animation), typeof(UIButtonColor), typeof(UIButtonScale));
+		pointSprite.transform.localScale = new Vector3(80f, 80f, 1f);
+		Clips(pointSprite.animation, "ngui_menu_from_left", "ngui_menu_to_right");
+		Message(pointSprite, pointSprite, "ButtonPress", UIButtonMessage.Trigger.OnPress);
+		Message(pointSprite, pointSprite, "ButtonRelease", UIButtonMessage.Trigger.OnRelease);
+		pointSprite.AddComponent<GarageMenuPointHandler>().MenuController = menu;
+		Label(point.transform, "Label", "").transform.localPosition = new Vector3(0f, 60f, 0f);
+		menu.ExamplePointGO = point;
+		GameObject back = Button(menuGO.transform, "BackButton", menuGO, "BackButtonHandler", null);
+		back.transform.localPosition = new Vector3(-W / 2f + 60f, 0f, 0f);
+		back.GetComponent<UISprite>().spriteName = "back";
+		menu.BackButtonSprite = back.GetComponent<UISprite>();
+		return menuGO;
+	}
+
+	/// The menu controller with its styles and the rival's colours; ngui is the NGUI camera.
+	internal static MenuController MenuControl(Camera ngui)
+	{
+		MenuController mc = Obj("MenuController", typeof(MenuController)).GetComponent<MenuController>();
+		mc.HintStyle = Style(22, TextAnchor.MiddleCenter, false);
+		mc.UserInfoStyle = Style(16, TextAnchor.MiddleLeft, false);
+		mc.WindowTextStyle = Style(20, TextAnchor.MiddleCenter, true);
+		mc.WindowListTitleStyle = Style(24, TextAnchor.UpperCenter, false);
+		mc.WindowListTextStyle = Style(26, TextAnchor.UpperLeft, true);
+		mc.WindowRectangleTextStyle = Style(16, TextAnchor.MiddleCenter, true);
+		mc.NGUICam = ngui;
+		mc.StandartRivalColors = new[]
+		{
+			new Color(0.8f, 0.05f, 0.05f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.9f, 0.9f), new Color(0.05f, 0.2f, 0.7f),
+			new Color(0.95f, 0.75f, 0.05f), new Color(0.1f, 0.5f, 0.15f), new Color(0.55f, 0.55f, 0.6f), new Color(0.9f, 0.4f, 0.05f)
+		};
+		return mc;
+	}
 
 	/// The object at PATH (names joined by '/' from a root object), made where missing, with
 	/// the components given.

@@ -25,13 +25,7 @@ public static class StudioScene
 		sun.type = LightType.Directional;
 		sun.transform.rotation = Quaternion.Euler(50f, -30f, 0f);
 
-		MenuController mc = Obj("MenuController", typeof(MenuController)).GetComponent<MenuController>();
-		mc.HintStyle = Style(22, TextAnchor.MiddleCenter, false);
-		mc.UserInfoStyle = Style(16, TextAnchor.MiddleLeft, false);
-		mc.WindowTextStyle = Style(20, TextAnchor.MiddleCenter, true);
-		mc.WindowListTitleStyle = Style(24, TextAnchor.UpperCenter, false);
-		mc.WindowListTextStyle = Style(26, TextAnchor.UpperLeft, true);
-		mc.WindowRectangleTextStyle = Style(16, TextAnchor.MiddleCenter, true);
+		MenuControl(null);
 
 		// The car shown: id 21 of the car database (sorted by price), the President.
 		Obj("Studio", typeof(WhiteSceneControl)).GetComponent<WhiteSceneControl>()._car_id = 21;
