@@ -190,18 +190,16 @@ public static class RaceScene
 		tc.TutorialCamera = tutorialCamera.transform;
 
 		// ---- the menu strip (GarageMenuScript clones Point for each button)
-		GameObject menuGO = MenuStrip(bottom, W);
+		MenuStrip(bottom, W);
 
 		translated.Labels = keys.ToArray();
 
 		// ---- the menu controller: styles, the rival's colours, the NGUI camera
 		MenuControl(ngui);
 
-		// Shown only when the game asks; the menu strip's parts until a menu is built.
+		// Shown only when the game asks.
 		foreach (GameObject hidden in new[] { ric.CrashBackground, ric.CrashLabel, ric.AboutPoliceWindow, ric.PolicePunishmentWindow, keyboard })
 			hidden.SetActive(false);
-		foreach (Transform part in menuGO.transform)
-			part.gameObject.SetActive(false);
 	}
 
 	// ------------------------------------------------------------------ helpers

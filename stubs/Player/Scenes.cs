@@ -459,7 +459,7 @@ public static class Scenes
 	// ------------------------------------------------------------------ helpers
 
 	/// The menu strip that GarageMenuScript builds its buttons in, by cloning Point for each.
-	internal static GameObject MenuStrip(Transform bottom, float W)
+	internal static void MenuStrip(Transform bottom, float W)
 	{
 		GameObject menuGO = Child(bottom, "MenuExample");
 		menuGO.transform.localPosition = new Vector3(0f, 70f, 0f);
@@ -483,7 +483,9 @@ public static class Scenes
 		back.transform.localPosition = new Vector3(-W / 2f + 60f, 0f, 0f);
 		back.GetComponent<UISprite>().spriteName = "back";
 		menu.BackButtonSprite = back.GetComponent<UISprite>();
-		return menuGO;
+		// Its parts show once a menu is built.
+		foreach (Transform part in menuGO.transform)
+			part.gameObject.SetActive(false);
 	}
 
 	/// The menu controller with its styles and the rival's colours; ngui is the NGUI camera.
