@@ -237,8 +237,8 @@ public class CarAnimation : MonoBehaviour {
 				if (tType == TrafficType.Lerning) tSpeed = 8;
 				int tID = lines[i];
 				if (RaceWithPolice && PoliceLines.ContainsKey(tLine) && PoliceLines[tLine] == zone) {
-					// Yields 9 or 10; 9 becomes a police car and 10 a police bike, both at speed
-					// 5.
+					// Yields 9 or 10; 9 becomes a police patrol car and 10 a police jeep, both at
+					// speed 5.
 					tID = rnd.Next(9, 11);
 					tType = (tID == 9) ? TrafficType.PolicePatrol : TrafficType.PoliceJeep;
 					tSpeed = 5;
@@ -381,7 +381,7 @@ public class CarAnimation : MonoBehaviour {
 		for (int i = 0; i < TrafficCount; i++) {
 			CityTraffic tCar = Traffics[i];
 			TrafficType type = tCar.Type;
-			// Disabled slots are skipped entirely.
+			// Empty slots are skipped entirely.
 			if (type == TrafficType.Empty) continue;
 			// Calculate next position of car
 			if (tCar.CrashComp.Crash && !tCar.isPolice) {
