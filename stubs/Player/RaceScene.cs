@@ -46,14 +46,8 @@ public static class RaceScene
 		tutorialCamera.transform.LookAt(new Vector3(-7f, 11f, 0f));
 
 		// ---- NGUI: the root, its camera and the anchors
-		GameObject uiRoot = Obj("UI Root");
-		uiRoot.transform.localScale = new Vector3(2f / H, 2f / H, 2f / H);
-		Camera ngui = Obj("UI Root/Camera", typeof(Camera)).camera;
-		ngui.orthographic = true;
-		ngui.orthographicSize = 1f;
-		ngui.nearClipPlane = -10f;
-		ngui.farClipPlane = 10f;
-		ngui.depth = 1f;
+		Camera ngui = UIRoot(H);
+		GameObject uiRoot = ngui.transform.parent.gameObject;
 		Transform bottom = At("UI Root/Camera/Bottom", 0f, -H / 2f);
 		Transform bottomRight = At("UI Root/Camera/BottomRight", W / 2f, -H / 2f);
 		Transform bottomLeft = At("UI Root/Camera/BottomLeft", -W / 2f, -H / 2f);

@@ -134,14 +134,8 @@ public static class Scenes
 		picker.GetComponent<RTColorPicker>().enabled = false; // the paint and neon screens switch it on
 
 		// ---- NGUI: the root, its camera and the anchors
-		GameObject uiRoot = Obj("UI Root");
-		uiRoot.transform.localScale = new Vector3(2f / H, 2f / H, 2f / H);
-		Camera ngui = Obj("UI Root/Camera", typeof(Camera)).camera;
-		ngui.orthographic = true;
-		ngui.orthographicSize = 1f;
-		ngui.nearClipPlane = -10f;
-		ngui.farClipPlane = 10f;
-		ngui.depth = 1f;
+		Camera ngui = UIRoot(H);
+		GameObject uiRoot = ngui.transform.parent.gameObject;
 		Transform topRight = At("UI Root/Camera/TopRight", W / 2f, H / 2f);
 		Transform topLeft = At("UI Root/Camera/TopLeft", -W / 2f, H / 2f);
 		Transform bottom = At("UI Root/Camera/Bottom", 0f, -H / 2f);
@@ -457,6 +451,20 @@ public static class Scenes
 	}
 
 	// ------------------------------------------------------------------ helpers
+
+	/// NGUI's "UI Root" (scaled so that one unit is one pixel of a screen H high) and its
+	/// orthographic "Camera", which the anchors hang under.
+	internal static Camera UIRoot(float H)
+	{
+		Obj("UI Root").transform.localScale = new Vector3(2f / H, 2f / H, 2f / H);
+		Camera ngui = Obj("UI Root/Camera", typeof(Camera)).camera;
+		ngui.orthographic = true;
+		ngui.orthographicSize = 1f;
+		ngui.nearClipPlane = -10f;
+		ngui.farClipPlane = 10f;
+		ngui.depth = 1f;
+		return ngui;
+	}
 
 	/// The menu strip that GarageMenuScript builds its buttons in, by cloning Point for each.
 	internal static void MenuStrip(Transform bottom, float W)
