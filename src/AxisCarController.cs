@@ -52,14 +52,16 @@ public class AxisCarController : CarController
 	
 	/// <summary>
 	/// A turn toward a blocked side or off the road is ignored. Turns add up, so two turns in a row
-	/// move the car two lanes.
+	/// move the car two lanes; a turn back during a lane change keeps the lane it turns back to as
+	/// the lane left.
 	/// </summary>
 	private void Turn(int _side)
 	{
 		int line = current_line + _side;
 		if(BlockedTurn == _side || line < 1 || line > LinesX.Length)
 			return;
-		LastLine = current_line;
+		if(!during_depose || line != LastLine)
+			LastLine = current_line;
 		current_line = line;
 		during_depose = true;
 	}

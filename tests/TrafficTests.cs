@@ -154,6 +154,33 @@ public class TrafficTests
 	}
 
 	[Fact]
+	public void J30_ATurnBackDuringASideContactStaysInTheLaneTurnedBackTo()
+	{
+		using (var s = new Session(Save()))
+		{
+			s.Do("frames 30; " + Quick + "; " + QuarterMile + "; frames 118");
+			// The launch and D to the middle lane (x 0), then D toward the rival alongside: the
+			// contact holds the car between the lanes. A while it holds: back to the middle lane,
+			// where the car stays when the contact ends. The rival's pace is random: a race where
+			// no contact holds, or where it ends before the turn back (which then goes on to the
+			// next lane), is played again.
+			string output = "";
+			for (int attempt = 0; attempt < 10 && (output == "" || output.Contains("current_line = 2\n")); attempt++)
+			{
+				if (attempt > 0) s.Do(Restart + "; frames 58");
+				string contact = s.Do("key LeftShift; frames 10; key D; frames 30; key D; frames 9");
+				for (int i = 0; i < 10 && !contact.Contains("BlockedTurn = 1\n"); i++)
+					contact = s.Do("frames 1; show Kopeyka(Clone)");
+				if (contact.Contains("BlockedTurn = 1\n"))
+					output = s.Do("tap UI%20Root/Camera/Center/Interface/Lines/LineControl/TurnLeft; frames 40; show Kopeyka(Clone)");
+			}
+			Assert.Equal(0f, Position(output)[0]);
+			Assert.Contains("current_line = 3\n", output);
+			Assert.Contains("BlockedTurn = 0\n", output);
+		}
+	}
+
+	[Fact]
 	public void J31_PursuitSaveGivesAPoliceRace_TheCaughtPlayerIsFinedAndTheGarageTakesTheFine()
 	{
 		// The fifth power level (President, 284 hp) and 25 races since the last pursuit.
