@@ -173,16 +173,16 @@ public class CarAnimation : MonoBehaviour {
 			}
 
 			// Picks 0 to 2 slots to become slow Lerning cars. A slot qualifies only if its lane
-			// (index mod 5) is 1, 2 or 3 and its id is neither 8 nor 2; otherwise i-- repeats the
-			// draw. The same slot may be picked twice.
-			int LCare = rnd.Next(0, 3);
+			// (index mod 5) is 1, 2 or 3 and its id is neither 8 nor 2; the draw is among those,
+			// and none is picked when no slot qualifies. The same slot may be picked twice.
+			List<int> slotsLC = new List<int>();
+			for (int i = 0; i < TrafficCount; i++) {
+				if (i % 5 > 0 && i % 5 < 4 && lines[i] != 8 && lines[i] != 2) slotsLC.Add(i);
+			}
+			int LCare = slotsLC.Count > 0 ? rnd.Next(0, 3) : 0;
 			int[] linesLC = new int[LCare];
 			for (int i = 0; i < LCare; i++) {
-				int checkID = rnd.Next(0, TrafficCount);
-				if (checkID % 5 > 0 && checkID % 5 < 4 && lines[checkID] != 8 && lines[checkID] != 2) {
-					linesLC[i] = checkID;
-				}
-				else i--;
+				linesLC[i] = slotsLC[rnd.Next(0, slotsLC.Count)];
 			}
 
 			int countRoadhog = rnd.Next(0, 5) / 2;
