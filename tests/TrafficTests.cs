@@ -172,7 +172,7 @@ public class TrafficTests
 				for (int i = 0; i < 10 && !contact.Contains("BlockedTurn = 1\n"); i++)
 					contact = s.Do("frames 1; show Kopeyka(Clone)");
 				if (contact.Contains("BlockedTurn = 1\n"))
-					output = s.Do("tap UI%20Root/Camera/Center/Interface/Lines/LineControl/TurnLeft; frames 40; show Kopeyka(Clone)");
+					output = s.Do("tap " + Center + "Interface/Lines/LineControl/TurnLeft; frames 40; show Kopeyka(Clone)");
 			}
 			Assert.Equal(0f, Position(output)[0]);
 			Assert.Contains("current_line = 3\n", output);
