@@ -474,6 +474,7 @@ public class CarAnimation : MonoBehaviour {
 				UserInTraffic.Speed = Mathf.FloorToInt(UserDrivetrain.velo);
 				UserInTraffic.CurrentZ = UserCC.transform.position.z;
 
+				RivalInTraffic.Line = RivalCC.current_line - 1;
 				RivalInTraffic.Speed = Mathf.FloorToInt(RivalDrivetrain.velo);
 				RivalInTraffic.CurrentZ = RivalCC.transform.position.z;
 

@@ -276,7 +276,7 @@ public class CityTraffic
 		else
 			TurnLine = Line + 1;
 			
-		if (TurnLine < 0) TurnRight();
+		if (TurnLine < 0 || TurnLine > 4) return TurnRight();
 			
 		if (CheckLine() || _forced)
 		{
@@ -752,7 +752,7 @@ public class CityTraffic
 				_checking = true;
 			}
 			
-			if (_checking || _bwd == null || _min_backward_d > 8)
+			if (_checking && (_bwd == null || _min_backward_d > 8))
 			{
 				_checking = true;
 			}

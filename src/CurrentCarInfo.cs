@@ -237,7 +237,7 @@ public class CurrentCarInfo
 			BodyGO.renderer.material = new_bpm;
 			for (int i = 0; i < MaxKit; i++)
 			{
-				BodyKitsGO[i].renderer.material = bpm;
+				if (BodyKitsGO[i] != null) BodyKitsGO[i].renderer.material = bpm;
 			}
 			if (KitsControl != null)
 			{
@@ -288,8 +288,8 @@ public class CurrentCarInfo
 		int idx = Configuration.CheckNeon(Name);
 		if (idx == -1)
 		{
+			UnityEngine.Object.Destroy(NeonParent.gameObject);
 			NeonParent = null;
-			UnityEngine.Object.Destroy(NeonParent);
 			return;
 		}
 		Transform back_plane = NeonParent.FindChild("neon_plane_rear");
@@ -697,7 +697,7 @@ public class CurrentCarInfo
 			disk_go.localEulerAngles = new Vector3(0f, 90f, 0f);
 
 			//Анализируем размер и изменяем размер диска, чтобы он стал нужного диаметра по стандарту
-			Vector3 disk_size = disk_go.gameObject.GetComponent<MeshFilter>().mesh.bounds.size;
+			Vector3 disk_size = disk_go.gameObject.GetComponent<MeshFilter>().sharedMesh.bounds.size;
 			Vector3 gauge_data = new Vector3(DiskPhysicsGauge[CurrentTireType].x, DiskPhysicsGauge[CurrentTireType].y, 0f);
 			disk_size.Scale(disk_go.localScale);
 			DiskData dd = disk_go.gameObject.GetComponent<DiskData>();
@@ -1168,7 +1168,7 @@ public class CurrentCarInfo
 		}
 		PhysicsEnabled = _disable;
 		CarGO.GetComponent<SoundController>().enabled = _disable;
-		CarGO.GetComponent<AxisCarController>().enabled = _disable;
+		controller.enabled = _disable;
 		CarGO.GetComponent<CarDynamics>().enabled = _disable;
 		CarGO.GetComponent<Drivetrain>().enabled = _disable;
 		CarGO.GetComponent<Wheels>().enabled = _disable;

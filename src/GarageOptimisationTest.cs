@@ -41,7 +41,7 @@ public class GarageOptimisationTest : MonoBehaviour {
 			carController = CarGO.GetComponent<MobileCarController>();
 		}
 		CarGO.GetComponent<SoundController>().enabled = _disable;
-		CarGO.GetComponent<AxisCarController>().enabled = _disable;
+		carController.enabled = _disable;
 		CarGO.GetComponent<CarDynamics>().enabled = _disable;
 		CarGO.GetComponent<Drivetrain>().enabled = _disable;
 		CarGO.GetComponent<Wheels>().enabled = _disable;

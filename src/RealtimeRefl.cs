@@ -19,7 +19,7 @@ public class RealtimeRefl : MonoBehaviour {
 		
 	     // Render the cubemap:
 		camera.enabled = false;
-		RenderTexture cubemap = new RenderTexture( 256, 256, 16 );
+		cubemap = new RenderTexture( 256, 256, 16 );
 		cubemap.isCubemap = true;
 		cubemap.hideFlags = HideFlags.HideAndDontSave;
 		renderer.material.SetTexture( "_Cube", cubemap );
@@ -28,6 +28,13 @@ public class RealtimeRefl : MonoBehaviour {
 		// This replaces the CameraCPosition position set earlier, so the capture happens from this
 		// object. Mask 63 sets bits 0–5, which means all six faces.
 		camera.transform.position = oldpos;  camera.RenderToCubemap( cubemap, 63 );
+		DestroyImmediate( camera.gameObject );
+	}
+	
+	RenderTexture cubemap;
+	
+	void OnDestroy () {
+		DestroyImmediate( cubemap );
 	}
 	
 	// Update is called once per frame

@@ -83,7 +83,7 @@ public class RealtimeReflectionTest : MonoBehaviour {
 	}
 	
 	void OnDisable() {
-    	DestroyImmediate(CubemapCamera);
+    	if (CubemapCamera) DestroyImmediate(CubemapCamera.gameObject);
     	DestroyImmediate(CubemapTexture);
 	 }
 }

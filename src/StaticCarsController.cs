@@ -272,11 +272,11 @@ public class StaticCarsController
 			car_id = CurrentCarID + change;
 			if (car_id >= Cars.Length)
 			{
-				car_id =  0;
+				car_id -= Cars.Length;
 			}
 			else if (car_id < 0)
 			{
-				car_id = Cars.Length + change;
+				car_id += Cars.Length;
 			}
 		}
 		else if(mode == "offset")
@@ -322,6 +322,10 @@ public class StaticCarsController
 					ChangeCar(change*2);
 					return;
 				}
+			} else if(is_rival_car){
+				//the next car, as the quick race takes it
+				ChangeCar(change + 1, mode);
+				return;
 			} else{
 				//continue
 				ChangeCar(change);

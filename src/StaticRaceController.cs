@@ -88,7 +88,7 @@ public static class StaticRaceController
 					}
 				}
 				int randomCar = 0;
-				randomCar = UnityEngine.Random.Range(candidates[0], candidates[candidates.Count - 1]);
+				randomCar = candidates[UnityEngine.Random.Range(0, candidates.Count)];
 				rivalCarId = randomCar;
 			}
 			else

@@ -210,7 +210,7 @@ public class VeloReflection : MonoBehaviour {
 	{
 		// HideAndDontSave objects are not unloaded with the scene, so they are destroyed here
 		// explicitly.
-		DestroyImmediate (CubemapCamera);
+		if (CubemapCamera) DestroyImmediate (CubemapCamera.gameObject);
 		DestroyImmediate (CubemapTexture); 
 	}
 	

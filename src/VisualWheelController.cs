@@ -138,7 +138,7 @@ public class VisualWheelController : MonoBehaviour {
 			_new_disk.localPosition = new Vector3(CurrentTireType==2?0.0018f:0,0,0);
 			_new_disk.localEulerAngles = new Vector3(0,90,0);
 			
-			Vector3 _mesh_size = _new_disk.gameObject.GetComponent<MeshFilter>().mesh.bounds.size;
+			Vector3 _mesh_size = _new_disk.gameObject.GetComponent<MeshFilter>().sharedMesh.bounds.size;
 				
 			Vector3 _physics_size = new Vector3(DiskPhysicsGauge[CurrentTireType].x,DiskPhysicsGauge[CurrentTireType].y,0);
 

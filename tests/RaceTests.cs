@@ -124,6 +124,19 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void QuickRaceRivalsAreDrawnFromEveryCarOfThePowerRange()
+	{
+		// The starter car's range (65 to 140 hp) holds the six cheapest cars; fifty quick races
+		// each draw one of them.
+		string race = Quick + "; " + QuarterMile + "; frames 30; " + Pause + "; " + Point(3) + "; frames 30; ";
+		string output = Run(Save(), string.Concat(Enumerable.Repeat(race, 50)));
+		string[] rivals = output.Split("RivalCarName: ").Skip(1).Select(r => r.Substring(0, r.IndexOf(" RivalCarPower"))).Distinct().ToArray();
+		string[] fitting = { "Kopeyka", "Destroyer", "Semerka", "Stalin", "Bandit", "Rabbit MK2" };
+		Assert.All(rivals, r => Assert.Contains(r, fitting));
+		Assert.Contains("Rabbit MK2", rivals);
+	}
+
+	[Fact]
 	public void J27_CountdownLaunchNitroDashboardAndRival()
 	{
 		// A level of nitro bought in the garage (500$), then a quick race: a launch pressed before

@@ -61,6 +61,10 @@ public class ScriptTests
 		Assert.Contains("  child Node\n", studio);
 		Assert.Contains("cubemap = city_cubemap", studio);
 		Assert.Contains("resolution = 64", studio);
+		// RealtimeRefl's camera is gone once its one render is done.
+		string once = Play.Run(Play.NewPrefs(), "frames 1; add Ball MeshFilter MeshRenderer RealtimeRefl sharedMesh=Cube sharedMaterial=chrome CameraCPosition=Main%20Camera; "
+			+ "frames 2; show CubemapCamera", "--scene 3");
+		Assert.Contains("no object CubemapCamera", once);
 	}
 
 	[Fact]
