@@ -1370,7 +1370,7 @@ public static class Configuration
 					for(int loop0 = 0; loop0 < array.Count; loop0++)
 					{
 						if(array[loop0] == null || array[loop0] == String.Empty || array[loop0] == " ")
-							array.RemoveAt(loop0);
+							array.RemoveAt(loop0--);
 					}
 					Data.CarsCount &= array.Count;
 					Data.CarsCount++;
@@ -1525,7 +1525,7 @@ public static class Configuration
 			
 			for(int i = 0; i < _colors.Length; i++)
 				for(int j = 0; j < 3; j++)
-					_colstr += _colors[i][j].ToString() + ',';
+					_colstr += _colors[i][j].ToString(System.Globalization.CultureInfo.InvariantCulture) + ',';
 			carData[1] = _colstr;
 			SaveModelData(_index, carData);
 			

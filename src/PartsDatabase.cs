@@ -850,7 +850,7 @@ internal class PartsDatabase
         this.Transmissions.AddRange(new TransmissionInfo[]
         {
             new TransmissionInfo(PartFirm.NSN, 0, 346, 6),
-            new TransmissionInfo(PartFirm.NSN, 99, 324, 6),
+            new TransmissionInfo(PartFirm.NSN, 31, 324, 6),
             new TransmissionInfo(PartFirm.NSN, 57, 305, 6),
             new TransmissionInfo(PartFirm.NSN, 83, 283, 6),
             new TransmissionInfo(PartFirm.NSN, 99, 265, 6)
