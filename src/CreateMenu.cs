@@ -355,5 +355,6 @@ public static class CreateMenu
         {
             MenuControl.Destroy();
         }
+        GameObject.Destroy(PointsParentGO);
     }
 }

@@ -120,7 +120,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 			#endregion
 
 			Boolean last_index_is_end = last_point.X == matrix_height - 1;
-			Boolean first_index_is_end = last_point.X == 0;
+			Boolean first_index_is_end = first_point.X == 0;
 
 			Int32 center_indent = 5;
 			Int32 y_center_indent = 10;
@@ -258,7 +258,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 		// Уничтожение графических объектов прямоугольников
 		for (Int32 i = 0; i < RectanglesCount; i++)
 		{
-			GameObject.Destroy(RectanglesGTs[i].guiTexture);
+			GameObject.Destroy(RectanglesGTs[i].gameObject);
 		}
 	}
 

@@ -72,6 +72,11 @@ public class SettingsMenu : Menu
 			{
 				if (_yes)
 					Configuration.ApplySettings(ChangedCategory, ChangedPoints);
+				else
+				{
+					ChangedPoints = new ChangedSettingsPoints();
+					Configuration.SetSoundAndMusicVolume(Configuration.Data.CurrentSoundsLevel, Configuration.Data.CurrentMusicLevel);
+				}
 				if (!_yes || (ChangedCategory != SettingsCategories.General && ChangedCategory != SettingsCategories.Graphics))
 					PointHandle();
 			};

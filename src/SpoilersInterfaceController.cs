@@ -176,6 +176,7 @@ public class SpoilersInterfaceController : MonoBehaviour
         CachedSpoilersInfo.Add(_curr);
         ItemReleaseHandler(_curr.ResId);
         SetCachedPercents();
+        UpdatePercents();
         SetVisiblityOldSpoilerSector(true);
     }
 

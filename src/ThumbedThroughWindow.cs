@@ -239,6 +239,7 @@ public sealed class ThumbedThroughWindow : TitleExtendedWindow
             if (ArrowsRects[ArrowPush].Contains(Input.mousePosition))
             {
                 SwitchList(ArrowPush == 0 ? -1 : 1);
+                return;
             }
             else
             {
@@ -295,7 +296,7 @@ public sealed class ThumbedThroughWindow : TitleExtendedWindow
             return;
         }
         Destroy();
-        new ThumbedThroughWindow(next_list_id, ListsStructs).Build();
+        new ThumbedThroughWindow(next_list_id, ListsStructs, CloseAtClickCB).Build();
     }
 
     /// <summary>

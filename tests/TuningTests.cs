@@ -122,6 +122,11 @@ public class TuningTests
 		Assert.Contains("this spoiler? It  will cost you 3 600$.", buy);
 		Assert.Contains("Spoiler successfully installed!", buy);
 		Assert.Contains("History:CarsSpoilers = Kopeyka:3:15:-10\n", buy);
+		// Sizes edited on the bought spoiler, then "return old": its labels and sizes come back.
+		string back = Play.Run(prefs, Page(5) + "; scroll " + Spoilers + "Parameters/LengthScrollBar 0.5; tap " + Spoilers + "ReturnOldButton; show; show "
+			+ Car + "Body/spoiler_position/sp3(Clone)");
+		Assert.Contains("Spoilers/Parameters/LengthPercent: +15%", back);
+		Assert.Contains("sp3(Clone) active position (0.0, 1.1, -1.9) rotation (0.0, 0.0, 0.0) scale (1.0, 0.9, 1.1)", back);
 		string after = Play.Run(prefs, "frames 60; show " + Car + "Body/spoiler_position/sp3(Clone); " + Page(5) + "; show; tap " + Spoilers + "List/Grid/1/Background; tap "
 			+ Spoilers + "ReturnOldButton; show " + Car + "Body/spoiler_position; " + Buy(Spoilers + "SellButton") + "; show " + Car + "Body/spoiler_position; prefs");
 		Assert.Contains("sp3(Clone) active position (0.0, 1.1, -1.9) rotation (0.0, 0.0, 0.0) scale (1.0, 0.9, 1.1)", after);
