@@ -276,7 +276,7 @@ public class CityTraffic
 		else
 			TurnLine = Line + 1;
 			
-		if (TurnLine < 0 || TurnLine > 4) return TurnRight();
+		if (TurnLine < 0 || TurnLine > 4) return TurnRight(_forced);
 			
 		if (CheckLine() || _forced)
 		{
