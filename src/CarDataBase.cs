@@ -84,7 +84,7 @@ public class CarDataBase {
     public static List<string> NewModels;
     //Данные о всех машинах
     public CarInfo[] CarsData;
-     int _gi;
+     int _next_index;
     public CarDataBase(byte _count){
         OldModels = new List<string>(new string[]{
             "dfsdf",
@@ -213,8 +213,8 @@ public class CarDataBase {
             Sort(_count);
         }
         void Add(string _model, int _weight, int _price,float _volume, int _power, CarDriveE _drive,int _gears_count,int _kits_count, DefWheelData _wheel_data, SuspensionLimits _susp_limits ) {
-            CarsData[_gi] = new CarInfo(_model, _drive, _power, _volume,_price, _weight,_gears_count, _kits_count, _wheel_data,_susp_limits);
-        _gi++;
+            CarsData[_next_index] = new CarInfo(_model, _drive, _power, _volume,_price, _weight,_gears_count, _kits_count, _wheel_data,_susp_limits);
+        _next_index++;
     }
     void Sort(int _count)
     {
@@ -227,22 +227,22 @@ public class CarDataBase {
             price[i] = CarsData[i].Price;
             replace[i] = i;
         }
-        int temp;
+        int temp_price;
         int temp_old_replace;
         for (int i = 0; i < last; i++)
         {
-            int m = i;
+            int min_index = i;
             for (int j = i + 1; j <= last; j++)
-                if (price[j] < price[m])
-                    m = j;
+                if (price[j] < price[min_index])
+                    min_index = j;
             //Swap 
-            temp = price[i];
+            temp_price = price[i];
             temp_old_replace = replace[i];
-            price[i] = price[m];
-            price[m] = temp;
+            price[i] = price[min_index];
+            price[min_index] = temp_price;
             //Replacment
-            replace[i] = replace[m];
-            replace[m] = temp_old_replace;
+            replace[i] = replace[min_index];
+            replace[min_index] = temp_old_replace;
         }
         for (int i = 0; i < _count; i++)
         {
