@@ -13,20 +13,20 @@ public static class HistoryController
 		
 		Data					= new HistoryStruct();
 		Type type             	= typeof(HistoryStruct);
-		int len_c            	= PlayerPrefs.GetInt("History:CarsCount", 0);
-		int len_ch           	= PlayerPrefs.GetInt("History:CheatsCount",0);
-		int len_cpt          	= PlayerPrefs.GetString("History:CarsPaintsTypes",string.Empty).Split(new char[] { ';' }).Length;
-		int len_cbk          	= PlayerPrefs.GetString("History:CarsBodyKits",string.Empty).Split(new char[] { ';' }).Length;
-		int len_cs          		= PlayerPrefs.GetString("History:CarsSpoilers",string.Empty).Split(new char[] { ';' }).Length;
-		int len_csu          	= PlayerPrefs.GetString("History:CarsSuspensions",string.Empty).Split(new char[] { ';' }).Length;
-		int len_cd          		= PlayerPrefs.GetString("History:CarsDisks",string.Empty).Split(new char[] { ';' }).Length;
-		int len_cn           	= PlayerPrefs.GetString("History:CarsNeons",string.Empty).Split(new char[] { ';' }).Length;
+		int cars_count            	= PlayerPrefs.GetInt("History:CarsCount", 0);
+		int cheats_count           	= PlayerPrefs.GetInt("History:CheatsCount",0);
+		int paints_types_count          	= PlayerPrefs.GetString("History:CarsPaintsTypes",string.Empty).Split(new char[] { ';' }).Length;
+		int body_kits_count          	= PlayerPrefs.GetString("History:CarsBodyKits",string.Empty).Split(new char[] { ';' }).Length;
+		int spoilers_count          		= PlayerPrefs.GetString("History:CarsSpoilers",string.Empty).Split(new char[] { ';' }).Length;
+		int suspensions_count          	= PlayerPrefs.GetString("History:CarsSuspensions",string.Empty).Split(new char[] { ';' }).Length;
+		int disks_count          		= PlayerPrefs.GetString("History:CarsDisks",string.Empty).Split(new char[] { ';' }).Length;
+		int neons_count           	= PlayerPrefs.GetString("History:CarsNeons",string.Empty).Split(new char[] { ';' }).Length;
 
-		int eng  			= PlayerPrefs.GetInt("History:CurrentEngineSoundsLevel", 4);
-		int rmus            = PlayerPrefs.GetInt("History:CurrentRaceMusicLevel", 7);
+		int engine_sounds_level  			= PlayerPrefs.GetInt("History:CurrentEngineSoundsLevel", 4);
+		int race_music_level            = PlayerPrefs.GetInt("History:CurrentRaceMusicLevel", 7);
 
-		PlayerPrefs.SetInt("History:CurrentEngineSoundsLevel", eng);
-		PlayerPrefs.SetInt("History:CurrentRaceMusicLevel", rmus);
+		PlayerPrefs.SetInt("History:CurrentEngineSoundsLevel", engine_sounds_level);
+		PlayerPrefs.SetInt("History:CurrentRaceMusicLevel", race_music_level);
 
 
 
@@ -35,21 +35,21 @@ public static class HistoryController
 
 
 
-		if (len_cbk < len_c)
+		if (body_kits_count < cars_count)
 		{
-			len_cbk = len_c;
+			body_kits_count = cars_count;
 		}
 	
 
 
-		Data.Cars                = new string[len_c];
-		Data.CarsPaintsTypes     = new string[len_cpt];
-		Data.CarsBodyKits        = new string[len_cbk];
-		Data.CarsSpoilers        = new string[len_cs];
-		Data.CarsSuspensions     = new string[len_csu];
-		Data.CarsDisks           = new string[len_cd];
-		Data.CarsNeons           = new string[len_cn];
-		Data.CheatCodes          = new string[len_ch];
+		Data.Cars                = new string[cars_count];
+		Data.CarsPaintsTypes     = new string[paints_types_count];
+		Data.CarsBodyKits        = new string[body_kits_count];
+		Data.CarsSpoilers        = new string[spoilers_count];
+		Data.CarsSuspensions     = new string[suspensions_count];
+		Data.CarsDisks           = new string[disks_count];
+		Data.CarsNeons           = new string[neons_count];
+		Data.CheatCodes          = new string[cheats_count];
 		Data.UpgradesCount       = new int[6];
 		Data.PaintsCount         = new int[2];
 
@@ -67,8 +67,8 @@ public static class HistoryController
 				{
 					string[] arrData = data.Split(new char[] { ';' });
 					Array Instance   = (Array)field.GetValue(Data);
-					int num          = Mathf.Min(arrData.Length, Instance.Length);
-					for (int i = 0; i < num; i++)
+					int count        = Mathf.Min(arrData.Length, Instance.Length);
+					for (int i = 0; i < count; i++)
 					{
 						if (fieldType == typeof(bool[]))
 						{
