@@ -9,7 +9,7 @@ public class SecFloat
 	public SecFloat(float _value, int _length)
 	{
 		this.Length = _length;
-		this.Value = _value * (float)this.Length;
+		this.Value = _value * this.Length;
 	}
 
 	public override string ToString()
@@ -19,7 +19,7 @@ public class SecFloat
 
 	public string ToString(string _format)
 	{
-		return (this.Value / (float)this.Length).ToString(_format);
+		return (this.Value / this.Length).ToString(_format);
 	}
 
 	public static SecFloat operator ++(SecFloat _sfloat)
@@ -34,12 +34,12 @@ public class SecFloat
 
 	public static SecFloat operator +(SecFloat _sfloat, float _val)
 	{
-		return new SecFloat(_sfloat.Value / (float)_sfloat.Length + _val, _sfloat.Length);
+		return new SecFloat(_sfloat.Value / _sfloat.Length + _val, _sfloat.Length);
 	}
 
 	public static SecFloat operator -(SecFloat _sfloat, float _val)
 	{
-		return new SecFloat(_sfloat.Value / (float)_sfloat.Length - _val, _sfloat.Length);
+		return new SecFloat(_sfloat.Value / _sfloat.Length - _val, _sfloat.Length);
 	}
 
 	public static SecFloat operator &(SecFloat _sfloat, float _val)
@@ -49,6 +49,6 @@ public class SecFloat
 
 	public static implicit operator float(SecFloat _sfloat)
 	{
-		return _sfloat.Value / (float)_sfloat.Length;
+		return _sfloat.Value / _sfloat.Length;
 	}
 }
