@@ -896,10 +896,10 @@ public static class Configuration
 	
 	static public int CheckSpoiler(string _model)
 	{
-		string[] kits = Data.CarsSpoilers;
-		for(int i = 0; i < kits.Length; i++)
+		string[] spoilers = Data.CarsSpoilers;
+		for(int i = 0; i < spoilers.Length; i++)
 		{
-			if(kits[i] != null && kits[i].Contains(_model))
+			if(spoilers[i] != null && spoilers[i].Contains(_model))
 				return i;
 		}
 		return -1;
@@ -907,10 +907,10 @@ public static class Configuration
 	
 	static public int CheckSuspension(string _model)
 	{
-		string[] kits = Data.CarsSuspensions;
-		for(int i = 0; i < kits.Length; i++)
+		string[] suspensions = Data.CarsSuspensions;
+		for(int i = 0; i < suspensions.Length; i++)
 		{
-			if(kits[i] != null && kits[i].Contains(_model))
+			if(suspensions[i] != null && suspensions[i].Contains(_model))
 				return i;
 		}
 		return -1;
@@ -918,10 +918,10 @@ public static class Configuration
 	
 	static public int CheckDisks(string _model)
 	{
-		string[] kits = Data.CarsDisks;
-		for(int i = 0; i < kits.Length; i++)
+		string[] disks = Data.CarsDisks;
+		for(int i = 0; i < disks.Length; i++)
 		{
-			if(kits[i] != null && kits[i].Contains(_model))
+			if(disks[i] != null && disks[i].Contains(_model))
 				return i;
 		}
 		return -1;
@@ -929,10 +929,10 @@ public static class Configuration
 
 	static public int CheckNeon(string _model)
 	{
-		string[] kits = Data.CarsNeons;
-		for(int i = 0; i < kits.Length; i++)
+		string[] neons = Data.CarsNeons;
+		for(int i = 0; i < neons.Length; i++)
 		{
-			if(kits[i] != null && kits[i].Contains(_model))
+			if(neons[i] != null && neons[i].Contains(_model))
 				return i;
 		}
 		return -1;
@@ -949,89 +949,86 @@ public static class Configuration
 	#region Events
 	public static int GetKit(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsBodyKits.Length)
-			_s = Data.CarsBodyKits[_index];
+			entry = Data.CarsBodyKits[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string _t = _s.Split(':')[1];
-			return Convert.ToInt32(_t);
+			return Convert.ToInt32(entry.Split(':')[1]);
 		}
 		return 0;
 	}
 	
 	public static int[] GetCustomPaintTypes(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsPaintsTypes.Length)
-			_s = Data.CarsPaintsTypes[_index];
+			entry = Data.CarsPaintsTypes[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string[] _t = _s.Split(':');
-			int[] types = {Convert.ToInt32(_t[1]), Convert.ToInt32(_t[2])};
-			return types;
+			string[] fields = entry.Split(':');
+			return new int[] {Convert.ToInt32(fields[1]), Convert.ToInt32(fields[2])};
 		}
 		return null;
 	}
 	
 	public static SpoilerInfo GetSpoilers(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsSpoilers.Length)
-			_s = Data.CarsSpoilers[_index];
+			entry = Data.CarsSpoilers[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string[] _t = _s.Split(':');
+			string[] fields = entry.Split(':');
 			
-			return new SpoilerInfo(string.Empty, 0f, Convert.ToInt32(_t[1]),0) {LengthAdjust = (Convert.ToInt32(_t[2]) / 100f), HeightAdjust = (Convert.ToInt32(_t[3]) / 100f)};
+			return new SpoilerInfo(string.Empty, 0f, Convert.ToInt32(fields[1]),0) {LengthAdjust = (Convert.ToInt32(fields[2]) / 100f), HeightAdjust = (Convert.ToInt32(fields[3]) / 100f)};
 		}
 		return null;
 	}
 	
 	public static SuspensionInfo GetSuspensions(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsSuspensions.Length)
-			_s = Data.CarsSuspensions[_index];
+			entry = Data.CarsSuspensions[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string[] _t = _s.Split(':');
-			return new SuspensionInfo{SuspensionDistance = Convert.ToSingle(_t[1]), MassPointPercent = Convert.ToSingle(_t[2])};
+			string[] fields = entry.Split(':');
+			return new SuspensionInfo{SuspensionDistance = Convert.ToSingle(fields[1]), MassPointPercent = Convert.ToSingle(fields[2])};
 		}
 		return null;
 	}
 	
 	public static DefWheelData GetDisks(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsDisks.Length)
-			_s = Data.CarsDisks[_index];
+			entry = Data.CarsDisks[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string[] _t = _s.Split(':');
+			string[] fields = entry.Split(':');
 			
-			DefWheelData WheelData = new DefWheelData(0, Convert.ToInt32(_t[2]), Convert.ToInt32(_t[1]));
-			return WheelData;
+			return new DefWheelData(0, Convert.ToInt32(fields[2]), Convert.ToInt32(fields[1]));
 			
 		}
 		return null;
@@ -1039,22 +1036,22 @@ public static class Configuration
 	
 	public static NeonInfo GetNeons(int _index)
 	{
-	string _s = String.Empty;
+	string entry = String.Empty;
 	if(_index != -1)
 	{
 		if(_index < Data.CarsNeons.Length)
-			_s = Data.CarsNeons[_index];
+			entry = Data.CarsNeons[_index];
 	}
 	
-	if(_s != String.Empty && _s != null)
+	if(entry != String.Empty && entry != null)
 		{
-			string[] _t = _s.Split(':');
-			int _resid = Convert.ToInt32(_t[1]);
-			float _flick = Convert.ToSingle(_t[2]);
-			string[] _cont = _t[3].Split('&');
+			string[] fields = entry.Split(':');
+			int _resid = Convert.ToInt32(fields[1]);
+			float _flick = Convert.ToSingle(fields[2]);
+			string[] _color_parts = fields[3].Split('&');
 			Color _color = new Color(0f,0f,0f);
 			for(int i = 0; i < 3; i++)
-				_color[i] = Convert.ToSingle(_cont[i]);
+				_color[i] = Convert.ToSingle(_color_parts[i]);
 			return new NeonInfo(String.Empty, _resid, 0f) {Flicker = _flick, LampColor = _color};
 		}
 		return null;
