@@ -1061,7 +1061,6 @@ public static class Configuration
 	
 	public static int BuyKit(int _kit, float _cost)
 	{
-		int size = (int)Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = CarsDB.CarsData[index].Model;
 		
@@ -1080,9 +1079,9 @@ public static class Configuration
 
             if(index_data == -1)
             {
-                List<string> larray = new List<string>(Data.CarsBodyKits);
-                larray.Add(String.Empty);
-                Data.CarsBodyKits = larray.ToArray();
+                List<string> kits = new List<string>(Data.CarsBodyKits);
+                kits.Add(String.Empty);
+                Data.CarsBodyKits = kits.ToArray();
                 index_data = Data.CarsBodyKits.Length-1;
             }
         }
@@ -1107,7 +1106,6 @@ public static class Configuration
 	
 	public static int BuySpoiler(SpoilerInfo _info, float _cost)
 	{
-		int size = (int)Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = CarsDB.CarsData[index].Model;
 		
@@ -1126,9 +1124,9 @@ public static class Configuration
 
             if(index_data == -1)
             {
-                List<string> larray = new List<string>(Data.CarsSpoilers);
-                larray.Add(String.Empty);
-                Data.CarsSpoilers = larray.ToArray();
+                List<string> spoilers = new List<string>(Data.CarsSpoilers);
+                spoilers.Add(String.Empty);
+                Data.CarsSpoilers = spoilers.ToArray();
                 index_data = Data.CarsSpoilers.Length-1;
             }
         }
@@ -1145,7 +1143,6 @@ public static class Configuration
 	
 	public static int BuySuspension(SuspensionInfo _info, float _cost)
 	{
-		int size = (int)Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = CarsDB.CarsData[index].Model;
 		
@@ -1164,9 +1161,9 @@ public static class Configuration
             
             if(index_data == -1)
             {
-                List<string> larray = new List<string>(Data.CarsSuspensions);
-                larray.Add(String.Empty);
-                Data.CarsSuspensions = larray.ToArray();
+                List<string> suspensions = new List<string>(Data.CarsSuspensions);
+                suspensions.Add(String.Empty);
+                Data.CarsSuspensions = suspensions.ToArray();
                 index_data = Data.CarsSuspensions.Length-1;
             }
         }
@@ -1183,7 +1180,6 @@ public static class Configuration
 	
 	public static int BuyDisk(DefWheelData _info, float _cost)
 	{
-		int size = (int)Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = CarsDB.CarsData[index].Model;
 		
@@ -1202,9 +1198,9 @@ public static class Configuration
             
             if(index_data == -1)
             {
-                List<string> larray = new List<string>(Data.CarsDisks);
-                larray.Add(String.Empty);
-                Data.CarsDisks = larray.ToArray();
+                List<string> disks = new List<string>(Data.CarsDisks);
+                disks.Add(String.Empty);
+                Data.CarsDisks = disks.ToArray();
                 index_data = Data.CarsDisks.Length-1;
             }
         }
@@ -1221,7 +1217,6 @@ public static class Configuration
 	
 	public static int BuyNeon(NeonInfo _info, float _cost)//neon logic
 	{
-		int size = (int)Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = CarsDB.CarsData[index].Model;
 		
@@ -1240,9 +1235,9 @@ public static class Configuration
             
             if(index_data == -1)
             {
-                List<string> larray = new List<string>(Data.CarsNeons);
-                larray.Add(String.Empty);
-                Data.CarsNeons = larray.ToArray();
+                List<string> neons = new List<string>(Data.CarsNeons);
+                neons.Add(String.Empty);
+                Data.CarsNeons = neons.ToArray();
                 index_data = Data.CarsNeons.Length-1;
             }
         }
@@ -1306,9 +1301,9 @@ public static class Configuration
 		int index_data = CheckSpoiler(_model);
 		if(index_data != -1)
 		{
-			List<string> larray = new List<string>(Data.CarsSpoilers);
-			larray.RemoveAt(index_data);
-			Data.CarsSpoilers = larray.ToArray();
+			List<string> spoilers = new List<string>(Data.CarsSpoilers);
+			spoilers.RemoveAt(index_data);
+			Data.CarsSpoilers = spoilers.ToArray();
 		}
 	}
 	
@@ -1318,9 +1313,9 @@ public static class Configuration
 		
 		if(index_data != -1)
 		{
-			List<string> larray = new List<string>(Data.CarsDisks);
-			larray.RemoveAt(index_data);
-			Data.CarsDisks = larray.ToArray();
+			List<string> disks = new List<string>(Data.CarsDisks);
+			disks.RemoveAt(index_data);
+			Data.CarsDisks = disks.ToArray();
 		}
 	}
 	
@@ -1330,9 +1325,9 @@ public static class Configuration
 		
 		if(index_data != -1)
 		{
-			List<string> larray = new List<string>(Data.CarsSuspensions);
-			larray.RemoveAt(index_data);
-			Data.CarsSuspensions = larray.ToArray();
+			List<string> suspensions = new List<string>(Data.CarsSuspensions);
+			suspensions.RemoveAt(index_data);
+			Data.CarsSuspensions = suspensions.ToArray();
 		}
 	}
 	
@@ -1342,9 +1337,9 @@ public static class Configuration
 		
 		if(index_data != -1)
 		{
-			List<string> larray = new List<string>(Data.CarsNeons);
-			larray.RemoveAt(index_data);
-			Data.CarsNeons = larray.ToArray();
+			List<string> neons = new List<string>(Data.CarsNeons);
+			neons.RemoveAt(index_data);
+			Data.CarsNeons = neons.ToArray();
 		}
 	}
 	#endregion
@@ -1363,16 +1358,16 @@ public static class Configuration
                     }
 
 					VisualChangesHandler();
-					List<string> array = new List<string>(Data.Cars);
-					for(int loop0 = 0; loop0 < array.Count; loop0++)
+					List<string> cars = new List<string>(Data.Cars);
+					for(int loop0 = 0; loop0 < cars.Count; loop0++)
 					{
-						if(array[loop0] == null || array[loop0] == String.Empty || array[loop0] == " ")
-							array.RemoveAt(loop0--);
+						if(cars[loop0] == null || cars[loop0] == String.Empty || cars[loop0] == " ")
+							cars.RemoveAt(loop0--);
 					}
-					Data.CarsCount &= array.Count;
+					Data.CarsCount &= cars.Count;
 					Data.CarsCount++;
-					array.Add(string.Format("{0}!!",model));
-					Data.Cars = array.ToArray();
+					cars.Add(string.Format("{0}!!",model));
+					Data.Cars = cars.ToArray();
 					UpdatePlayerCars();
 					SaveData();
     				return 0;//DONE!
@@ -1389,9 +1384,9 @@ public static class Configuration
 	{
 		if(Data.Cars.Length > 1)
 		{
-			List<string> array = new List<string>(Data.Cars);
-			array.RemoveAt(GetModelIndex(model));
-			Data.Cars = array.ToArray();
+			List<string> cars = new List<string>(Data.Cars);
+			cars.RemoveAt(GetModelIndex(model));
+			Data.Cars = cars.ToArray();
 			
 			BuyKit(0, 0);RemoveSpoilers(model);RemoveDisks(model);RemoveNeon(model);RemoveSuspensions(model);
 			
@@ -1541,9 +1536,9 @@ public static class Configuration
 
 				if(custIndex == -1)
 				{
-					List<string> larray = new List<string>(Data.CarsPaintsTypes);
-					larray.Add(String.Empty);
-					Data.CarsPaintsTypes = larray.ToArray();
+					List<string> paintsTypes = new List<string>(Data.CarsPaintsTypes);
+					paintsTypes.Add(String.Empty);
+					Data.CarsPaintsTypes = paintsTypes.ToArray();
 					custIndex = Data.CarsPaintsTypes.Length-1;
 				}
 			}
