@@ -660,26 +660,26 @@ public static class Configuration
 	#endregion
 	
 	#region SpecialActions
-	public static void RatingWindowHandler(bool a)
+	public static void RatingWindowHandler(bool accepted)
 	{
 
-		if(a == true)
+		if(accepted == true)
 		{
 			Application.OpenURL(@"market://details?id=com.cyvinex.dragracing3d");
 			if(Data.ShowRatingWindow == false)
 			{
 				if(GetModelIndex("Bullet") == -1) AddCar("Bullet", 0f);
-				int k = 0;
+				int carIndex = 0;
 				for(int i = 0; i < 38; i++)
 				{
 					if(CarsDB.CarsData[i].Model == "Bullet")
 					{
-						k = i;
+						carIndex = i;
 						break;
 					}
 				}
         		      		
-				StaticCarsController.ChangeCar(k,"load_player_car");
+				StaticCarsController.ChangeCar(carIndex,"load_player_car");
 		
 				BuyKit(3, 0f);
 				
@@ -691,12 +691,12 @@ public static class Configuration
 				_paints[1] = new PaintInfo(col, PaintCarPartsE.Disk, PaintMaterialTypeE.Metallic);
 				SaveCarColors("Bullet", _paints, 0f);
 				
-				StaticCarsController.ChangeCar(k,"load_player_car");
+				StaticCarsController.ChangeCar(carIndex,"load_player_car");
 			}
 			else
 			{
-				TextWindow QW = new TextWindow(LangDictionary["YourAlreadyGetAudiTT"], delegate(bool _a) {StaticCarsController.LookAround(true);});
-				QW.Build();
+				TextWindow textWindow = new TextWindow(LangDictionary["YourAlreadyGetAudiTT"], delegate(bool _a) {StaticCarsController.LookAround(true);});
+				textWindow.Build();
 			}
 			Data.ShowRatingWindow = true;
 			Data.AfterShowRatingRaces = 0;
@@ -724,9 +724,9 @@ public static class Configuration
 		}
 	}
 	
-	public static void SocialWindowHandler(bool a)
+	public static void SocialWindowHandler(bool accepted)
 	{
-		if(a == true)
+		if(accepted == true)
 		{
 			Data.SocialWindowGift = true;
 			Data.ShowSocialWindow = true;
@@ -768,8 +768,8 @@ public static class Configuration
 	public static void InitBackgroundSound()
 	{	
 		BackgroundMusic = GameObject.Find("Main Camera").GetComponent<AudioSource>();
-		System.Random r = new System.Random();
-		CurrentTrack = r.Next(0,9)-1;
+		System.Random random = new System.Random();
+		CurrentTrack = random.Next(0,9)-1;
 		Tracks = new string[]{"Desert Coyote-Love Mashine",
 			"Prime Time-Be Yourself" , "Prime Time-My Passion", "Biting Elbows-Bad Motherfucker", "Biting Elbows-City Of No Palms", 
 			"Biting Elbows-Dope Fiend Massacre" , "Biting Elbows-The Stampede" , "Biting Elbows-Toothpick" , "Biting Elbows-The Present"};
@@ -781,11 +781,11 @@ public static class Configuration
 	//setting music state
 	public static void SetSoundAndMusicVolume(int _sound_l, int _music_l)
 	{
-		float a = 0.125f;
+		float volumeStep = 0.125f;
 		if(_music_l != 0)
 		{
 			BackgroundMusic.enabled = true;
-			BackgroundMusic.volume = (float)a * _music_l;
+			BackgroundMusic.volume = volumeStep * _music_l;
 		}
 		else
 		{
@@ -856,7 +856,7 @@ public static class Configuration
 	#region CarTraits
 	public static int GetModelIndex(string model)
 	{
-		int size = (int)Data.CarsCount;
+		int size = Data.CarsCount;
 		for(int i = 0; i < size; i++)
 		{
 			if(Data.Cars[i].IndexOf(model) != -1)
@@ -1266,17 +1266,17 @@ public static class Configuration
 	
 		public static void SaveSpoilers(int _index, string _model, SpoilerInfo _info)
 	{
-		string len = Mathf.FloorToInt((_info.LengthAdjust-0.5f)*2f*25f).ToString();
-		string hei = Mathf.FloorToInt((_info.HeightAdjust-0.5f)*2f*25f).ToString();
-		Data.CarsSpoilers[_index] = string.Format("{0}:{1}:{2}:{3}",_model, _info.ResId.ToString(), len, hei);
+		string length = Mathf.FloorToInt((_info.LengthAdjust-0.5f)*2f*25f).ToString();
+		string height = Mathf.FloorToInt((_info.HeightAdjust-0.5f)*2f*25f).ToString();
+		Data.CarsSpoilers[_index] = string.Format("{0}:{1}:{2}:{3}",_model, _info.ResId.ToString(), length, height);
 		SaveData();
 	}
 	
 	public static void SaveSuspensions(int _index, string _model, SuspensionInfo _info)
 	{
-		string st = _info.SuspensionDistance.ToString();
-		string gr = _info.MassPointPercent.ToString();
-		Data.CarsSuspensions[_index] = string.Format("{0}:{1}:{2}",_model, st, gr);
+		string distance = _info.SuspensionDistance.ToString();
+		string massPoint = _info.MassPointPercent.ToString();
+		Data.CarsSuspensions[_index] = string.Format("{0}:{1}:{2}",_model, distance, massPoint);
 		SaveData();
 	}
 	
@@ -1426,32 +1426,32 @@ public static class Configuration
 		int index = GetModelIndex(model);
 		string colors = Data.Cars[index].Split('!')[1];
 		
-		int j = CountWords(colors, ",");
-		if(j > 6)
+		int commasCount = CountWords(colors, ",");
+		if(commasCount > 6)
 		{
 			
-		string[] cs = new string[]{"0","0","0","0","0","0"};
-		string[] _a = colors.Split(',');
+		string[] components = new string[]{"0","0","0","0","0","0"};
+		string[] parts = colors.Split(',');
 		int counter = 0;
-		for(int i = 0; i < _a.Length - 1; i++)
+		for(int i = 0; i < parts.Length - 1; i++)
 		{
-			string _s0 = _a[i];
-			string _s1 = _a[i+1];
-			if(_s0.Length == 1)
+			string part = parts[i];
+			string nextPart = parts[i+1];
+			if(part.Length == 1)
 			{
-				if(_s1.Length == 1)
+				if(nextPart.Length == 1)
 				{
-					cs[counter] = _s0;
+					components[counter] = part;
 				}
 				else
 				{
-					cs[counter] = _s0 + "." + _s1;
+					components[counter] = part + "." + nextPart;
 					i++;
 				}
 				counter++;
 			}
 		}
-		 colors = string.Join(",", cs) + ",";
+		 colors = string.Join(",", components) + ",";
 		}
 		
 		string[] colstr = colors.Split(',');
@@ -1491,10 +1491,9 @@ public static class Configuration
 		return Paints;
 	}
 	
-	public static int CountWords(string s, string s0)
+	public static int CountWords(string text, string word)
 	{
-		int count = (s.Length - s.Replace(s0, String.Empty).Length) / s0.Length;
-		return count;
+		return (text.Length - text.Replace(word, String.Empty).Length) / word.Length;
 	}
 	
 	public static bool SaveCarColors(string model, PaintInfo[] _paints, float cost)
@@ -1623,14 +1622,14 @@ public static class Configuration
 	
 	public static void UpdatePlayerCars()
 	{
-		int size = CarsDB.CarsData.Length;
-		int size1 = (int)Data.CarsCount;
+		int modelsCount = CarsDB.CarsData.Length;
+		int carsCount = Data.CarsCount;
 		int count = 0;
-		PlayerCars = new int[size1];
-		for(int i = 0; i < size; i++)
+		PlayerCars = new int[carsCount];
+		for(int i = 0; i < modelsCount; i++)
 		{
 			string modelName = CarsDB.CarsData[i].Model;
-			for(int j = 0; j < size1; j++)
+			for(int j = 0; j < carsCount; j++)
 			{
 				if(modelName == Data.Cars[j].Split('!')[0])
 				{
