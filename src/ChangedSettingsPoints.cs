@@ -24,26 +24,26 @@ public class ChangedSettingsPoints
 
 	public ChangedSettingsPoints()
 	{
-		var h = Configuration.Data;
+		var data = Configuration.Data;
 
-		Unit = h.CurrentUnit;
-		Language = h.CurrentLanguage;
+		Unit = data.CurrentUnit;
+		Language = data.CurrentLanguage;
 
-		StandartCamera = h.SavedCamera;
-		ShowFPS = (h.GraphicsShowFPS) ? 1 : 0;
-		VibroEnable = (!h.NotVibrate) ? 1 : 0;
-		HideInterface = (h.PC_RaceInterfaceHide) ? 1 : 0;
+		StandartCamera = data.SavedCamera;
+		ShowFPS = (data.GraphicsShowFPS) ? 1 : 0;
+		VibroEnable = (!data.NotVibrate) ? 1 : 0;
+		HideInterface = (data.PC_RaceInterfaceHide) ? 1 : 0;
 
-		MusicLevel = h.CurrentMusicLevel;
-		RaceMusicLevel = h.CurrentRaceMusicLevel;
-		EngineSoundsLevel = h.CurrentEngineSoundsLevel;
-		SoundsLevel = h.CurrentSoundsLevel;
+		MusicLevel = data.CurrentMusicLevel;
+		RaceMusicLevel = data.CurrentRaceMusicLevel;
+		EngineSoundsLevel = data.CurrentEngineSoundsLevel;
+		SoundsLevel = data.CurrentSoundsLevel;
 
-		DisabledBeepStart = (!h.DisabledStartBeep) ? 1 : 0;
-		DisabledBeepShift = (!h.DisabledShiftBeep) ? 1 : 0;
+		DisabledBeepStart = (!data.DisabledStartBeep) ? 1 : 0;
+		DisabledBeepShift = (!data.DisabledShiftBeep) ? 1 : 0;
 
-		GraphicsQualityLevel = h.GraphicsQualityLevel;
-		GraphicsChromeShaderN = h.GraphicsChromeShadersN;
-		GraphicsMotionBlur = (h.GraphicsMotionBlurEnabled) ? 1 : 0;
+		GraphicsQualityLevel = data.GraphicsQualityLevel;
+		GraphicsChromeShaderN = data.GraphicsChromeShadersN;
+		GraphicsMotionBlur = (data.GraphicsMotionBlurEnabled) ? 1 : 0;
 	}
 }

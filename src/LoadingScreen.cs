@@ -62,13 +62,13 @@ public class LoadingScreen
         ScreenTextureGO = StaticHelpFunctions.CreateGUITexture(5, "LoadingScreen", "wind1",
                                                                 new Rect(0f, 0f, screenwidth, backheight <= Screen.height ? Screen.height : backheight));
 
-        RotatableGuiItem rgi = ScreenTextureGO.AddComponent<RotatableGuiItem>();
+        RotatableGuiItem loadIcon = ScreenTextureGO.AddComponent<RotatableGuiItem>();
 
         Single iconwidth = Screen.width / 10f;
 
-        rgi.texture = (Texture2D) Resources.Load("load", typeof (Texture2D));
-        rgi.pos = new Vector2(Screen.width - iconwidth + 20, iconwidth * 0.7f);
-        rgi.size = new Vector2(iconwidth, iconwidth);
+        loadIcon.texture = (Texture2D) Resources.Load("load", typeof (Texture2D));
+        loadIcon.pos = new Vector2(Screen.width - iconwidth + 20, iconwidth * 0.7f);
+        loadIcon.size = new Vector2(iconwidth, iconwidth);
         #endregion
     }
     #endregion

@@ -3,8 +3,8 @@ using UnityEngine;
 public class NewBalance : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		CarPartsModule cpm = new CarPartsModule(0, 1, 2); ;
-		Debug.Log(cpm.CarsInmormationString());
+		CarPartsModule partsModule = new CarPartsModule(0, 1, 2);
+		Debug.Log(partsModule.CarsInmormationString());
 	}
 }
 

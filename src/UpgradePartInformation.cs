@@ -31,8 +31,7 @@ public struct UpgradePartInformation
 	{
         if (Level >= 0 && Level < 4)
 		{
-			float price = (Price + Price/4 * Level)*StaticCarsController.UserCurrentCar.Price;
-			return price;
+			return (Price + Price/4 * Level)*StaticCarsController.UserCurrentCar.Price;
 		}
 		new Exception("Invalid Level Upgrade! Level: " + Level);
 		return 0f;
