@@ -165,7 +165,7 @@ public static class HistoryController
 			}
 			else if (fieldType == typeof(SecInt))
 			{
-				PlayerPrefs.SetInt(key, (int)(SecInt)field.GetValue(Data));
+				PlayerPrefs.SetInt(key, (SecInt)field.GetValue(Data));
 			}
 			else if (fieldType == typeof(int))
 			{
