@@ -16,27 +16,27 @@ public class UIElementBounds : MonoBehaviour
 	{
 		if (Input.GetKeyUp(KeyCode.V))
 		{
-			float num = this.FindLeftCorner(this.UIPanelBox);
-			float num2 = this.FindTopCorner(this.UIPanelDebtBox);
-			float num3 = this.FindTopCorner(this.NeonBottomBox);
-			Debug.Log(num + " " + num2 + " " + num3);
+			float panelLeftX = this.FindLeftCorner(this.UIPanelBox);
+			float debtTopY = this.FindTopCorner(this.UIPanelDebtBox);
+			float neonBottomTopY = this.FindTopCorner(this.NeonBottomBox);
+			Debug.Log(panelLeftX + " " + debtTopY + " " + neonBottomTopY);
 		}
 	}
 
 	private float FindLeftCorner(BoxCollider _col)
 	{
 		_col.enabled = true;
-		Vector3 origin = new Vector3((float)Screen.width / 2f, (float)(Screen.height - 1), 0f);
-		float num = (float)Screen.width * 0.05f;
-		float num2 = 0f;
+		Vector3 origin = new Vector3(Screen.width / 2f, Screen.height - 1, 0f);
+		float step = Screen.width * 0.05f;
+		float edgeX = 0f;
 		Ray ray;
 		RaycastHit raycastHit;
 		// The coarse pass steps right by 5% of the width from the middle of the top row until a
-		// ray hits; num2 keeps the last x that missed.
+		// ray hits; edgeX keeps the last x that missed.
 		do
 		{
-			num2 = origin.x;
-			origin.x += num;
+			edgeX = origin.x;
+			origin.x += step;
 			ray = this.RootCam.ScreenPointToRay(origin);
 		}
 		while (!_col.Raycast(ray, out raycastHit, 100f));
@@ -44,58 +44,54 @@ public class UIElementBounds : MonoBehaviour
 		// the probe steps are 25, 12.5, 6.25, 3.125 and 1.5625.
 		do
 		{
-			num /= 2f;
-			float x = num2 + num / 2f;
-			origin.x = x;
+			step /= 2f;
+			origin.x = edgeX + step / 2f;
 			ray = this.RootCam.ScreenPointToRay(origin);
-			bool flag = _col.Raycast(ray, out raycastHit, 100f);
-			if (flag)
+			if (_col.Raycast(ray, out raycastHit, 100f))
 			{
-				num2 -= num / 2f;
+				edgeX -= step / 2f;
 			}
 			else
 			{
-				num2 += num;
+				edgeX += step;
 			}
 		}
-		while (num >= 3f);
+		while (step >= 3f);
 		_col.enabled = false;
-		return num2;
+		return edgeX;
 	}
 
 	private float FindTopCorner(BoxCollider _col)
 	{
 		_col.enabled = true;
-		Vector3 origin = new Vector3((float)(Screen.width - 10), (float)(Screen.height - 1), 0f);
-		float num = (float)Screen.height * 0.05f;
-		float num2 = 0f;
+		Vector3 origin = new Vector3(Screen.width - 10, Screen.height - 1, 0f);
+		float step = Screen.height * 0.05f;
+		float edgeY = 0f;
 		Ray ray;
 		RaycastHit raycastHit;
 		do
 		{
-			num2 = origin.y;
-			origin.y -= num;
+			edgeY = origin.y;
+			origin.y -= step;
 			ray = this.RootCam.ScreenPointToRay(origin);
 		}
 		while (!_col.Raycast(ray, out raycastHit, 100f));
 		do
 		{
-			num /= 2f;
-			float y = num2 - num / 2f;
-			origin.y = y;
+			step /= 2f;
+			origin.y = edgeY - step / 2f;
 			ray = this.RootCam.ScreenPointToRay(origin);
-			bool flag = _col.Raycast(ray, out raycastHit, 100f);
-			if (flag)
+			if (_col.Raycast(ray, out raycastHit, 100f))
 			{
-				num2 += num / 2f;
+				edgeY += step / 2f;
 			}
 			else
 			{
-				num2 -= num;
+				edgeY -= step;
 			}
 		}
-		while (num >= 3f);
+		while (step >= 3f);
 		_col.enabled = false;
-		return num2;
+		return edgeY;
 	}
 }
