@@ -11,9 +11,9 @@ public class UINeonSliderButtonReturn : MonoBehaviour
 
 	private void OnPress()
 	{
-		bool flag = base.name.Contains("Left");
+		bool isLeft = base.name.Contains("Left");
 		int sliderIndex = 0;
-		if (!flag)
+		if (!isLeft)
 		{
 			sliderIndex = 1;
 		}

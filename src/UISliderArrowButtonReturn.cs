@@ -11,17 +11,17 @@ public class UISliderArrowButtonReturn : MonoBehaviour
 
 	private void OnPress()
 	{
-		bool flag = base.name.Contains("Left");
-		bool flag2 = base.name.Contains("Length");
+		bool isLeft = base.name.Contains("Left");
+		bool isLength = base.name.Contains("Length");
 		int sliderIndex = 0;
-		if (flag)
+		if (isLeft)
 		{
-			if (!flag2)
+			if (!isLength)
 			{
 				sliderIndex = 1;
 			}
 		}
-		else if (flag2)
+		else if (isLength)
 		{
 			sliderIndex = 2;
 		}

@@ -11,17 +11,17 @@ public class UISuspensionSliderArrowReturn : MonoBehaviour
 
 	private void OnPress()
 	{
-		bool flag = base.name.Contains("Left");
-		bool flag2 = !base.name.Contains("Dist");
+		bool isLeft = base.name.Contains("Left");
+		bool isMass = !base.name.Contains("Dist");
 		int sliderIndex = 0;
-		if (flag)
+		if (isLeft)
 		{
-			if (!flag2)
+			if (!isMass)
 			{
 				sliderIndex = 1;
 			}
 		}
-		else if (flag2)
+		else if (isMass)
 		{
 			sliderIndex = 2;
 		}
