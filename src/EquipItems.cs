@@ -21,7 +21,7 @@ public class EquipItems : MonoBehaviour
 			InvEquipment eq = GetComponent<InvEquipment>();
 			if (eq == null) eq = gameObject.AddComponent<InvEquipment>();
 
-			int quality = 12;
+			int qualityLevels = (int)InvGameItem.Quality._LastDoNotUse;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -33,7 +33,7 @@ public class EquipItems : MonoBehaviour
 				{
 					InvGameItem item = new InvGameItem(itemID, bi);
 					// Random.Range with ints excludes its maximum, so quality runs from 0 to 11.
-					item.quality = (InvGameItem.Quality)Random.Range(0, quality);
+					item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 					item.itemLevel = NGUITools.RandomRange(bi.minItemLevel, bi.maxItemLevel);
 					eq.Equip(item);
 				}

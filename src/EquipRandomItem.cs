@@ -18,7 +18,7 @@ public class EquipRandomItem : MonoBehaviour
 		if (equipment == null) return;
 		var database = InvDatabase.list[0];
 		if (database.items.Count == 0) return;
-		int quality = 12;
+		int qualityLevels = (int)InvGameItem.Quality._LastDoNotUse;
 
 		// Randomly pick an item from the first database
 		int index = Random.Range(0, database.items.Count);
@@ -26,7 +26,7 @@ public class EquipRandomItem : MonoBehaviour
 		// The list index is passed as the item's ID.
 		InvGameItem item = new InvGameItem(index, itemData);
 		// Quality runs from 0 to 11 because the int maximum is excluded.
-		item.quality = (InvGameItem.Quality)Random.Range(0, quality);
+		item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 		item.itemLevel = NGUITools.RandomRange(itemData.minItemLevel, itemData.maxItemLevel);
 
 		// Equip it
