@@ -101,17 +101,17 @@ public class SpoilersInterfaceController : MonoBehaviour
 
             OldSpoilerLabel.text = SystemLabels[0];
 
-            SpoilerInfo[] f = SP_Database[0].SpList;
-            SpoilerInfo[] w = SP_Database[1].SpList;
-            SpoilerInfo[] r = SP_Database[2].SpList;
-            int a = f.Length;
-            int b = w.Length;
-            int c = r.Length;
+            SpoilerInfo[] spoilers0 = SP_Database[0].SpList;
+            SpoilerInfo[] spoilers1 = SP_Database[1].SpList;
+            SpoilerInfo[] spoilers2 = SP_Database[2].SpList;
+            int length0 = spoilers0.Length;
+            int length1 = spoilers1.Length;
+            int length2 = spoilers2.Length;
 
-            AllSpoilers = new SpoilerInfo[a + b + c];
-            System.Array.Copy(f, AllSpoilers, a);
-            System.Array.Copy(w, 0, AllSpoilers, a, b);
-            System.Array.Copy(r, 0, AllSpoilers, a + b, c);
+            AllSpoilers = new SpoilerInfo[length0 + length1 + length2];
+            System.Array.Copy(spoilers0, AllSpoilers, length0);
+            System.Array.Copy(spoilers1, 0, AllSpoilers, length0, length1);
+            System.Array.Copy(spoilers2, 0, AllSpoilers, length0 + length1, length2);
 
             VisibleRoot(true);
             BuildList(0);
@@ -203,14 +203,14 @@ public class SpoilersInterfaceController : MonoBehaviour
             CurrentList= SP_Database[_group - 1].SpList;
         }
         
-        int a = CurrentList.Length;
-        CurrentListObjs = new GameObject[a];
-        CurListIDs = new List<int>(a);
+        int count = CurrentList.Length;
+        CurrentListObjs = new GameObject[count];
+        CurListIDs = new List<int>(count);
         for (int i = 0; i < CurrentList.Length; i++)
         {
-            SpoilerInfo _c = CurrentList[i];
-            CurrentListObjs[i] = CreateGridItem(_c.ResId, _c.Name, _c.Price);
-            CurListIDs.Add(_c.ResId);
+            SpoilerInfo _spoiler = CurrentList[i];
+            CurrentListObjs[i] = CreateGridItem(_spoiler.ResId, _spoiler.Name, _spoiler.Price);
+            CurListIDs.Add(_spoiler.ResId);
         }
         ItemPatternGO.SetActiveRecursively(false);
         RootDragPanel.ResetPosition();
@@ -219,10 +219,10 @@ public class SpoilersInterfaceController : MonoBehaviour
         
         if (SelectedId != -1)
         {
-            int _id = CurListIDs.IndexOf(SelectedId);
-            if (_id != -1)
+            int _index = CurListIDs.IndexOf(SelectedId);
+            if (_index != -1)
             {
-                SetGridItemActive(_id, true);
+                SetGridItemActive(_index, true);
                 SetVisibilityParameters(true);
             }
             else
@@ -238,9 +238,9 @@ public class SpoilersInterfaceController : MonoBehaviour
         ItemPatternGO.SetActiveRecursively(true);
 
 
-        GameObject _item = (GameObject)NGUITools.AddChild(ListGrid.gameObject, ItemPatternGO);
-        UILabel _name_label = ((UILabel)_item.transform.FindChild("Name").GetComponent<UILabel>());
-        UILabel _price_label = ((UILabel)_item.transform.FindChild("Price").GetComponent<UILabel>());
+        GameObject _item = NGUITools.AddChild(ListGrid.gameObject, ItemPatternGO);
+        UILabel _name_label = _item.transform.FindChild("Name").GetComponent<UILabel>();
+        UILabel _price_label = _item.transform.FindChild("Price").GetComponent<UILabel>();
         _item.transform.localScale = new Vector3(1F, 1F, 1F);
         _item.name = _id.ToString();
 
@@ -308,7 +308,7 @@ public class SpoilersInterfaceController : MonoBehaviour
 
     public void SetGridItemActive(int _index, bool _selected)
     {
-        UISprite _back = (UISprite)CurrentListObjs[_index].transform.FindChild("Background").GetComponent<UISprite>();
+        UISprite _back = CurrentListObjs[_index].transform.FindChild("Background").GetComponent<UISprite>();
         _back.color = ItemColors[_selected? 1 : 0];
     }
 
@@ -416,8 +416,7 @@ public class SpoilersInterfaceController : MonoBehaviour
     private float ConvertScrollValueToPercents(float _s_value)
     {
         _s_value = _s_value - 0.5F;
-        float _new = _s_value * 2F * 25F;
-        return _new;
+        return _s_value * 2F * 25F;
     }
 
     #region UIAcess
@@ -457,8 +456,7 @@ public class SpoilersInterfaceController : MonoBehaviour
 
     public void UpdateSpSetName()
     {
-        string _name = (CurrentGroupId == 0 ? SystemLabels[1] : SP_Database[CurrentGroupId - 1].Name);
-        CurSetNameLabel.text = _name;
+        CurSetNameLabel.text = (CurrentGroupId == 0 ? SystemLabels[1] : SP_Database[CurrentGroupId - 1].Name);
     }
 
     public SpoilerInfo GetCurrentSpoilerInfo()
