@@ -99,7 +99,7 @@ public class DiskInterfaceController : MonoBehaviour
         ItemPatternGO.SetActiveRecursively(false);
     }
 
-    public void Init(DiskGroup[] _sp_db,DelegateVoidOneInt _handler,DelegateVoidOneInt _size_handler,DelegateVoidOneInt _buy_handler)
+    public void Init(DiskGroup[] _disk_db,DelegateVoidOneInt _handler,DelegateVoidOneInt _size_handler,DelegateVoidOneInt _buy_handler)
     {
         if(AlreadyInit)
             return;
@@ -107,7 +107,7 @@ public class DiskInterfaceController : MonoBehaviour
         CurrentGroupId=0;
         CurrentCameraPos=5;
         ItemColors = new Color[2]{new Color(1,1,1,0.58f),new Color(0.1f,0.66f,0,0.58f)};
-        Disk_Database=_sp_db;
+        Disk_Database=_disk_db;
         BuyHandler=_buy_handler;
         ChangeDiskHandler=_handler;
         ChangeTireHandler=_size_handler;
@@ -117,20 +117,20 @@ public class DiskInterfaceController : MonoBehaviour
 
         // Placeholder with disk id -1 until SetDefaultInfo supplies the real old data.
         OldData = new DefWheelData(0,0,-1);
-        var spdb0 = Disk_Database[0].SpList;
-        var spdb1 = Disk_Database[1].SpList;
-        var spdb2 = Disk_Database[2].SpList;
-        var spdb3 = Disk_Database[3].SpList;
-        var spdb4 = Disk_Database[4].SpList;
-        int length0 = spdb0.Length, length1 = spdb1.Length, length2 = spdb2.Length, length3 = spdb3.Length, length4 = spdb4.Length;
+        var disks0 = Disk_Database[0].SpList;
+        var disks1 = Disk_Database[1].SpList;
+        var disks2 = Disk_Database[2].SpList;
+        var disks3 = Disk_Database[3].SpList;
+        var disks4 = Disk_Database[4].SpList;
+        int length0 = disks0.Length, length1 = disks1.Length, length2 = disks2.Length, length3 = disks3.Length, length4 = disks4.Length;
         // Example: group lengths 3, 4, 2, 5, 1 give 15 entries, with group one at 0..2, group two
         // at 3..6, and so on by the offsets below.
         AllDisks = new DiskInfo[length0 + length1 + length2 + length3 + length4];
-        System.Array.Copy(spdb0, AllDisks, length0);
-        System.Array.Copy(spdb1, 0, AllDisks, length0, length1);
-        System.Array.Copy(spdb2, 0, AllDisks, length0 + length1, length2);
-        System.Array.Copy(spdb3, 0, AllDisks, length0 + length1 + length2, length3);
-        System.Array.Copy(spdb4, 0, AllDisks, length0 + length1 + length2 + length3, length4);
+        System.Array.Copy(disks0, AllDisks, length0);
+        System.Array.Copy(disks1, 0, AllDisks, length0, length1);
+        System.Array.Copy(disks2, 0, AllDisks, length0 + length1, length2);
+        System.Array.Copy(disks3, 0, AllDisks, length0 + length1 + length2, length3);
+        System.Array.Copy(disks4, 0, AllDisks, length0 + length1 + length2 + length3, length4);
 
         VisibleRoot(true);
         BuildList(0);
@@ -174,11 +174,11 @@ public class DiskInterfaceController : MonoBehaviour
         // Old data wins over the stock data whenever it is present.
         CurrentTireType = (OldData != null ? OldData.Profile : DefaultData.Profile);
         int disk_id = (OldData != null ? OldData.DiskID : DefaultData.DiskID);
-        DiskInfo di = GetDiskInfo(disk_id);
+        DiskInfo disk = GetDiskInfo(disk_id);
         GenerateRadiusString();
         // Group is GroupID+1 because grid group 0 is the combined list; disk_id must exist in
-        // AllDisks, since di is used without a null check.
-        DisksSwitchSet(di.GroupID+1);
+        // AllDisks, since disk is used without a null check.
+        DisksSwitchSet(disk.GroupID+1);
         // Highlights the rim and calls ChangeDiskHandler only when it differs from SelectedId.
         ItemReleaseHandler(disk_id);
         ChangeTireType();
@@ -222,24 +222,24 @@ public class DiskInterfaceController : MonoBehaviour
     public void BuildList(int _group)
     {
         CurrentGroupId=_group;
-        DiskInfo[] _list;
+        DiskInfo[] _disks;
 
         if(_group==0)
         {
-            _list=AllDisks;
+            _disks=AllDisks;
         }
         else
         {
-            _list=Disk_Database[_group-1].SpList;
+            _disks=Disk_Database[_group-1].SpList;
         }
-        int _listLen=_list.Length;
-        CurrentListObjs=new GameObject[_listLen];
-		CurListIDs = new System.Collections.Generic.List<int>(_listLen);
-        for(int i=0;i<_list.Length;i++)
+        int _disksLen=_disks.Length;
+        CurrentListObjs=new GameObject[_disksLen];
+		CurListIDs = new System.Collections.Generic.List<int>(_disksLen);
+        for(int i=0;i<_disks.Length;i++)
         {
-            DiskInfo di=_list[i];
-			CurrentListObjs[i]=CreateGridItem(di.ResId,di.Name,di.Price);
-			CurListIDs.Add(di.ResId);
+            DiskInfo disk=_disks[i];
+			CurrentListObjs[i]=CreateGridItem(disk.ResId,disk.Name,disk.Price);
+			CurListIDs.Add(disk.ResId);
         }
         // CreateGridItem activates the template so clones start active, so it is turned off again
         // once all are made.
@@ -261,15 +261,15 @@ public class DiskInterfaceController : MonoBehaviour
     public GameObject CreateGridItem(int _id,string _name,float _price)
     {
         ItemPatternGO.SetActiveRecursively(true);
-        GameObject ngo=NGUITools.AddChild(ListGrid.gameObject,ItemPatternGO);
-        UILabel _nLabel=ngo.transform.FindChild("Name").GetComponent<UILabel>();
-        UILabel _pLabel=ngo.transform.FindChild("Price").GetComponent<UILabel>();
-        ngo.transform.localScale = new Vector3(1,1,1);
-		ngo.name=_id.ToString();
-        _nLabel.text=_name;
-        _pLabel.text=ReturnFormat.Money(_price);
+        GameObject item=NGUITools.AddChild(ListGrid.gameObject,ItemPatternGO);
+        UILabel _nameLabel=item.transform.FindChild("Name").GetComponent<UILabel>();
+        UILabel _priceLabel=item.transform.FindChild("Price").GetComponent<UILabel>();
+        item.transform.localScale = new Vector3(1,1,1);
+		item.name=_id.ToString();
+        _nameLabel.text=_name;
+        _priceLabel.text=ReturnFormat.Money(_price);
 
-        return ngo;
+        return item;
     }
 
 
@@ -287,9 +287,9 @@ public class DiskInterfaceController : MonoBehaviour
                 int index = CurListIDs.IndexOf(SelectedId);
                 SetGridItemActive(index,false);
             }
-            int index2 = CurListIDs.IndexOf(_disk_id);
+            int new_index = CurListIDs.IndexOf(_disk_id);
             SelectedId = _disk_id;
-            SetGridItemActive(index2,true);
+            SetGridItemActive(new_index,true);
             ChangeDiskHandler(_disk_id);
         }
     }
@@ -297,8 +297,7 @@ public class DiskInterfaceController : MonoBehaviour
     public DefWheelData GetCurrentWheelData()
     {
         // Carries the stored wheel radius, not the radius shown for the current profile.
-        DefWheelData dwd=new DefWheelData(DefaultWheelRadius,CurrentTireType,SelectedId);
-        return dwd;
+        return new DefWheelData(DefaultWheelRadius,CurrentTireType,SelectedId);
     }
 
     /// <summary>
@@ -326,8 +325,7 @@ public class DiskInterfaceController : MonoBehaviour
     float ConvertScrollValueToPercents(float _s_value)
     {
         _s_value-=0.5f;
-        float percents=_s_value*2*25;
-        return percents;
+        return _s_value*2*25;
     }
 
     public void DisksSwitchSet(int _group_id)
@@ -340,25 +338,24 @@ public class DiskInterfaceController : MonoBehaviour
 
     public void DisksSwitchSetLeft()
     {
-        int nnew=CurrentGroupId-1;
+        int new_group=CurrentGroupId-1;
         // Groups wrap over 0..5, so moving left from 0 gives 5.
-        if(nnew<0)
-        nnew=5;
-        DisksSwitchSet(nnew);
+        if(new_group<0)
+        new_group=5;
+        DisksSwitchSet(new_group);
     }
 
     public void DisksSwitchSetRight()
     {
-        int nnew=CurrentGroupId+1;
-        if(nnew>5)
-        nnew=0;
-        DisksSwitchSet(nnew);
+        int new_group=CurrentGroupId+1;
+        if(new_group>5)
+        new_group=0;
+        DisksSwitchSet(new_group);
     }
 
     public void UpdateSpSetName()
     {
-        string _set_name=(CurrentGroupId==0)?SystemLabels[1]:Disk_Database[CurrentGroupId-1].Name;
-        CurSetNameLabel.text=_set_name;
+        CurSetNameLabel.text=(CurrentGroupId==0)?SystemLabels[1]:Disk_Database[CurrentGroupId-1].Name;
     }
 
     /// <summary>
