@@ -83,7 +83,7 @@ public class NeonInterfaceController : MonoBehaviour
 		PressedArrowCycle = false;
 	}
 	
-	public void Init(NeonInfo[] _sp_db, DelegateVoidOneInt _change_handler,
+	public void Init(NeonInfo[] _neon_db, DelegateVoidOneInt _change_handler,
 						DelegateVoidOneColor _color_handler, DelegateVoidOneFloat _flicker_handler,
 							DelegateVoidOneInt _buy_handler, DelegateVoidNoParams _remove_handler)
 	{
@@ -93,7 +93,7 @@ public class NeonInterfaceController : MonoBehaviour
 			CurrentCameraPos = 2;
 			ColorPickerInitTime = 0.02f;
 			ItemColors = new Color[]{new Color(1,1,1,0.58f), new Color(0.10f,0.66f,0,0.58f)};
-			Neon_Database = _sp_db;
+			Neon_Database = _neon_db;
 			CurrentColor = new Color(0, 0.1f, 1);
 			BuyHandler = _buy_handler;
 			ChangeNeonTypeHandler = _change_handler;
@@ -147,9 +147,9 @@ public class NeonInterfaceController : MonoBehaviour
 		ColorPickerObj = ColorPicker;
 	}
 	
-	public void ChangeColor(RGBColor _c, string _tag)
+	public void ChangeColor(RGBColor _color, string _tag)
 	{
-		CurrentColor = _c.ToUnityColor();
+		CurrentColor = _color.ToUnityColor();
 		ChangeColorHandler(CurrentColor);
 	}
 	
@@ -213,9 +213,9 @@ public class NeonInterfaceController : MonoBehaviour
 		CurListIDs = new List<int>(count);
 		for(int i=0;i<_neons.Length;++i)
 		{
-			NeonInfo ni = _neons[i];
-			CurrentListObjs[i] = CreateGridItem(ni.ResId, ni.Name, ni.Price);
-			CurListIDs.Add(ni.ResId);
+			NeonInfo neon = _neons[i];
+			CurrentListObjs[i] = CreateGridItem(neon.ResId, neon.Name, neon.Price);
+			CurListIDs.Add(neon.ResId);
 		}
 		
 		ItemPatternGO.SetActiveRecursively(false);
@@ -223,9 +223,9 @@ public class NeonInterfaceController : MonoBehaviour
 		ListGrid.Reposition();
 		if(SelectedId != -1)
 		{
-			int id = CurListIDs.IndexOf(SelectedId);
-			if(id != -1)
-				SetGridItemActive(id, true);
+			int index = CurListIDs.IndexOf(SelectedId);
+			if(index != -1)
+				SetGridItemActive(index, true);
 			else
 				SelectedId = -1;
 		}
@@ -278,18 +278,18 @@ public class NeonInterfaceController : MonoBehaviour
 	//Additional
 	private float ConvertScrollValueToPeriod()
 	{
-		float val = FlickerScrollBar.scrollValue;
-		val += 0.25f;
-		val *= 2;
-		val = (float)System.Math.Round((double)val, 1);
-		return val;
+		float period = FlickerScrollBar.scrollValue;
+		period += 0.25f;
+		period *= 2;
+		period = (float)System.Math.Round(period, 1);
+		return period;
 	}
 	
 	public void UpdatePercents()
 	{
-		float val = ConvertScrollValueToPeriod();
-		FlickerPeriodLabel.text = string.Format(SystemLabels[0], val);
-		ChangeFlickerHandler(FlickerEnabled ? val : -1.0f);
+		float period = ConvertScrollValueToPeriod();
+		FlickerPeriodLabel.text = string.Format(SystemLabels[0], period);
+		ChangeFlickerHandler(FlickerEnabled ? period : -1.0f);
 	}
 	
 	public void NeonSwitchFlicker()
@@ -297,8 +297,8 @@ public class NeonInterfaceController : MonoBehaviour
 		FlickerEnabled = !FlickerEnabled;
 		FlickerControlPanel.SetActiveRecursively(FlickerEnabled);
 		FlickerButtonLabel.text = FlickerEnabled ? SystemLabels[1]: SystemLabels[2];
-		float val = FlickerEnabled ? ConvertScrollValueToPeriod() : -1.0f; 
-		ChangeFlickerHandler(val);
+		float period = FlickerEnabled ? ConvertScrollValueToPeriod() : -1.0f; 
+		ChangeFlickerHandler(period);
 	}
 	
 	public void SetPressSliderArrows(int _arr_code)
