@@ -158,10 +158,10 @@ public class PaintInterfaceController : MonoBehaviour
 		ChangeMaterialHandler(_id);
 	}
 	
-	public void ChangeColor(RGBColor _c, string _tag)
+	public void ChangeColor(RGBColor _color, string _tag)
 	{
-		CurrentPaint._Color = _c.ToUnityColor();
-		ChangeColorHandler(_c.ToUnityColor());
+		CurrentPaint._Color = _color.ToUnityColor();
+		ChangeColorHandler(_color.ToUnityColor());
 	}
 	
 	public void SetPriceLabel(string _price)
