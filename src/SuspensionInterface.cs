@@ -202,14 +202,12 @@ public class SuspensionInterface : MonoBehaviour {
     private int ConvertDistToInt(float _value)
     {
         _value = _value * 100F;
-        int _result = Mathf.RoundToInt(_value);
-        return _result;
+        return Mathf.RoundToInt(_value);
         
     }
     private int ConvertMass(float _s_value)
     {        
-        int _mass = Mathf.RoundToInt((_s_value - 0.5F) * 200F);
-        return _mass;
+        return Mathf.RoundToInt((_s_value - 0.5F) * 200F);
     }
 
     public void UpdateOldInfoLabels()
@@ -219,10 +217,9 @@ public class SuspensionInterface : MonoBehaviour {
             float _dist = ConvertDist(OldSuspension.SuspensionDistance);
             int _mass = ConvertMass(OldSuspension.MassPointPercent);
             int _int_dist = ConvertDistToInt(_dist);
-            string _text_0 = ((_int_dist >= 0) ? "+" : string.Empty) + _int_dist.ToString();
-            string _text_1 = ((_mass >= 0) ? "+" : string.Empty) + _mass.ToString();
-            string _final = string.Format(SystemLabels[1], _text_0, _text_1);
-            OldParametersLabel.text = _final;
+            string _dist_text = ((_int_dist >= 0) ? "+" : string.Empty) + _int_dist.ToString();
+            string _mass_text = ((_mass >= 0) ? "+" : string.Empty) + _mass.ToString();
+            OldParametersLabel.text = string.Format(SystemLabels[1], _dist_text, _mass_text);
         }
         else
         {
