@@ -4,7 +4,7 @@ public class BodyKitsController : MonoBehaviour {
 
     private CurrentCarInfo CarInfo;
 
-    private int _cur;
+    private int CurrentKit;
     private Transform PreTransform;
 
     private Transform SWheelsTransform;
@@ -22,7 +22,7 @@ public class BodyKitsController : MonoBehaviour {
     {
         CarInfo = _car;
 
-        _cur = 0;
+        CurrentKit = 0;
         PreTransform = CarInfo.RecursiveFindTransform("kit_standart");
 
         //колеса
@@ -49,18 +49,18 @@ public class BodyKitsController : MonoBehaviour {
             if (_kit > MaxKitNumber) 
                 _kit = MaxKitNumber;
         }
-        _cur = _kit;
-        if (_cur > 4) _cur = 4;
-        if (_cur < 0) _cur = 0;
+        CurrentKit = _kit;
+        if (CurrentKit > 4) CurrentKit = 4;
+        if (CurrentKit < 0) CurrentKit = 0;
 
         PreTransform = ReturnBodyKit();
         //колеса
-        Transform pw = ReturnWheelsKit();
+        Transform wheelsKit = ReturnWheelsKit();
        
         StaticHelpFunctions.VisibleMultiChildren(PreTransform, true);
-        ChangeWheelsPosition(pw);
+        ChangeWheelsPosition(wheelsKit);
         //материал всем терфакам назначить
-        GameObject newkit = _cur == 0 ? CarInfo.BodyGO : CarInfo.BodyKitsGO[_cur - 1];
+        GameObject newkit = CurrentKit == 0 ? CarInfo.BodyGO : CarInfo.BodyKitsGO[CurrentKit - 1];
         ChangeSpoilerMaterial(newkit.renderer.material);
 
         if (SpoilerPositionKit2 != null && SpoilerId != -1)
@@ -89,7 +89,7 @@ public class BodyKitsController : MonoBehaviour {
             Destroy(SpoilerModel);
         }
         SpoilerModel = (GameObject)Instantiate(Resources.Load("SpoilersModels/sp" + _sp_id));
-        SpoilerModel.transform.parent = SpoilerPositionKit2 == null ? SpoilerPosition : (_cur < 2? SpoilerPosition : SpoilerPositionKit2);
+        SpoilerModel.transform.parent = SpoilerPositionKit2 == null ? SpoilerPosition : (CurrentKit < 2? SpoilerPosition : SpoilerPositionKit2);
         
         SpoilerModel.transform.localPosition = new Vector3(0,0,0);
         SpoilerModel.transform.localEulerAngles = new Vector3(0,0,0);
@@ -102,7 +102,7 @@ public class BodyKitsController : MonoBehaviour {
         {
             if(CarInfo.Name == "Kopeyka")
             {
-                GameObject newkit = _cur == 0 ? CarInfo.BodyGO : CarInfo.BodyKitsGO[_cur - 1];
+                GameObject newkit = CurrentKit == 0 ? CarInfo.BodyGO : CarInfo.BodyKitsGO[CurrentKit - 1];
                 _mat = newkit.renderer.material;                
             }
             SpoilerModel.renderer.material = _mat;
@@ -135,37 +135,37 @@ public class BodyKitsController : MonoBehaviour {
 
     private Transform ReturnBodyKit()
     {
-        string num = "kit_standart";
-        if (_cur > 0) num = "kit0" + _cur.ToString();
+        string kitName = "kit_standart";
+        if (CurrentKit > 0) kitName = "kit0" + CurrentKit.ToString();
        
-        return CarInfo.RecursiveFindTransform(num);
+        return CarInfo.RecursiveFindTransform(kitName);
     }
 
     private Transform ReturnWheelsKit()
     {
-        string num = "wheels_kit_standart";
-        if (_cur > 0 && WKits[_cur-1] == true) num = "wheels_kit0" + _cur.ToString();
+        string kitName = "wheels_kit_standart";
+        if (CurrentKit > 0 && WKits[CurrentKit-1] == true) kitName = "wheels_kit0" + CurrentKit.ToString();
        
-        return CarInfo.RecursiveFindTransform(num);
+        return CarInfo.RecursiveFindTransform(kitName);
     }
 
     private void ChangeWheelsPosition(Transform _new)
     {
         string[] wheelsnames= new string[4] { "FL", "FR", "RL", "RR" };
-        Transform w = SWheelsTransform;        
+        Transform standardWheels = SWheelsTransform;        
         for (int i = 0; i < 4; i++)
         {
             Vector3 newpos;
-            if (w != _new)
+            if (standardWheels != _new)
             {
-                Transform wnew = _new.FindChild("wheel" + wheelsnames[i]);
-                newpos = wnew.localPosition; 
+                Transform newWheel = _new.FindChild("wheel" + wheelsnames[i]);
+                newpos = newWheel.localPosition; 
             }
             else
             {
                 newpos = WheelsPosition[i];
             }     
-             w.FindChild("wheel" + wheelsnames[i]).localPosition = newpos;
+             standardWheels.FindChild("wheel" + wheelsnames[i]).localPosition = newpos;
         }
     }
 
