@@ -199,13 +199,11 @@ public class GarageInterfaceController : MonoBehaviour {
 	/// </summary>
 	public void KitsListCommonHandler(int _number){
 		if(ChangedKit != -1){
-			UISprite ChangedKitSprite = KitsListSprite[ChangedKit];
-			ChangedKitSprite.color = KitPanelColors[0];
+			KitsListSprite[ChangedKit].color = KitPanelColors[0];
 		}
 		
 		ChangedKit = _number;
-		UISprite ToChangeSprite = KitsListSprite[_number];
-		ToChangeSprite.color = KitPanelColors[1];
+		KitsListSprite[_number].color = KitPanelColors[1];
 		
 		if(KitsListHandler!=null){KitsListHandler(_number);}
 	}
@@ -224,8 +222,7 @@ public class GarageInterfaceController : MonoBehaviour {
 		// Only the colour is reset; ChangedKit keeps its index, so the next selection resets that
 		// row again, which changes nothing.
 		if(ChangedKit != -1){
-			UISprite ChangedKitSprite = KitsListSprite[ChangedKit];
-			ChangedKitSprite.color = KitPanelColors[0];
+			KitsListSprite[ChangedKit].color = KitPanelColors[0];
 		}
 	}
 
