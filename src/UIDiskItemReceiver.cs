@@ -1,5 +1,5 @@
 /*
- * Passes the index parsed from the parent object's name to the disk controller.
+ * Passes the item id (ResId) parsed from the parent object's name to the disk controller.
  */
 using System;
 using UnityEngine;
