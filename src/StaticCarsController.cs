@@ -339,7 +339,7 @@ public class StaticCarsController
 			CarPriceString = ReturnFormat.Money(_car.Price);
 		
 		
-		Features = new float[4] { _car.Power, _car.Weight, 5000 + ((float)_car.Weight * 2.2f), 1 };
+		Features = new float[4] { _car.Power, _car.Weight, 5000 + (_car.Weight * 2.2f), 1 };
 		Array.Copy(Features, BaseParameters, 4);
 		
 		
@@ -348,7 +348,7 @@ public class StaticCarsController
 			
 			UpgradesLevels = new int[6];
 			
-			bool _upgraded = Configuration.GetCarUpgrade(_car.Model);
+			Configuration.GetCarUpgrade(_car.Model);
 			ApplyCarUpgrade();
 		}
 		
@@ -362,10 +362,10 @@ public class StaticCarsController
 		TempCarOld = TempCar;
 		TempCar = Resources.Load(_car.Name, typeof(UnityEngine.Object));
 		
-		GameObject _this = (GameObject) UnityEngine.Object.Instantiate(TempCar, spawn_point.transform.position, spawn_point.transform.rotation);
+		GameObject _car_object = (GameObject) UnityEngine.Object.Instantiate(TempCar, spawn_point.transform.position, spawn_point.transform.rotation);
 		
 		if(!_is_race){
-			CarController _com_cont = _this.GetComponent<CarController>();
+			CarController _com_cont = _car_object.GetComponent<CarController>();
 			
 			_com_cont.handbrake = true;
 			_com_cont.handbrakeInput = 1;
@@ -408,8 +408,8 @@ public class StaticCarsController
 		{
 			int[] _cars = Configuration.PlayerCars;
 			
-			int tt = _cars.Length, i = 0;
-			for(;i<tt;i++)
+			int _cars_count = _cars.Length, i = 0;
+			for(;i<_cars_count;i++)
 			{
 				if(_cars[i] == CurrentCarID)
 				{
@@ -420,10 +420,10 @@ public class StaticCarsController
 		
 		
 		if(is_rival_car){
-			_this.name += " Rival";
-			RivalCurrentCar = new CurrentCarInfo(_this);
+			_car_object.name += " Rival";
+			RivalCurrentCar = new CurrentCarInfo(_car_object);
 		} else {
-			UserCurrentCar = new CurrentCarInfo(_this);
+			UserCurrentCar = new CurrentCarInfo(_car_object);
 			if(Configuration.Mode != GameModeE.Race){
 			Bounds _bounds = UserCurrentCar.BodyGO.GetComponent<MeshRenderer>().bounds;
 			Vector3 _position = spawn_point.transform.position;
@@ -477,7 +477,7 @@ public class StaticCarsController
 				_current_car.VisibleNeon(false);
 			}
 		} else {
-			Transform _car_parts = _this.transform;
+			Transform _car_parts = _car_object.transform;
 			Transform _neon_parent = _car_parts.FindChild("NeonParent");
 			_neon_parent.gameObject.SetActiveRecursively(false);
 		}
@@ -697,23 +697,23 @@ public class StaticCarsController
 		//clear all data
 		CarInformationString  = CarFeaturesString = String.Empty;
 		
-		string[] _nul = new string[0], _nul2= new string[0];
+		string[] _feature_postfixes = new string[0], _feature_names= new string[0];
 		
-		string[] new_array = new string[FeaturesStringStates.Length];
+		string[] _feature_values = new string[FeaturesStringStates.Length];
 		
-		_nul = Configuration.LangStruct.CarFeaturesPostfix;
-		_nul2 = Configuration.LangStruct.CarFeatures;
+		_feature_postfixes = Configuration.LangStruct.CarFeaturesPostfix;
+		_feature_names = Configuration.LangStruct.CarFeatures;
 		
 		
-		System.Collections.Generic.List<string> temporary_data = new System.Collections.Generic.List<string>(1);
+		System.Collections.Generic.List<string> _upgrade_features = new System.Collections.Generic.List<string>(1);
 		int _power_l = UserCurrentCar.PowerLevel;
 		for(int i=0;i<FeaturesStringStates.Length;i++){
 			
 			if(FeaturesStringStates[i]){
-				CarFeaturesString += String.Format("{0}\n\n", _nul2[i]);
+				CarFeaturesString += String.Format("{0}\n\n", _feature_names[i]);
 				
 				if(!ShowCarUpgradeText){
-					new_array[i] = (i == 0 ? _power_l-1 : Features[i-1]) + (String.Format("{0}\n\n", _nul[i]));
+					_feature_values[i] = (i == 0 ? _power_l-1 : Features[i-1]) + (String.Format("{0}\n\n", _feature_postfixes[i]));
 				} else {
 					
 					int _level = UpgradesLevels[(int)CurrentTuningPart]+1;
@@ -722,18 +722,18 @@ public class StaticCarsController
 					float _improvement = UpgradeParts[(int)CurrentTuningPart].CalculateImprovement(_level, i-1);
 					
 					if(_improvement != 0){
-						CarInformationString = "{" + (i-1) +"}" + (String.Format("{0}{1}\n\n", !_max ? (_improvement > 0 ? " + " : " - ") + Math.Abs(_improvement) : String.Empty, _nul[i]));
+						CarInformationString = "{" + (i-1) +"}" + (String.Format("{0}{1}\n\n", !_max ? (_improvement > 0 ? " + " : " - ") + Math.Abs(_improvement) : String.Empty, _feature_postfixes[i]));
 					}
 					
-					temporary_data.Add(_nul2[i]);
-					temporary_data.Add(String.Format(CarInformationString, Features[0], Features[1], Features[2], Features[3]));
+					_upgrade_features.Add(_feature_names[i]);
+					_upgrade_features.Add(String.Format(CarInformationString, Features[0], Features[1], Features[2], Features[3]));
 				}
 			}
 		}
 		
 		//set features
 		if(!ShowCarUpgradeText){
-			if(Configuration.Mode != GameModeE.Studio) Configuration.InterfaceControl.SetCarFeatures(new_array);
+			if(Configuration.Mode != GameModeE.Studio) Configuration.InterfaceControl.SetCarFeatures(_feature_values);
 		} else {
 			
 			int TuningUpgradeLevel = UpgradesLevels[(int)CurrentTuningPart];
@@ -763,7 +763,7 @@ public class StaticCarsController
 				!CanIUpgradeMore ? Configuration.LangDictionary["UpgradeCost"] : String.Empty, 
 				!CanIUpgradeMore ? PriceString : String.Empty
 			};
-			Configuration.InterfaceControl.SetUpgradesFeatures(UpField, temporary_data.ToArray());
+			Configuration.InterfaceControl.SetUpgradesFeatures(UpField, _upgrade_features.ToArray());
 			
 		}
 		
@@ -783,30 +783,30 @@ public class StaticCarsController
 
 	}
 	
-	public static void ExpandUserInfoPanel(bool a){
+	public static void ExpandUserInfoPanel(bool _expand){
 		if(Configuration.InterfaceControl != null)
-			Configuration.InterfaceControl.StretchUIPanel(!a);
+			Configuration.InterfaceControl.StretchUIPanel(!_expand);
 	}
 	
-	public static void ShowCarFeatures(bool a){
-		UnityEngine.Debug.Log("ShowCarFeatures " + a);
-		ShowCarFeaturesText = a;
-		ExpandUserInfoPanel(a);
+	public static void ShowCarFeatures(bool _visible){
+		UnityEngine.Debug.Log("ShowCarFeatures " + _visible);
+		ShowCarFeaturesText = _visible;
+		ExpandUserInfoPanel(_visible);
 		
 		if(Configuration.InterfaceControl != null){
 				Configuration.InterfaceControl.HideMusicInfoPanel();
-			Configuration.InterfaceControl.VisibleCarFeatures(a);
+			Configuration.InterfaceControl.VisibleCarFeatures(_visible);
 			}
 	}
 	
 	/// <summary>
 	/// Show Upgrades Panel
 	/// </summary>
-	/// <param name='a'>
-	/// A.
+	/// <param name='_visible'>
+	/// _visible.
 	/// </param>
-	public static void ShowCarUpgradePart(bool a){
-		if(!a){
+	public static void ShowCarUpgradePart(bool _visible){
+		if(!_visible){
 			ShowCarUpgradePart(false, UpgradeCarPartsE.Engine);
 		}
 	}
@@ -814,24 +814,24 @@ public class StaticCarsController
 	/// <summary>
 	/// Shows the car upgrade part.
 	/// </summary>
-	/// <param name='a'>
-	/// A.
+	/// <param name='_visible'>
+	/// _visible.
 	/// </param>
 	/// <param name='_part'>
 	/// _part.
 	/// </param>
-	public static void ShowCarUpgradePart(bool a, UpgradeCarPartsE _part){
-		if(a)
-			ShowCarFeatures(!a);
+	public static void ShowCarUpgradePart(bool _visible, UpgradeCarPartsE _part){
+		if(_visible)
+			ShowCarFeatures(!_visible);
 		
 		ExpandUserInfoPanel(true);
-		ShowCarUpgradeText = a;
+		ShowCarUpgradeText = _visible;
 		
 		if(Configuration.InterfaceControl != null)
-			Configuration.InterfaceControl.VisibleCarUpgrades(a);
+			Configuration.InterfaceControl.VisibleCarUpgrades(_visible);
 		
-		if(a){
-			// a - is add mode
+		if(_visible){
+			// _visible - is add mode
 			int _upgrade_part_id = (int)_part;
 			UpgradePartInformation _upgrade_part = UpgradeParts[_upgrade_part_id];
 			
@@ -886,30 +886,30 @@ public class StaticCarsController
 	/// <summary>
 	/// Looks the around.
 	/// </summary>
-	/// <param name='a'>
-	/// If set to <c>true</c> a.
+	/// <param name='_look_around'>
+	/// If set to <c>true</c> _look_around.
 	/// </param>
-	public static void LookAround(bool a){
-		LookAround(a, 0);
+	public static void LookAround(bool _look_around){
+		LookAround(_look_around, 0);
 	}
 	
 	/// <summary>
 	/// Looks the around.
 	/// </summary>
-	/// <param name='a'>
-	/// A.
+	/// <param name='_look_around'>
+	/// _look_around.
 	/// </param>
 	/// <param name='cam_id'>
 	/// Cam_id.
 	/// </param>
-	public static void LookAround(bool a, int cam_id){
-		LookAroundBool = a;
+	public static void LookAround(bool _look_around, int cam_id){
+		LookAroundBool = _look_around;
 		
-		CreateMenu.ChangeCameraPosition(a ? -1 : cam_id);
+		CreateMenu.ChangeCameraPosition(_look_around ? -1 : cam_id);
 		if(cam_id == 0)
-			ShowCarFeatures(!a);
+			ShowCarFeatures(!_look_around);
 		
-		ShowCarInfoRects(!a);
+		ShowCarInfoRects(!_look_around);
 	}
 	
 	/// <summary>
@@ -919,7 +919,6 @@ public class StaticCarsController
 	/// <c>true</c>, if car was sold, <c>false</c> otherwise.
 	/// </returns>
 	public static bool SellCar(){
-		bool isDel = Configuration.DeleteCar(Cars[CurrentCarID].Model, UserCurrentCar.Price * 0.50f);
-		return isDel;
+		return Configuration.DeleteCar(Cars[CurrentCarID].Model, UserCurrentCar.Price * 0.50f);
 	}
 }
