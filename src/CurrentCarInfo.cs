@@ -107,9 +107,9 @@ public class CurrentCarInfo
 
 
 	//---
-	public CurrentCarInfo(GameObject car_temp)
+	public CurrentCarInfo(GameObject car_object)
 	{
-		CarGO = car_temp;
+		CarGO = car_object;
 		TF = CarGO.transform;
 
 		Id = StaticCarsController.CurrentCarID;
@@ -214,24 +214,24 @@ public class CurrentCarInfo
 	}
 
 	//---
-	public void SetCustomPaint(Color _c)
+	public void SetCustomPaint(Color _color)
 	{
-		SetCustomPaint(_c, PaintCarPartsE.Body);
+		SetCustomPaint(_color, PaintCarPartsE.Body);
 	}
 
 	//---
-	public void SetCustomPaint(Color _c, PaintCarPartsE _part)
+	public void SetCustomPaint(Color _color, PaintCarPartsE _part)
 	{
-		SetCustomPaint(_c, _part, PaintMaterialTypeE.Metallic);
+		SetCustomPaint(_color, _part, PaintMaterialTypeE.Metallic);
 	}
 
 	//---
-	public void SetCustomPaint(Color _c, PaintCarPartsE _part, PaintMaterialTypeE _mat_type)
+	public void SetCustomPaint(Color _color, PaintCarPartsE _part, PaintMaterialTypeE _mat_type)
 	{
 		if (_part == PaintCarPartsE.Body)
 		{
 			Material bpm = new Material(StaticCarsController.PaintBodyMaterials[((int)_mat_type)]);
-			bpm.color = _c;
+			bpm.color = _color;
 			Material new_bpm = new Material(bpm);
 			new_bpm.mainTexture = BodyGO.renderer.material.mainTexture;
 			BodyGO.renderer.material = new_bpm;
@@ -248,15 +248,15 @@ public class CurrentCarInfo
 		else
 		{
 			Material dpm = new Material(StaticCarsController.PaintDisksMaterials[((int)_mat_type)]);
-			dpm.color = _c;
+			dpm.color = _color;
 			if (_mat_type == PaintMaterialTypeE.Metallic)
 			{
 				Color spec_color = new Color(0.7f, 0.7f, 0.7f);
-				if (_c.r == 0.4f && _c.g == 0.4f && _c.b == 0.4f)
+				if (_color.r == 0.4f && _color.g == 0.4f && _color.b == 0.4f)
 				{
 					spec_color = new Color(1f, 1f, 1f);
 				}
-				if (_c.r == 0.4191176f && _c.g == 0.4191176f && _c.b == 0.4191176f)
+				if (_color.r == 0.4191176f && _color.g == 0.4191176f && _color.b == 0.4191176f)
 				{
 					spec_color = new Color(1f, 1f, 1f);
 				}
@@ -331,8 +331,8 @@ public class CurrentCarInfo
 	{
 		NeonCurrentType = _id;
 		Material new_neon = NeonRenders[0].material;
-		Texture _t = (Texture)Resources.Load("NeonLamps/Lamp" + _id, typeof(Texture));
-		new_neon.SetTexture("_MainTex", _t);
+		Texture lamp_texture = (Texture)Resources.Load("NeonLamps/Lamp" + _id, typeof(Texture));
+		new_neon.SetTexture("_MainTex", lamp_texture);
 		for (int i = 0; i < 4; i++)
 		{
 			NeonRenders[i].material = new_neon;
@@ -349,12 +349,12 @@ public class CurrentCarInfo
 	//---
 	public void SetVertexLitWheels()
 	{
-		Material vl_m = DisksGO[0].renderer.material;
-		vl_m.shader = Shader.Find("VertexLit");
+		Material disks_m = DisksGO[0].renderer.material;
+		disks_m.shader = Shader.Find("VertexLit");
 		for (int i = 0; i < 4; i++)
 
 		{
-			DisksGO[i].renderer.material = vl_m;
+			DisksGO[i].renderer.material = disks_m;
 		}
 
 		Material wheels_m = WheelsGO[0].renderer.material;
@@ -403,21 +403,21 @@ public class CurrentCarInfo
 	}
 
 	//---
-	public void SetNeonPointLightColor(Color _c)
+	public void SetNeonPointLightColor(Color _color)
 	{
-		_c.a = 1;
+		_color.a = 1;
 		if (NeonPointLight != null)
 		{
-			NeonPointLight.color = _c;
+			NeonPointLight.color = _color;
 		}
 	}
 
 	//---
-	public void SetNeonPointLightAlpha(float _a)
+	public void SetNeonPointLightAlpha(float _alpha)
 	{
 		if (NeonPointLight != null)
 		{
-			NeonPointLight.intensity = _a * 0.6f;
+			NeonPointLight.intensity = _alpha * 0.6f;
 		}
 	}
 
@@ -449,10 +449,10 @@ public class CurrentCarInfo
 		else
 		{
 			VisibleNeon(true);
-			NeonInfo n = Configuration.GetNeons(idx);
-			ChangeNeonType(n.ResId);
-			SetNeonColor(n.LampColor);
-			SetNeonFlicker(n.Flicker);
+			NeonInfo neon = Configuration.GetNeons(idx);
+			ChangeNeonType(neon.ResId);
+			SetNeonColor(neon.LampColor);
+			SetNeonFlicker(neon.Flicker);
 		}
 	}
 
@@ -545,9 +545,9 @@ public class CurrentCarInfo
 			minus_pow = percent * 4f;
 		}
 		_mp *= minus_pow;
-		Vector3 new_dist = UCBodyGO.transform.eulerAngles;
-		new_dist.x = _mp;
-		UCBodyGO.transform.eulerAngles = new_dist;
+		Vector3 body_angles = UCBodyGO.transform.eulerAngles;
+		body_angles.x = _mp;
+		UCBodyGO.transform.eulerAngles = body_angles;
 		SuspOldMassPoint = _mp;
 		UpdateSuspensionsSprings();
 	}
@@ -560,8 +560,8 @@ public class CurrentCarInfo
 		float sscale_fy = sscale_f.y;
 		float sscale_ry = sscale_r.y;
 		float mp = SuspOldMassPoint;
-		float _mp = Math.Abs(mp);
-		float change_mp = _mp * 0.4f;
+		float abs_mp = Math.Abs(mp);
+		float change_mp = abs_mp * 0.4f;
 		sscale_fy += (SuspOldDist * 15f);
 		sscale_ry += (SuspOldDist * 15f);
 		if (mp < 0)
@@ -691,23 +691,23 @@ public class CurrentCarInfo
 			}
 
 			string disk_name = GetCorrectDiskName(_id);
-			Transform disk_go = ((GameObject)GameObject.Instantiate(Resources.Load("DisksModels/" + disk_name, typeof(GameObject)))).transform;
-			disk_go.parent = WheelsGO[i].transform;
-			disk_go.localPosition = new Vector3((CurrentTireType == 2) ? 0.0018f : 0f, 0f, 0f);
-			disk_go.localEulerAngles = new Vector3(0f, 90f, 0f);
+			Transform disk_tf = ((GameObject)GameObject.Instantiate(Resources.Load("DisksModels/" + disk_name, typeof(GameObject)))).transform;
+			disk_tf.parent = WheelsGO[i].transform;
+			disk_tf.localPosition = new Vector3((CurrentTireType == 2) ? 0.0018f : 0f, 0f, 0f);
+			disk_tf.localEulerAngles = new Vector3(0f, 90f, 0f);
 
 			//Анализируем размер и изменяем размер диска, чтобы он стал нужного диаметра по стандарту
-			Vector3 disk_size = disk_go.gameObject.GetComponent<MeshFilter>().sharedMesh.bounds.size;
+			Vector3 disk_size = disk_tf.gameObject.GetComponent<MeshFilter>().sharedMesh.bounds.size;
 			Vector3 gauge_data = new Vector3(DiskPhysicsGauge[CurrentTireType].x, DiskPhysicsGauge[CurrentTireType].y, 0f);
-			disk_size.Scale(disk_go.localScale);
-			DiskData dd = disk_go.gameObject.GetComponent<DiskData>();
+			disk_size.Scale(disk_tf.localScale);
+			DiskData disk_data = disk_tf.gameObject.GetComponent<DiskData>();
 			float brake_dist = BrakeDist;
 			bool hide_brakes = false;
-			if (dd != null)
+			if (disk_data != null)
 			{
-				gauge_data.z = dd.ProfilesDepth[CurrentTireType];
-				brake_dist = dd.BrakeDistance;
-				hide_brakes = dd.HideBrakes;
+				gauge_data.z = disk_data.ProfilesDepth[CurrentTireType];
+				brake_dist = disk_data.BrakeDistance;
+				hide_brakes = disk_data.HideBrakes;
 			}
 			else
 			{
@@ -716,7 +716,7 @@ public class CurrentCarInfo
 
 			//Корректируем физическую модель
 			int layer_id = (i == 0 || i == 2) ? 15 : 14;
-			disk_go.gameObject.layer = layer_id;
+			disk_tf.gameObject.layer = layer_id;
 
 			//Анализируем тормозной диск
 			Transform brake = WheelsGO[i].transform.FindChild("Brake");
@@ -724,17 +724,17 @@ public class CurrentCarInfo
 			brake.gameObject.SetActive(!hide_brakes);
 
 			//Продолжаем анализ диска
-			Vector3 disk_new_scale = disk_go.localScale;
+			Vector3 disk_new_scale = disk_tf.localScale;
 			Vector3 new_scale = new Vector3(
 				gauge_data.x / disk_size.x,
 				gauge_data.y / disk_size.y,
 				gauge_data.z / disk_size.z);
 			disk_new_scale.Scale(new_scale);
-			disk_go.localScale = disk_new_scale;
+			disk_tf.localScale = disk_new_scale;
 
-			disk_go.gameObject.name = GetCorrectDiskName(_id);
-			CurrentDiskTransform[i] = disk_go;
-			DisksGO[i] = disk_go.gameObject;
+			disk_tf.gameObject.name = GetCorrectDiskName(_id);
+			CurrentDiskTransform[i] = disk_tf;
+			DisksGO[i] = disk_tf.gameObject;
 		}
 
 		if (!Rival && Configuration.Mode != GameModeE.Shop)
@@ -755,9 +755,9 @@ public class CurrentCarInfo
 		bool PaintAccepted = Configuration.CheckCarColors(Name);
 		if (PaintAccepted)
 		{
-			PaintInfo[] c_arr = Configuration.GetCarColors(Name);
-			SetCustomPaint(c_arr[0]._Color, PaintCarPartsE.Body, c_arr[0].MatType);
-			SetCustomPaint(c_arr[1]._Color, PaintCarPartsE.Disk, c_arr[1].MatType);
+			PaintInfo[] car_colors = Configuration.GetCarColors(Name);
+			SetCustomPaint(car_colors[0]._Color, PaintCarPartsE.Body, car_colors[0].MatType);
+			SetCustomPaint(car_colors[1]._Color, PaintCarPartsE.Disk, car_colors[1].MatType);
 		}
 		else
 		{
@@ -837,16 +837,16 @@ public class CurrentCarInfo
 			ExhaustsPositions = new Vector3[ExhaustsCount];
 			ExhaustsNitros = new GameObject[ExhaustsCount];
 
-			GameObject Nitros = (GameObject)Resources.Load("ExhaustNitro", typeof(GameObject));
+			GameObject nitro_prefab = (GameObject)Resources.Load("ExhaustNitro", typeof(GameObject));
 			for (int i = 0; i < ExhaustsPositions.Length; i++)
 			{
-				Transform _t = exhaust.GetChild(i);
-				ExhaustsPositions[i] = _t.localPosition;
+				Transform exhaust_pipe = exhaust.GetChild(i);
+				ExhaustsPositions[i] = exhaust_pipe.localPosition;
 
-				GameObject nitro = (GameObject)GameObject.Instantiate(Nitros);
+				GameObject nitro = (GameObject)GameObject.Instantiate(nitro_prefab);
 				nitro.transform.parent = exhaust;
 				nitro.transform.localPosition = ExhaustsPositions[i];
-				nitro.transform.localRotation = _t.localRotation;
+				nitro.transform.localRotation = exhaust_pipe.localRotation;
 				ExhaustsNitros[i] = nitro;
 			}
 			EnableNitro(false);
@@ -887,12 +887,12 @@ public class CurrentCarInfo
 	//---Замена хромированных объекетов на обычных аналогов
 	public void ReplaceChromeObjects(Transform _root)
 	{
-		int var = Configuration.Data.GraphicsChromeShadersN;
-		if (var <= 0 || var > 2)
+		int chrome_level = Configuration.Data.GraphicsChromeShadersN;
+		if (chrome_level <= 0 || chrome_level > 2)
 		{
 			return;
 		}
-		var--;
+		chrome_level--;
 		string[] pref_names = new string[2]
 		{
 			"ChromeShadersMedium",
@@ -906,7 +906,6 @@ public class CurrentCarInfo
 
 		if (_root.renderer != null)
 		{
-			string mainname = _root.name;
 			int mat_count = _root.renderer.materials.Length;
 			Material[] new_materials = _root.renderer.materials;
 			for (int i = 0; i < mat_count; i++)
@@ -915,16 +914,16 @@ public class CurrentCarInfo
 				string matname = cur_mat.name;
 				if (matname.Contains("sabre_sample3_armv6"))
 				{
-					new_materials[i] = new_chrome[var];
+					new_materials[i] = new_chrome[chrome_level];
 				}
 			}
 			_root.renderer.materials = new_materials;
 		}
 
-		int _c = _root.childCount;
-		if (_c > 0)
+		int child_count = _root.childCount;
+		if (child_count > 0)
 		{
-			for (int i = 0; i < _c; i++)
+			for (int i = 0; i < child_count; i++)
 			{
 				ReplaceChromeObjects(_root.GetChild(i));
 			}
@@ -945,30 +944,30 @@ public class CurrentCarInfo
 					Material cur_mat = _root.renderer.materials[i];
 					if (cur_mat.HasProperty("_Cube") || cur_mat.HasProperty("_SpecCubeIBL"))
 					{
-						ReflectionObject ro = new ReflectionObject();
-						ro.GO = _root.gameObject;
-						ro.MaterialID = i;
+						ReflectionObject refl_obj = new ReflectionObject();
+						refl_obj.GO = _root.gameObject;
+						refl_obj.MaterialID = i;
 						if (cur_mat.HasProperty("_Cube"))
 						{
-							ro.PropertyName = "_Cube";
+							refl_obj.PropertyName = "_Cube";
 						}
 						else
 						{
-							ro.PropertyName = "_SpecCubeIBL";
+							refl_obj.PropertyName = "_SpecCubeIBL";
 						}
 						if (Rival &&
 							!mainname.Contains("body") && !mainname.Contains("window"))
 						{
-							ro.MinorObject = true;
+							refl_obj.MinorObject = true;
 						}
-						ReflectionObjects.Add(ro);
+						ReflectionObjects.Add(refl_obj);
 					}
 				}
 			}
-			int _c = _root.childCount;
-			if (_c > 0)
+			int child_count = _root.childCount;
+			if (child_count > 0)
 			{
-				for (int i = 0; i < _c; i++)
+				for (int i = 0; i < child_count; i++)
 				{
 					FindReflectionObjects(_root.GetChild(i));
 				}
@@ -988,8 +987,8 @@ public class CurrentCarInfo
 	//---
 	private void VisibleCar(Transform _tf, bool _visible)
 	{
-		int c = _tf.childCount;
-		for (int i = 0; i < c; i++)
+		int child_count = _tf.childCount;
+		for (int i = 0; i < child_count; i++)
 		{
 			GameObject go = _tf.GetChild(i).gameObject;
 			if (go.renderer != null)
@@ -1119,10 +1118,10 @@ public class CurrentCarInfo
 	{
 		if (Configuration.Mode == GameModeE.Race && Configuration.Data.GraphicsQualityLevel == 0)
 		{
-			GameObject _go = GameObject.Find("Directional light low");
-			if (_go != null)
+			GameObject low_light = GameObject.Find("Directional light low");
+			if (low_light != null)
 			{
-				_go.active = false;
+				low_light.active = false;
 			}
 		}
 	}
@@ -1150,8 +1149,8 @@ public class CurrentCarInfo
 	//---
 	public void VisibleFrontElems(bool _visible)
 	{
-		int c = FrontElems.childCount;
-		for (int i = 0; i < c; i++)
+		int child_count = FrontElems.childCount;
+		for (int i = 0; i < child_count; i++)
 		{
 			FrontElems.GetChild(i).gameObject.active = _visible;
 		}
