@@ -24,10 +24,9 @@ public class RealtimeRefl : MonoBehaviour {
 		cubemap.hideFlags = HideFlags.HideAndDontSave;
 		renderer.material.SetTexture( "_Cube", cubemap );
 	     // finally, render:
-		Vector3 oldpos = transform.position;
 		// This replaces the CameraCPosition position set earlier, so the capture happens from this
 		// object. Mask 63 sets bits 0–5, which means all six faces.
-		camera.transform.position = oldpos;  camera.RenderToCubemap( cubemap, 63 );
+		camera.transform.position = transform.position;  camera.RenderToCubemap( cubemap, 63 );
 		DestroyImmediate( camera.gameObject );
 	}
 	

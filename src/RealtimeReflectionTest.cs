@@ -74,11 +74,11 @@ public class RealtimeReflectionTest : MonoBehaviour {
 			_refl_mats[1].SetTexture(_refl_cub_names[1], CubemapTexture );
 		}
 		
-		Vector3 oldpos = transform.position;
+		Vector3 capture_pos = transform.position;
 		// The capture point is 4 units above the object.
-		oldpos.y += 4;
+		capture_pos.y += 4;
 		
-		CubemapCamera.transform.position = oldpos;
+		CubemapCamera.transform.position = capture_pos;
 		CubemapCamera.RenderToCubemap(CubemapTexture, faceMask);
 	}
 	

@@ -27,17 +27,17 @@ public class TestAddBlobs : MonoBehaviour
         if (_body==null)
             _body = transform.FindChild("Body").FindChild("kit_standart").FindChild("body");
 
-        Transform sh;
+        Transform shadow;
 
         Vector3 bounds = _body.renderer.bounds.size;
 
         if (ShadowEnable)
         {
-            sh = ((GameObject)Instantiate(shadow_prefab)).transform;
-            sh.gameObject.layer = 10;
-            sh.parent = transform;
-            sh.localPosition = new Vector3(0F, 0.03F,0F);
-            sh.localRotation = Quaternion.Euler(new Vector3(0F,90F, 0F));
+            shadow = ((GameObject)Instantiate(shadow_prefab)).transform;
+            shadow.gameObject.layer = 10;
+            shadow.parent = transform;
+            shadow.localPosition = new Vector3(0F, 0.03F,0F);
+            shadow.localRotation = Quaternion.Euler(new Vector3(0F,90F, 0F));
         }
 
         if (FrontLightsEnable)

@@ -68,11 +68,11 @@ public class VeloReflection : MonoBehaviour {
 		{
 			// Rotation scales with speed: a velo of 90 adds 1 per second, or about 0.0167 per
 			// frame at 60 fps.
-			float y=_dt.velo/90*Time.deltaTime;
+			float angle_step=_dt.velo/90*Time.deltaTime;
 			
 			if(down)
 			{
-				YAngle-=y;
+				YAngle-=angle_step;
 				// While moving down, values between 0.6 and 1.05 jump to 0.59, and dropping below
 				// 0 turns the direction back up.
 				if(YAngle<1.05f && YAngle>0.6)  YAngle = 0.59f;
@@ -80,7 +80,7 @@ public class VeloReflection : MonoBehaviour {
 			}
 			else
 			{
-				YAngle+=y;
+				YAngle+=angle_step;
 				// While moving up, the bands 0.6 to 0.95 and 3.8 to 4.4 are skipped, and anything
 				// past 6.28 restarts at 0.
 				if(YAngle>0.6 && YAngle<0.95f) YAngle = 1.06f;
@@ -141,17 +141,17 @@ public class VeloReflection : MonoBehaviour {
 		{
 			// YAngle advances here by the same rule as in Update, but only Update writes it to the
 			// material.
-			float y=_dt.velo/90*Time.deltaTime;
+			float angle_step=_dt.velo/90*Time.deltaTime;
 			
 			if(down)
 			{
-				YAngle-=y;
+				YAngle-=angle_step;
 				if(YAngle<1.05f && YAngle>0.6)  YAngle = 0.59f;
 				if(YAngle<0f) {down = false; YAngle = 0;}
 			}
 			else
 			{
-				YAngle+=y;
+				YAngle+=angle_step;
 				if(YAngle>0.6 && YAngle<0.95f) YAngle = 1.06f;
 				if(YAngle>3.8 && YAngle<4.4f) YAngle = 4.41f;
 				if(YAngle>6.28f) YAngle=0;

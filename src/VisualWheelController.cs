@@ -161,13 +161,13 @@ public class VisualWheelController : MonoBehaviour {
 			Vector3 _scale = _new_disk.localScale;
 			// The scale factor is target size over current size. For example, mesh bounds x 0.5 at
 			// scale 1 with tire type 0 gives 0.3339 / 0.5 = 0.6678.
-			Vector3 temp = new Vector3(_physics_size.x/_mesh_size.x,
+			Vector3 fit_scale = new Vector3(_physics_size.x/_mesh_size.x,
 			                           _physics_size.y/_mesh_size.y,
 			                           _physics_size.z/_mesh_size.z);
 			
 			
 			
-			_scale.Scale(temp);
+			_scale.Scale(fit_scale);
 			_new_disk.localScale = _scale;
 			
 			_new_disk.gameObject.name = GetCorrectDiskName(_id);
