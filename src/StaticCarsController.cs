@@ -738,12 +738,12 @@ public class StaticCarsController
 			
 			int TuningUpgradeLevel = UpgradesLevels[(int)CurrentTuningPart];
 			
-			bool CanIUpgradeMore = TuningUpgradeLevel == 4; 
+			bool IsMaxUpgradeLevel = TuningUpgradeLevel == 4; 
 			
 			
 			string LevelString = String.Empty;
 			string PriceString = ReturnFormat.Money(UpgradeParts[(int)CurrentTuningPart].CalculatePrice(TuningUpgradeLevel));
-			if(CanIUpgradeMore)
+			if(IsMaxUpgradeLevel)
 			{
 				LevelString = Configuration.LangDictionary["Maximum"];
 			}
@@ -759,9 +759,9 @@ public class StaticCarsController
 				CurrentTuningPartInformation.Description,
 				Configuration.LangDictionary["AvailableUpgrade"],
 				LevelString,
-				!CanIUpgradeMore ? Configuration.LangDictionary["UpgradeChanges"] : String.Empty, 
-				!CanIUpgradeMore ? Configuration.LangDictionary["UpgradeCost"] : String.Empty, 
-				!CanIUpgradeMore ? PriceString : String.Empty
+				!IsMaxUpgradeLevel ? Configuration.LangDictionary["UpgradeChanges"] : String.Empty, 
+				!IsMaxUpgradeLevel ? Configuration.LangDictionary["UpgradeCost"] : String.Empty, 
+				!IsMaxUpgradeLevel ? PriceString : String.Empty
 			};
 			Configuration.InterfaceControl.SetUpgradesFeatures(UpField, _upgrade_features.ToArray());
 			
