@@ -236,9 +236,6 @@ public class StaticCarsController
 		//is rival car
 		bool is_rival_car = mode == "rival_car";
 		
-		//is menu or studio?
-		bool _is_menu_p = Configuration.Mode == GameModeE.Main || Configuration.Mode == GameModeE.Studio;
-		
 		//is shop
 		bool _is_shop = Configuration.Mode == GameModeE.Shop;
 		
@@ -477,8 +474,7 @@ public class StaticCarsController
 				_current_car.VisibleNeon(false);
 			}
 		} else {
-			Transform _car_parts = _car_object.transform;
-			Transform _neon_parent = _car_parts.FindChild("NeonParent");
+			Transform _neon_parent = _car_object.transform.FindChild("NeonParent");
 			_neon_parent.gameObject.SetActiveRecursively(false);
 		}
 		
@@ -832,8 +828,7 @@ public class StaticCarsController
 		
 		if(_visible){
 			// _visible - is add mode
-			int _upgrade_part_id = (int)_part;
-			UpgradePartInformation _upgrade_part = UpgradeParts[_upgrade_part_id];
+			UpgradePartInformation _upgrade_part = UpgradeParts[(int)_part];
 			
 			
 			bool[] featuresStates = new bool[5];
