@@ -158,8 +158,6 @@ public class CurrentCarInfo
 
 		CarGO.AddComponent<FlareController>();
 
-		Transform LensLights = RecursiveFindTransform("LensLights");
-
 		FrontElems = RecursiveFindTransform("FrontElements");
 
 		for (int i = 0; i < MaxKit; i++)
