@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class DiskChangeMenu : Menu
 {
   DiskInterfaceController DiskControl;

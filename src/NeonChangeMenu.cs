@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-// ========================== Assembly-CSharp
 class NeonChangeMenu : Menu
 {
   NeonInterfaceController NeonControl;

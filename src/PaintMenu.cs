@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class PaintMenu : Menu
 {
   public PaintInterfaceController PaintControl;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class SuspensionChangeMenu : Menu
 {
   SuspensionInterface SuspensionControl;
