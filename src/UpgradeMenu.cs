@@ -16,8 +16,7 @@ class UpgradeMenu : Menu
 
   void UpgradePointHandle() 
   { 
-    UpgradePatternMenu pTemp = new UpgradePatternMenu((UpgradeCarPartsE)CreateMenu.CurrentPush);
-    pTemp.Build();
+    new UpgradePatternMenu((UpgradeCarPartsE)CreateMenu.CurrentPush).Build();
     StaticCarsController.ShowCarFeaturesText = false;
     StaticCarsController.ShowCarUpgradePart(true, (UpgradeCarPartsE)CreateMenu.CurrentPush);
   }

@@ -18,9 +18,9 @@ class UpgradePatternMenu : Menu {
 
         // Levels at or below 0 offer only buying, levels at or above 4 only selling, and levels 1
         // to 3 both; handlers, button names and shift flags stay index-aligned.
-        int t_currentUpgradeResult = StaticCarsController.UpgradesLevels[(int)UpgradePart];
+        int t_currentLevel = StaticCarsController.UpgradesLevels[(int)UpgradePart];
 
-        if (t_currentUpgradeResult <= 0) {
+        if (t_currentLevel <= 0) {
             PointsHandles = new DelegateVoidNoParams[] { BuyPoint };
             PointsButtons = new string[] { "up" };
 						PointsShifts = new bool[1]{false};
@@ -30,7 +30,7 @@ class UpgradePatternMenu : Menu {
             PointsStrings = (string[])PointsStrings.Clone();
             PointsStrings[0] = PointsStrings[1];
         }
-        else if (t_currentUpgradeResult >= 4) {
+        else if (t_currentLevel >= 4) {
             PointsHandles = new DelegateVoidNoParams[] { SellPoint };
             PointsButtons = new string[] { "down" };
 						PointsShifts = new bool[1]{false};
@@ -92,10 +92,9 @@ class UpgradePatternMenu : Menu {
     {
         if (button)
         {
-            bool buyresult = StaticCarsController.SaveCarUpgrades(-1);
+            StaticCarsController.SaveCarUpgrades(-1);
             // Rebuilding reads the saved level again to choose which buttons to show.
-            UpgradePatternMenu t_newMatg = new UpgradePatternMenu(UpgradePart);
-            t_newMatg.Build();
+            new UpgradePatternMenu(UpgradePart).Build();
         }
 
     }
@@ -104,8 +103,7 @@ class UpgradePatternMenu : Menu {
     {
         if (button) {
             bool buyresult = StaticCarsController.SaveCarUpgrades(1);
-            UpgradePatternMenu t_newMatg = new UpgradePatternMenu(UpgradePart);
-            t_newMatg.Build();
+            new UpgradePatternMenu(UpgradePart).Build();
             // The failure notice is built after the rebuilt menu.
             if (!buyresult) {
                 new TextWindow(Configuration.LangDictionary["FailedBuyUpgrade"]).Build();
