@@ -98,7 +98,7 @@ class DiskChangeMenu : Menu
   {
     if (_code == -1)
     {
-      DelegateVoidOneBool pTextHandle = (_a) => { DiskControl.VisibleRoot(true); };
+      DelegateVoidOneBool pTextHandle = (_button) => { DiskControl.VisibleRoot(true); };
 
       DiskControl.VisibleRoot(false);
       new TextWindow(Dict["DiskAlready"], pTextHandle).Build();
@@ -117,20 +117,20 @@ class DiskChangeMenu : Menu
     }
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       int result = Configuration.BuyDisk(BuyedDisk, BuyCost);
       if (result == 0)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { DiskControl.VisibleRoot(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { DiskControl.VisibleRoot(true); };
         DiskControl.VisibleRoot(false);
         new TextWindow(Dict["DiskNotEnoughMoney"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new VisualTuningMenu().Build(); };
         DiskControl.Unload();
         new TextWindow(Dict["DiskSuccessfulBuy"], pTextHandle).Build();
       }

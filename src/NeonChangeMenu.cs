@@ -20,7 +20,7 @@ class NeonChangeMenu : Menu
     KitsControl = StaticCarsController.UserCurrentCar.KitsControl;
 
     string PatternStr = Dict["NeonPattern"];
-    Func<int, string> NameWrap = (int _n) => { return string.Format(PatternStr, _n); };
+    Func<int, string> NameWrap = (int _number) => { return string.Format(PatternStr, _number); };
 
     NeonInfo[] AvailibleNeons = new NeonInfo[11]
     {
@@ -57,7 +57,7 @@ class NeonChangeMenu : Menu
 
   void ChangeNeonHandler(int _neon_id) { UserCar.ChangeNeonType(_neon_id); }
   void ChangNeonFlickerHandler(float _flicker) { UserCar.SetNeonFlicker(_flicker); }
-  void ChangeNeonColorHandler(Color _c) { UserCar.SetNeonColor(_c); }
+  void ChangeNeonColorHandler(Color _color) { UserCar.SetNeonColor(_color); }
 
   void RemoveHandler()
   {
@@ -67,14 +67,14 @@ class NeonChangeMenu : Menu
     new ConfirmationWindow(message, RemoveConfirmation).Build();
   }
 
-  void RemoveConfirmation(bool _a)
+  void RemoveConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       Configuration.RemoveNeon(UserCar.Name);
       Configuration.SaveData();
 
-      DelegateVoidOneBool pTextHandle = (_b) => 
+      DelegateVoidOneBool pTextHandle = (_button) => 
       {
         new VisualTuningMenu().Build();
         UserCar.InstallNeon();
@@ -91,7 +91,7 @@ class NeonChangeMenu : Menu
   {
     if (_code == -1)
     {
-      DelegateVoidOneBool pTextHandle = (_a) => { NeonControl.VisibleRoot(true); };
+      DelegateVoidOneBool pTextHandle = (_button) => { NeonControl.VisibleRoot(true); };
 
       NeonControl.VisibleRoot(false);
       new TextWindow(Dict["NeonAlready"], pTextHandle).Build();
@@ -108,20 +108,20 @@ class NeonChangeMenu : Menu
     }
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       int result = Configuration.BuyNeon(BuyedNeon, BuyedNeon.Price);
       if (result == 0)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { NeonControl.VisibleRoot(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { NeonControl.VisibleRoot(true); };
         NeonControl.VisibleRoot(false);
         new TextWindow(Dict["NeonNotEnoughMoney"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new GarageMenu().Build(); StaticCarsController.LookAround(false); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new GarageMenu().Build(); StaticCarsController.LookAround(false); };
         NeonControl.Unload();
         new TextWindow(Dict["NeonSuccessfulBuy"], pTextHandle).Build();
       }

@@ -44,36 +44,36 @@ class PaintMenu : Menu
     UserCar.SetCustomPaint(CurPaint._Color, CurPaint.Part, (PaintMaterialTypeE)_type);
     PriceUpdate(PaintControl.BuyPaints);
   }
-  void ChangeObjectHandler(int _obj) 
+  void ChangeObjectHandler(int _part) 
   { 
     CurPaint = PaintControl.CurrentPaint;
-    UserCar.SetCustomPaint(CurPaint._Color, (PaintCarPartsE)_obj, CurPaint.MatType); 
+    UserCar.SetCustomPaint(CurPaint._Color, (PaintCarPartsE)_part, CurPaint.MatType); 
     PriceUpdate(PaintControl.BuyPaints);
   }
-  void ChangeColorHandler(Color _c) { 
+  void ChangeColorHandler(Color _color) { 
     CurPaint = PaintControl.CurrentPaint;
-    UserCar.SetCustomPaint(_c, CurPaint.Part, CurPaint.MatType);  
+    UserCar.SetCustomPaint(_color, CurPaint.Part, CurPaint.MatType);  
   }
 
-  void PriceUpdate(PaintInfo[] p)
+  void PriceUpdate(PaintInfo[] _paints)
   {
-    float price = CalcPrice(0, (int)p[0].MatType) + CalcPrice(1, (int)p[1].MatType);
+    float price = CalcPrice(0, (int)_paints[0].MatType) + CalcPrice(1, (int)_paints[1].MatType);
     PaintControl.SetPriceLabel(ReturnFormat.Money(price));
     LastPrice = price;
   }
 
-  float CalcPrice(int _obj, int _mat)
+  float CalcPrice(int _part, int _material)
   {
     float result = UserCar.Price * 0.03f;
 
-    if (_obj == 1)
+    if (_part == 1)
       result *= 0.5f;
 
-    if (_mat == (int)PaintMaterialTypeE.Metallic)
+    if (_material == (int)PaintMaterialTypeE.Metallic)
       result *= 3;
-    else if (_mat == (int)PaintMaterialTypeE.Matt)
+    else if (_material == (int)PaintMaterialTypeE.Matt)
       result *= 2;
-    else if (_mat == (int)PaintMaterialTypeE.Caramel)
+    else if (_material == (int)PaintMaterialTypeE.Caramel)
       result *= 4;
 
     return result;
@@ -99,7 +99,7 @@ class PaintMenu : Menu
   {
     if (_code == -1)
     {
-      DelegateVoidOneBool pTextHandle = (_a) => { PaintControl.VisibleRoot(true); };
+      DelegateVoidOneBool pTextHandle = (_button) => { PaintControl.VisibleRoot(true); };
 
       PaintControl.VisibleRoot(false);
       new TextWindow(Dict["PaintAlready"], pTextHandle).Build();
@@ -113,23 +113,23 @@ class PaintMenu : Menu
     }
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       PaintInfo[] Buyed = PaintControl.BuyPaints;
 
       bool result = Configuration.SaveCarColors(UserCar.Name, Buyed, LastPrice);
       if (result == false)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { PaintControl.VisibleRoot(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { PaintControl.VisibleRoot(true); };
 
         PaintControl.VisibleRoot(false);
         new TextWindow(Dict["PaintNotEnoughMoney"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new VisualTuningMenu().Build(); };
 
         PaintControl.Unload();
         new TextWindow(Dict["PaintSuccessfulBuy"], pTextHandle).Build();

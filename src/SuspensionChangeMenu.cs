@@ -18,7 +18,7 @@ class SuspensionChangeMenu : Menu
     UserCar = StaticCarsController.UserCurrentCar;
     ModificationPrice = UserCar.Info.Price * 0.03f;
 
-    string id = UserCar.Name;
+    string carName = UserCar.Name;
 
     Parent = new VisualTuningMenu();
 
@@ -26,7 +26,7 @@ class SuspensionChangeMenu : Menu
     SuspensionLimits limits = UserCar.Info.SuspLimits;
 
     SuspensionInfo current_suspensions = null;
-    int index = Configuration.CheckSuspension(id);
+    int index = Configuration.CheckSuspension(carName);
     if (index != -1)
       current_suspensions = Configuration.GetSuspensions(index);
 
@@ -42,8 +42,6 @@ class SuspensionChangeMenu : Menu
     SuspensionControl.SetPriceLabel(ReturnFormat.Money(ModificationPrice));
 
     CreateMenu.ChangeCameraPosition(8);
-
-    int last_id = StaticCarsController.CurrentCarID;
   }
   void ChangeSuspensionHandler(float _dist, float _mass_point)
   {
@@ -59,9 +57,9 @@ class SuspensionChangeMenu : Menu
     new ConfirmationWindow(message, StockConfirmation).Build();
   }
 
-  void StockConfirmation(bool _a)
+  void StockConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       Configuration.RemoveSuspensions(UserCar.Name);
       Configuration.SaveData();
@@ -79,7 +77,7 @@ class SuspensionChangeMenu : Menu
   {
     if (_code == -1)
     {
-      DelegateVoidOneBool pTextHandle = (_a) => { SuspensionControl.VisibleRoot(true); };
+      DelegateVoidOneBool pTextHandle = (_button) => { SuspensionControl.VisibleRoot(true); };
 
       SuspensionControl.VisibleRoot(false);
       new TextWindow(Dict["SuspensionAlready"], pTextHandle).Build();
@@ -93,22 +91,22 @@ class SuspensionChangeMenu : Menu
     }
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       SuspensionInfo bought_info = SuspensionControl.BoughtSuspension;
       int result = Configuration.BuySuspension(bought_info, ModificationPrice);
 
       if (result == 0)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { SuspensionControl.VisibleRoot(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { SuspensionControl.VisibleRoot(true); };
         SuspensionControl.VisibleRoot(false);
         new TextWindow(Dict["SuspensionNotEnoughMoney"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new VisualTuningMenu().Build(); };
         SuspensionControl.Unload();
 
         StaticCarsController.InstallUserSuspensions();
