@@ -128,7 +128,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 
 			Vector2 window_size = new Vector2(Position.width - y_center_indent * 2, Position.height - 60);
 
-			Rect temp_position = new Rect((Single) first_point.X / matrix_height * window_size.x,
+			Rect cell_position = new Rect((Single) first_point.X / matrix_height * window_size.x,
 			                              (Single) first_point.Y / matrix_width * window_size.y,
 			                              (Single) (last_point.X - first_point.X + 1) / matrix_height * window_size.x,
 			                              (Single) (last_point.Y - first_point.Y + 1) / matrix_width * window_size.y);
@@ -154,7 +154,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 				Int32 current_power_level = StaticCarsController.UserCurrentCar.PowerLevel - 1;
 				Boolean is_race_win = Configuration.Data.CarrerRacesWin[(current_power_level * Configuration.LEVEL_CARRER_RACES_COUNT) + i];
 
-				rectangle_data.Color = is_race_win ? (byte) 1 : (byte) 0;
+				rectangle_data.Color = is_race_win ? 1 : 0;
 
 				if (is_race_win)
 				{
@@ -163,13 +163,13 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 			}
 			#endregion
 
-            rectangle_data.BoundsRect = new Rect(Position.x + temp_position.x + (first_index_is_end ? y_center_indent : center_indent),
-                                                 ((Single)Screen.height - temp_position.y - temp_position.height - 50f - y_center_indent),
-			                                     temp_position.width - x_center_indent,
-			                                     temp_position.height - center_indent);
+            rectangle_data.BoundsRect = new Rect(Position.x + cell_position.x + (first_index_is_end ? y_center_indent : center_indent),
+                                                 (Screen.height - cell_position.y - cell_position.height - 50f - y_center_indent),
+			                                     cell_position.width - x_center_indent,
+			                                     cell_position.height - center_indent);
 
 			rectangle_data.GUIRect = new Rect(rectangle_data.BoundsRect);
-			rectangle_data.GUIRect.y = (Single) Screen.height - rectangle_data.GUIRect.y - rectangle_data.GUIRect.height;
+			rectangle_data.GUIRect.y = Screen.height - rectangle_data.GUIRect.y - rectangle_data.GUIRect.height;
 			rectangle_data.Text = _rectangles_string[i];
 
 			RectanglesData[i] = rectangle_data;
@@ -193,10 +193,10 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 
 		for (Int32 i = 0; i < RectanglesCount; i++)
 		{
-			RectanglesStruct rd = RectanglesData[i];
+			RectanglesStruct rectangle_data = RectanglesData[i];
 
-			RectanglesGTs[i] = StaticHelpFunctions.CreateGUITexture(4, "Rectangle" + i, "window", rd.BoundsRect).guiTexture;
-			RectanglesGTs[i].color = RectangleColors[rd.Color];
+			RectanglesGTs[i] = StaticHelpFunctions.CreateGUITexture(4, "Rectangle" + i, "window", rectangle_data.BoundsRect).guiTexture;
+			RectanglesGTs[i].color = RectangleColors[rectangle_data.Color];
 
 			ChangeRectangleAlpha(i, false);
 		}
@@ -245,9 +245,9 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 		// Текст на прямоугольниках
 		for (Int32 i = 0; i < RectanglesCount; i++)
 		{
-			RectanglesStruct rd = RectanglesData[i];
+			RectanglesStruct rectangle_data = RectanglesData[i];
 
-			GUI.Label(rd.GUIRect, rd.Text, rd.TextStyle);
+			GUI.Label(rectangle_data.GUIRect, rectangle_data.Text, rectangle_data.TextStyle);
 		}
 	}
 
@@ -270,8 +270,8 @@ public sealed class RectanglesWindow : TitleExtendedWindow
 	private void ChangeRectangleAlpha(Int32 _number, Boolean _touch)
 	{
 		Single alpha = _touch ? 0.5f : 0.25f;
-		Color rectc = RectanglesGTs[_number].color;
-		rectc.a = alpha;
-		RectanglesGTs[_number].color = rectc;
+		Color rectangle_color = RectanglesGTs[_number].color;
+		rectangle_color.a = alpha;
+		RectanglesGTs[_number].color = rectangle_color;
 	}
 }

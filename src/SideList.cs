@@ -41,14 +41,14 @@ public class SideList {
 		};
 	public void Build () {
 		float _width = ScreenValues.UI_PanelRect.width;
-		float _iheight = ScreenValues.UI_IconRect.height;
-		int _countof = 5;
+		float _icon_height = ScreenValues.UI_IconRect.height;
+		int _slots_count = 5;
 		// Five slots fill the space between the menu strip and the icon band. At 720 high the icon
 		// height is 98.4 and MenuHeight is 136.8, so each slot is (720 - 136.8 - 177.12) / 5 =
 		// 81.216, and the first box starts at y = 533.04.
-		float _height = ( Screen.height - ScreenValues.MenuHeight - (_iheight * 1.8f) ) / (_countof);
+		float _height = ( Screen.height - ScreenValues.MenuHeight - (_icon_height * 1.8f) ) / (_slots_count);
 		
-		Rect r = new Rect(Screen.width - _width + 20, (Screen.height - _iheight * 1.9f), _width - 30, _height);
+		Rect _box_rect = new Rect(Screen.width - _width + 20, (Screen.height - _icon_height * 1.9f), _width - 30, _height);
 		float _pointboxSpan = Screen.width / 800.0f * 8.0f;
 		if(_pointboxSpan > 8.0f) _pointboxSpan = 8.0f;
 		StaticCarsController.ExpandUserInfoPanel(true);
@@ -57,16 +57,16 @@ public class SideList {
 				Points[i].PointGO = StaticHelpFunctions.CreateGUITexture(
 					1,
 					"SideListPoint", "window",
-					r );
-				Points[i].BoundRect = r;
-				Rect k = r;
+					_box_rect );
+				Points[i].BoundRect = _box_rect;
+				Rect _label_rect = _box_rect;
 				// GUITexture rects count y from the bottom and GUI labels count it from the top,
 				// so the label rect is flipped: 720 - 533.04 - 81.216 = 105.744.
-				k.y = (Screen.height-k.y - _height);
-				Points[i].GuiRect = k;
+				_label_rect.y = (Screen.height-_label_rect.y - _height);
+				Points[i].GuiRect = _label_rect;
 				// Each following point sits one slot plus the gap lower, with the gap capped at 8
 				// pixels.
-				r.y = r.y - (_height + _pointboxSpan);
+				_box_rect.y = _box_rect.y - (_height + _pointboxSpan);
 			}
 		}
 		if(DefaultPoint != -1 && DefaultPoint < Points.Length) {
@@ -98,13 +98,13 @@ public class SideList {
 			}
 		}
 	}
-	public void HideList(bool a) {
-		StaticCarsController.ExpandUserInfoPanel(a);
+	public void HideList(bool _visible) {
+		StaticCarsController.ExpandUserInfoPanel(_visible);
 		for(int i = 0; i < PointsCount; i++) {
-			Points[i].PointGO.guiTexture.enabled = a;
+			Points[i].PointGO.guiTexture.enabled = _visible;
 		}
-		GUIActive = a;
-		UpdateActive = a;
+		GUIActive = _visible;
+		UpdateActive = _visible;
 	}
 	public void OnGUI () {
 		if(GUIActive) {

@@ -54,11 +54,11 @@ public class Window {
 		Extended = _extended;
 	}
 	public virtual void Build () {
-		Rect _gt_rect = new Rect(0, 0, Screen.width, Screen.height);
+		Rect _background_rect = new Rect(0, 0, Screen.width, Screen.height);
 		// GUITexture rects count y from the bottom, so Position is flipped: an 800x600 window at
 		// (200, 150) sized 400x300 gets y = 600 - 300 - 150 = 150. An extended dark window also
 		// grows down by MenuHeight to cover the menu strip.
-		Rect _tw_rect =
+		Rect _window_rect =
 			new Rect(
 				Position.x,
 				Screen.height - Position.height - Position.y - ( Extended && DarkMenu ? ScreenValues.MenuHeight : 0),
@@ -68,10 +68,10 @@ public class Window {
 		// Without the dark menu, the backdrop starts MenuHeight up from the bottom and leaves the
 		// menu strip uncovered.
 		if(!DarkMenu) {
-			_gt_rect.y = ScreenValues.MenuHeight;
+			_background_rect.y = ScreenValues.MenuHeight;
 		}
-		DarkBackgroundGO = StaticHelpFunctions.CreateGUITexture(2, "GUIDarkBackground", "dark", _gt_rect);
-		WindowGO = StaticHelpFunctions.CreateGUITexture(3, "GUIInformationWindow", "window", _tw_rect);
+		DarkBackgroundGO = StaticHelpFunctions.CreateGUITexture(2, "GUIDarkBackground", "dark", _background_rect);
+		WindowGO = StaticHelpFunctions.CreateGUITexture(3, "GUIInformationWindow", "window", _window_rect);
 		StaticWindowController.CurrentWindow = this;
 		Configuration.ShowUserInformation(false);
 		StaticWindowController.HideAllGUIElements(false);
@@ -149,14 +149,14 @@ public class ConfirmationWindow: TextWindow {
 			// fills the gap between them.
 			float _x = Position.x + (Position.width - _width) * i;
 			float _y = Screen.height * 0.5f - (Position.height / 2);
-			Rect _bt_rect = new Rect(_x, _y, _width, _height);
-			Rect _btbl_rect = new Rect(_x + _width, _y, Position.width - _width*2, _height);
+			Rect _button_rect = new Rect(_x, _y, _width, _height);
+			Rect _bottom_line_rect = new Rect(_x + _width, _y, Position.width - _width*2, _height);
 			if(i == 0) {
-				GameObject _gobtbl = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:BottomLine", "window_bottom", _btbl_rect);
-				_gobtbl.transform.parent = ButtonsParent.transform;
+				GameObject _bottom_line_go = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:BottomLine", "window_bottom", _bottom_line_rect);
+				_bottom_line_go.transform.parent = ButtonsParent.transform;
 			}
-			ButtonsRects[i] = _bt_rect;
-			ButtonsGO[i] = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:Button" + i, i == 0 ? "yes" : "no", _bt_rect);
+			ButtonsRects[i] = _button_rect;
+			ButtonsGO[i] = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:Button" + i, i == 0 ? "yes" : "no", _button_rect);
 			ButtonsGO[i].transform.parent = ButtonsParent.transform;
 		}
 	}
