@@ -37,8 +37,8 @@ public class MenuController : MonoBehaviour {
 	
 	#region Initialization
 	void Start () {
-		GameObject ca = GameObject.Find("Main Camera");
-		CreateMenu.CurrentCamera = ca.GetComponent<Camera>();
+		GameObject mainCameraGO = GameObject.Find("Main Camera");
+		CreateMenu.CurrentCamera = mainCameraGO.GetComponent<Camera>();
 		
 		CreateMenu.HintStyle = HintStyle;
 		StaticCarsController.StandartRivalColors = StandartRivalColors;
@@ -52,8 +52,7 @@ public class MenuController : MonoBehaviour {
 		// Sizes grow at three quarters the rate of screen height above 600: at height 1200 the
 		// list text gets (52 - 26) * 0.75 + 26 = 45.5, floored to 45.
 		WindowListTextStyle.fontSize = Mathf.FloorToInt(((Screen.height / 600.0f * 26.0f) - 26) * 0.75f + 26);
-		float k = ((Screen.height / 600.0f * 16.0f) - 16) * 0.75f + 16;
-		UserInfoStyle.fontSize = Mathf.FloorToInt(k);
+		UserInfoStyle.fontSize = Mathf.FloorToInt(((Screen.height / 600.0f * 16.0f) - 16) * 0.75f + 16);
 		// When the screen is below 800x480 in both dimensions, fixed small sizes replace the
 		// scaled ones.
 		if(ScreenValues.SmallResolution) {
@@ -103,24 +102,23 @@ public class MenuController : MonoBehaviour {
 	/// </summary>
 	public float FindLeftCorner (BoxCollider _col) {
 		_col.enabled = true;
-		Vector3 a = new Vector3(Screen.width / 2.0f, Screen.height - 1, 0);
+		Vector3 point = new Vector3(Screen.width / 2.0f, Screen.height - 1, 0);
 		
 		float step = Screen.width * 0.05f;
 		float memory = 0.0f;
-		Ray r;
-		RaycastHit h;
+		Ray ray;
+		RaycastHit hitInfo;
 		do {
-			memory = a.x;
-			a.x -= -1 * step;
-			r = NGUICam.ScreenPointToRay(a);
-		} while(!_col.Raycast(r, out h, 100.0f));
+			memory = point.x;
+			point.x -= -1 * step;
+			ray = NGUICam.ScreenPointToRay(point);
+		} while(!_col.Raycast(ray, out hitInfo, 100.0f));
 		
 		do {
 			step = step / 2.0f;
-			float _k = memory + step / 2;
-			a.x = _k;
-			r = NGUICam.ScreenPointToRay(a);
-			bool hit = _col.Raycast(r, out h, 100.0f);
+			point.x = memory + step / 2;
+			ray = NGUICam.ScreenPointToRay(point);
+			bool hit = _col.Raycast(ray, out hitInfo, 100.0f);
 			if(hit) {
 				memory -= step / 2;
 			} else {
@@ -136,23 +134,22 @@ public class MenuController : MonoBehaviour {
 	/// </summary>
 	public float FindTopCorner (BoxCollider _col) {
 		_col.enabled = true;
-		Vector3 a = new Vector3(Screen.width - 10, Screen.height - 1, 0);
+		Vector3 point = new Vector3(Screen.width - 10, Screen.height - 1, 0);
 		
 		float step = Screen.height * 0.05f;
 		float memory = 0.0f;
-		Ray r;
-		RaycastHit h;
+		Ray ray;
+		RaycastHit hitInfo;
 		do {
-			memory = a.y;
-			a.y -= 1 * step;
-			r = NGUICam.ScreenPointToRay(a);
-		} while(!_col.Raycast(r, out h, 100.0f));
+			memory = point.y;
+			point.y -= 1 * step;
+			ray = NGUICam.ScreenPointToRay(point);
+		} while(!_col.Raycast(ray, out hitInfo, 100.0f));
 		do {
 			step = step / 2.0f;
-			float _k = memory - step / 2;
-			a.y = _k;
-			r = NGUICam.ScreenPointToRay(a);
-			bool hit = _col.Raycast(r, out h, 100.0f);
+			point.y = memory - step / 2;
+			ray = NGUICam.ScreenPointToRay(point);
+			bool hit = _col.Raycast(ray, out hitInfo, 100.0f);
 			if(hit) {
 				memory += step / 2;
 			} else {
@@ -201,7 +198,7 @@ public static class ScreenValues {
 	/// scaling: 0.285 * width * 1280 / (0.7 * width) is about 521 for any such width, while exactly
 	/// 1280 wide gives 364.8.
 	/// </summary>
-	public static void Init (MenuController _mc) {
+	public static void Init (MenuController _controller) {
 		int height = Screen.height;
 		int width = Screen.width;
 		string _GraphicsDeviceName = SystemInfo.graphicsDeviceName;
@@ -215,7 +212,7 @@ public static class ScreenValues {
 		// The panel and icon rects hold their sizes negated as x and y.
 		UI_PanelRect = new Rect(-upPanelWidth, -upPanelHeight, upPanelWidth, upPanelHeight);
 		UI_IconRect = new Rect(-(upPanelWidth - 10), -(upPanelHeight - 5), upPanelWidth * 0.145f, upPanelHeight - 6);
-		MenuControl = _mc;
+		MenuControl = _controller;
 	}
 	public static float GetUIPanelLeftSideX () {
 		return MenuControl.FindLeftCorner(MenuControl.UIPanelBox);

@@ -19,13 +19,6 @@ public class MenuSoundController : MonoBehaviour
             MainCamera = GameObject.Find("Main Camera").transform;
             BackgroundMusicS = CreateAudioSource(GameObject.Find("EnviromentSound").transform, BackgroundMusic, true, 128);
             BackgroundMusicS.Play();
-
-            GameObject t_trees = GameObject.Find("Trees");
-            GameObject t_streetLights = GameObject.Find("StreetLights");
-
-            GameObject[] t_saleStickers = new GameObject[2];
-            GameObject[] t_treeObjects = new GameObject[7];
-            GameObject[] t_streetLightsObjects = new GameObject[7];
         }
     }
 
@@ -35,18 +28,18 @@ public class MenuSoundController : MonoBehaviour
     /// </summary>
     AudioSource CreateAudioSource(Transform _parent, AudioClip _clip, bool _loop, int _priority)
     {
-        GameObject t_updGo = new GameObject("AudioSourceGO");
+        GameObject t_audioSourceGo = new GameObject("AudioSourceGO");
 
-        t_updGo.transform.parent = _parent;
-        t_updGo.transform.localPosition = Vector3.zero;
-        t_updGo.transform.localRotation = Quaternion.identity;
+        t_audioSourceGo.transform.parent = _parent;
+        t_audioSourceGo.transform.localPosition = Vector3.zero;
+        t_audioSourceGo.transform.localRotation = Quaternion.identity;
 
-        t_updGo.AddComponent<AudioSource>();
-        t_updGo.audio.clip = _clip;
-        t_updGo.audio.volume = 1;
-        t_updGo.audio.priority = _priority;
-        t_updGo.audio.loop = _loop;
+        t_audioSourceGo.AddComponent<AudioSource>();
+        t_audioSourceGo.audio.clip = _clip;
+        t_audioSourceGo.audio.volume = 1;
+        t_audioSourceGo.audio.priority = _priority;
+        t_audioSourceGo.audio.loop = _loop;
 
-        return t_updGo.audio;
+        return t_audioSourceGo.audio;
     }
 }
