@@ -81,7 +81,7 @@ public class GarageController : MonoBehaviour
 		{
 			Vector3 angles     = this.RoofFans[i].eulerAngles;
 			float eulerAnglesY = angles.y;
-			eulerAnglesY += (float)this.RoofFansSpeeds[i] * Time.deltaTime;
+			eulerAnglesY += this.RoofFansSpeeds[i] * Time.deltaTime;
 			if (eulerAnglesY > 360f)
 			{
 				eulerAnglesY -= 360f;

@@ -66,8 +66,8 @@ public class GarageMenu : Menu
 	{
 		CancelCameraPoint();
 		CurrentCarInfo Info = StaticCarsController.UserCurrentCar;
-		string str = string.Format(Configuration.LangDictionary["ConfirmSellCar"], Info.Name, Info.Price * 500f);
-		new ConfirmationWindow(str, WindowSellHandle).Build();
+		string confirmationText = string.Format(Configuration.LangDictionary["ConfirmSellCar"], Info.Name, Info.Price * 500f);
+		new ConfirmationWindow(confirmationText, WindowSellHandle).Build();
 		if (Info.Name == "Stalin")
 			InterfaceC.VisibleStalinDisLike(true);
 	}

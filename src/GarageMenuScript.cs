@@ -139,23 +139,23 @@ public class GarageMenuScript : MonoBehaviour {
 	/// Each button sprite must carry a UIButtonColor, a UIButtonScale and at least two
 	/// UIButtonMessage components; the first two messages are switched together.
 	/// </summary>
-	public void ControledHandlers(bool _b){
+	public void ControledHandlers(bool _enabled){
 		for(int i = 0; i < Points.Length; i++){
-			GameObject parent = this.GetPointSprite(i).gameObject;
-			UIButtonMessage[] messages = parent.GetComponents<UIButtonMessage>();
-			UIButtonColor color = parent.GetComponent<UIButtonColor>();
-			UIButtonScale scale = parent.GetComponent<UIButtonScale>();
+			GameObject spriteGO = this.GetPointSprite(i).gameObject;
+			UIButtonMessage[] messages = spriteGO.GetComponents<UIButtonMessage>();
+			UIButtonColor color = spriteGO.GetComponent<UIButtonColor>();
+			UIButtonScale scale = spriteGO.GetComponent<UIButtonScale>();
 			
-			color.enabled = _b;
-			scale.enabled = _b;
-			messages[0].enabled = _b;
-			messages[1].enabled = _b;	
+			color.enabled = _enabled;
+			scale.enabled = _enabled;
+			messages[0].enabled = _enabled;
+			messages[1].enabled = _enabled;	
 		}
 		
-		BackButtonSprite.gameObject.GetComponent<UIButtonColor>().enabled = _b;
-		BackButtonSprite.gameObject.GetComponent<UIButtonMessage>().enabled = _b;
+		BackButtonSprite.gameObject.GetComponent<UIButtonColor>().enabled = _enabled;
+		BackButtonSprite.gameObject.GetComponent<UIButtonMessage>().enabled = _enabled;
 		
-		MenuNameLabel.active = _b;
+		MenuNameLabel.active = _enabled;
 	}
 	
 	public void ShowHint(int _button_num){

@@ -67,8 +67,8 @@ public class SettingsMenu : Menu
 		};
 		if (ChangedSettings)
 		{
-			string str = Dict["DoYouWantSave?"];
-			Action<bool> del = delegate(bool _yes)
+			string question = Dict["DoYouWantSave?"];
+			Action<bool> answerHandler = delegate(bool _yes)
 			{
 				if (_yes)
 					Configuration.ApplySettings(ChangedCategory, ChangedPoints);
@@ -80,7 +80,7 @@ public class SettingsMenu : Menu
 				if (!_yes || (ChangedCategory != SettingsCategories.General && ChangedCategory != SettingsCategories.Graphics))
 					PointHandle();
 			};
-			new ConfirmationWindow(str, del.Invoke).Build();
+			new ConfirmationWindow(question, answerHandler.Invoke).Build();
 		}
 		else
 		{
@@ -96,7 +96,7 @@ public class SettingsMenu : Menu
 
 		ChangedCategory = SettingsCategories.General;
 
-		SettingsChange Changes = delegate(int x)
+		SettingsChange UnitChanges = delegate(int x)
 		{
 			int Max = Units.Length - 1;
 			int Point = ChangedPoints.Unit + x;
@@ -174,7 +174,7 @@ public class SettingsMenu : Menu
 		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
 		{
 			new SettingsLine(Dict["Language"], LanguageChanges(0), LanguageChanges),
-			new SettingsLine(Dict["Units"], Changes(0), Changes),
+			new SettingsLine(Dict["Units"], UnitChanges(0), UnitChanges),
 			new SettingsLine(Dict["VibroEnable"], VibroChanges(0), VibroChanges),
 			new SettingsLine(Dict["ShowFPS"], FPSChanges(0), FPSChanges),
 			new SettingsLine(Dict["StandartCamera"], CameraChange(0), CameraChange),
@@ -298,7 +298,7 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
+		SettingsLine[] SoundsSettingsLines = new SettingsLine[]
 		{
 			new SettingsLine(Dict["SoundsVolumeLevel"], SoundsChanges(0), SoundsChanges),
 			new SettingsLine(Dict["SoundsEngineVolumeLevel"], EngineSounds(0), EngineSounds),
@@ -308,14 +308,14 @@ public class SettingsMenu : Menu
 			new SettingsLine(Dict["ShiftBeepEnable"], ShiftBeepChanges(0), ShiftBeepChanges)
 		};
 
-		new SettingsWindow(Dict["SoundsSetings"], GeneralSettingsLines).Build();
+		new SettingsWindow(Dict["SoundsSetings"], SoundsSettingsLines).Build();
 	}
 
 	private void GraphicsPoint()
 	{
 		ChangedCategory = SettingsCategories.Graphics;
 
-		SettingsChange QuantityChanges = delegate(int x)
+		SettingsChange QualityChanges = delegate(int x)
 		{
 			string Level = String.Empty;
 			int Point = ChangedPoints.GraphicsQualityLevel + x;
@@ -355,13 +355,13 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
+		SettingsLine[] GraphicsSettingsLines = new SettingsLine[]
 		{
-			new SettingsLine(Dict["GraphicsLevel"], QuantityChanges(0), QuantityChanges),
+			new SettingsLine(Dict["GraphicsLevel"], QualityChanges(0), QualityChanges),
 			new SettingsLine(Dict["ChromeShadersSet"], ChromeShadersChanges(0), ChromeShadersChanges)
 		};
 
-		new SettingsWindow(Dict["GraphicsSetings"], GeneralSettingsLines).Build();
+		new SettingsWindow(Dict["GraphicsSetings"], GraphicsSettingsLines).Build();
 	}
 
 	private void AboutPoint()
