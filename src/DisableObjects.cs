@@ -11,10 +11,10 @@ public class DisableObjects : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Each component is cast to Renderer so the trigger handlers can set enabled directly.
-		Component[] comp = theObject.transform.GetComponentsInChildren(typeof(Renderer));
-		renders = new Renderer[comp.Length];
-		for (int i = 0;i<comp.Length;i++){
-			renders[i] = comp[i] as Renderer;
+		Component[] components = theObject.transform.GetComponentsInChildren(typeof(Renderer));
+		renders = new Renderer[components.Length];
+		for (int i = 0;i<components.Length;i++){
+			renders[i] = components[i] as Renderer;
 		}
 		if (renders == null) renders = new Renderer[0]{};
 	}
@@ -24,14 +24,14 @@ public class DisableObjects : MonoBehaviour {
 	/// another is still inside.
 	/// </summary>
 	void OnTriggerEnter(){
-		foreach(Renderer r in renders){
-			r.enabled = false;
+		foreach(Renderer childRenderer in renders){
+			childRenderer.enabled = false;
 		}
 	}
 	
 	void OnTriggerExit(){
-		foreach(Renderer r in renders){
-			r.enabled = true;
+		foreach(Renderer childRenderer in renders){
+			childRenderer.enabled = true;
 		}
 	}
 }

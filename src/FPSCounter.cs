@@ -36,9 +36,9 @@ public class FPSCounter : MonoBehaviour {
     }
     void Update()
     {
-        float start_ = Time.realtimeSinceStartup;
-        float interval = start_ - LastSample; //time of the last frame
-        LastSample = start_;
+        float now = Time.realtimeSinceStartup;
+        float interval = now - LastSample; //time of the last frame
+        LastSample = now;
 
         ++Frames;
         Timeleft -= interval;
@@ -65,9 +65,9 @@ public class FPSCounter : MonoBehaviour {
                 if (LowFPS > 10 && Configuration.Mode != GameModeE.Race && Configuration.Data.NotFirstLaunch
                     && Configuration.Data.GraphicsQualityLevel > 0)
                 {
-                    System.Action<bool> _action = (bool _a) =>
+                    System.Action<bool> _action = (bool _confirmed) =>
                         {
-                            if (_a)
+                            if (_confirmed)
                             {
                                 // The settings menu opens only when the player confirms.
                                 new SettingsMenu(2).Build();

@@ -35,19 +35,19 @@ public class GarageOptimisationTest : MonoBehaviour {
 
 	private void Update(){	}
 
-	private void DisabledUnityCarPhysics(bool _disable){
+	private void DisabledUnityCarPhysics(bool _enabled){
 		CarController carController = CarGO.GetComponent<AxisCarController>();
 		if(CarGO.GetComponent<CarDynamics>().controller!=CarDynamics.ControllerType.Axis){
 			carController = CarGO.GetComponent<MobileCarController>();
 		}
-		CarGO.GetComponent<SoundController>().enabled = _disable;
-		carController.enabled = _disable;
-		CarGO.GetComponent<CarDynamics>().enabled = _disable;
-		CarGO.GetComponent<Drivetrain>().enabled = _disable;
-		CarGO.GetComponent<Wheels>().enabled = _disable;
+		CarGO.GetComponent<SoundController>().enabled = _enabled;
+		carController.enabled = _enabled;
+		CarGO.GetComponent<CarDynamics>().enabled = _enabled;
+		CarGO.GetComponent<Drivetrain>().enabled = _enabled;
+		CarGO.GetComponent<Wheels>().enabled = _enabled;
 		
 		for(int i = 0; i < 4; i++){
-			WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _disable;	
+			WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _enabled;	
 			WheelsGO[i].isStatic = true;
 			BrakesGO[i].isStatic = true;
 		}
@@ -69,17 +69,17 @@ public class GarageOptimisationTest : MonoBehaviour {
 	/// </summary>
 	private Transform RecursiveFindTransform(string name, Transform ParentTransform)
 	{
-		int ChCou = ParentTransform.GetChildCount();
-		for (int i = 0; i < ChCou; i++)
+		int childCount = ParentTransform.GetChildCount();
+		for (int i = 0; i < childCount; i++)
 		{
-			Transform ST = ParentTransform.GetChild(i);
-			if (ST.name == name)
-				{return ST;}
+			Transform child = ParentTransform.GetChild(i);
+			if (child.name == name)
+				{return child;}
 			
-			if (ST.GetChildCount() != 0)
+			if (child.GetChildCount() != 0)
 			{
-				Transform findTransform = RecursiveFindTransform(name, ST);	
-				if (findTransform != ST)
+				Transform findTransform = RecursiveFindTransform(name, child);	
+				if (findTransform != child)
 					{return findTransform;}
 			}
 		}
