@@ -79,11 +79,11 @@ public class Menu
     {
         MenuName = GetType().ToString();
 
-        MenuStrings ms = Configuration.LangStruct.MenuDictionary[MenuName];
+        MenuStrings menuStrings = Configuration.LangStruct.MenuDictionary[MenuName];
 
-        MenuDescription = ms.Description;
-        SidePanelTitle = ms.SidePanelTitle;
-        PointsStrings = ms.Buttons;
+        MenuDescription = menuStrings.Description;
+        SidePanelTitle = menuStrings.SidePanelTitle;
+        PointsStrings = menuStrings.Buttons;
         PointsCount = PointsStrings.Length;
 
         PointsWidths = new Int32[PointsCount];
@@ -242,51 +242,47 @@ public class StatisticsMenu : Menu
 
     private String[] GenerateGeneralStatisticsString()
     {
-        HistoryStruct hs = Configuration.Data;
+        HistoryStruct history = Configuration.Data;
 
-        String[] strings = new[]
+        return new[]
                            {
                                Dict["GeneralStatisticsStrings"],
                                String.Join(" \n",
                                            new[]
                                            {
-                                               ReturnFormat.Money(hs.EarnedMoney),
-                                               ReturnFormat.Money(hs.SpentMoney),
-                                               hs.BuyCars.ToString(),
-                                               ReturnFormat.Time(hs.GameTime, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Time(hs.RacesTime, FormatPostfixTypeE.Text),
-                                               hs.RaceCount.ToString(),
-                                               hs.RaceWin.ToString(),
-                                               (hs.RaceCount - hs.RaceWin).ToString()
+                                               ReturnFormat.Money(history.EarnedMoney),
+                                               ReturnFormat.Money(history.SpentMoney),
+                                               history.BuyCars.ToString(),
+                                               ReturnFormat.Time(history.GameTime, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Time(history.RacesTime, FormatPostfixTypeE.Text),
+                                               history.RaceCount.ToString(),
+                                               history.RaceWin.ToString(),
+                                               (history.RaceCount - history.RaceWin).ToString()
                                            })
                            };
-
-        return strings;
     }
 
     private String[] GenerateRacesStatisticsString()
     {
-        HistoryStruct hs = Configuration.Data;
+        HistoryStruct history = Configuration.Data;
 
-        String[] strings = new[]
+        return new[]
                            {
                                Dict["RacesStatisticsStrings"],
                                String.Join(" \n",
                                            new[]
                                            {
-                                               hs.Shifts.ToString(),
-                                               hs.PerfectShifts.ToString(),
-                                               hs.GoodShifts.ToString(),
-                                               ReturnFormat.Time(hs.BestTime402m, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Time(hs.BestTime804m, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Time(hs.BestAccelTime0to60, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Time(hs.BestAccelTime0to100, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Speed(hs.MaxSpeed, FormatPostfixTypeE.Text),
-                                               ReturnFormat.Time(hs.MaxFinishSepartionTime, FormatPostfixTypeE.Text)
+                                               history.Shifts.ToString(),
+                                               history.PerfectShifts.ToString(),
+                                               history.GoodShifts.ToString(),
+                                               ReturnFormat.Time(history.BestTime402m, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Time(history.BestTime804m, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Time(history.BestAccelTime0to60, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Time(history.BestAccelTime0to100, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Speed(history.MaxSpeed, FormatPostfixTypeE.Text),
+                                               ReturnFormat.Time(history.MaxFinishSepartionTime, FormatPostfixTypeE.Text)
                                            })
                            };
-
-        return strings;
     }
 
     public override void BackButtonHandler()

@@ -57,7 +57,7 @@ public class RotatableGuiItem : MonoBehaviour
 			angle -= 360.0f;
 		
 		// Save the current matrix:
-		Matrix4x4 tmpMatrix = GUI.matrix;
+		Matrix4x4 savedMatrix = GUI.matrix;
 		
 		// Rotate around pivot using angle:
 		GUIUtility.RotateAroundPivot (angle, pivot);
@@ -66,6 +66,6 @@ public class RotatableGuiItem : MonoBehaviour
 		GUI.DrawTexture (rect, texture);
 	
 		// Reset to the old matrix so later GUI isn't rotated as well:
-		GUI.matrix = tmpMatrix;
+		GUI.matrix = savedMatrix;
 	}
 }
