@@ -96,11 +96,11 @@ public class SettingsMenu : Menu
 
 		ChangedCategory = SettingsCategories.General;
 
-		SettingsChange UnitChanges = delegate(int x)
+		SettingsChange UnitChanges = delegate(int step)
 		{
 			int Max = Units.Length - 1;
-			int Point = ChangedPoints.Unit + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.Unit + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -109,11 +109,11 @@ public class SettingsMenu : Menu
 			return Units[Point];
 		};
 
-		SettingsChange LanguageChanges = delegate(int x)
+		SettingsChange LanguageChanges = delegate(int step)
 		{
 			int Max = Languages.Length - 1;
-			int Point = ChangedPoints.Language + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.Language + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -122,10 +122,10 @@ public class SettingsMenu : Menu
 			return Languages[Point];
 		};
 
-		SettingsChange VibroChanges = delegate(int x)
+		SettingsChange VibroChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.VibroEnable + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.VibroEnable + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -134,10 +134,10 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange FPSChanges = delegate(int x)
+		SettingsChange FPSChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.ShowFPS + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.ShowFPS + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -146,11 +146,11 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange CameraChange = delegate(int x)
+		SettingsChange CameraChange = delegate(int step)
 		{
 			int Max = Cameras.Length - 1;
-			int Point = ChangedPoints.StandartCamera + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.StandartCamera + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -159,10 +159,10 @@ public class SettingsMenu : Menu
 			return Cameras[Point];
 		};
 		
-		SettingsChange HiddingInterface = delegate(int x)
+		SettingsChange HiddingInterface = delegate(int step)
 		{
-			int Point = ChangedPoints.HideInterface + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.HideInterface + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -188,11 +188,11 @@ public class SettingsMenu : Menu
 	{
 		ChangedCategory = SettingsCategories.Sounds;
 
-		SettingsChange SoundsChanges = delegate(int x)
+		SettingsChange SoundsChanges = delegate(int step)
 		{
 			string Level = string.Empty;
-			int Point = ChangedPoints.SoundsLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.SoundsLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -210,11 +210,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange MusicChanges = delegate(int x)
+		SettingsChange MusicChanges = delegate(int step)
 		{
 			string Level = string.Empty;
-			int Point = ChangedPoints.MusicLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.MusicLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -232,11 +232,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange RaceMusic = delegate(int x)
+		SettingsChange RaceMusic = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.RaceMusicLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.RaceMusicLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -253,11 +253,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange EngineSounds = delegate(int x)
+		SettingsChange EngineSounds = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.EngineSoundsLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.EngineSoundsLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -274,10 +274,10 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange StartBeepChanges = delegate(int x)
+		SettingsChange StartBeepChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.DisabledBeepStart + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.DisabledBeepStart + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -286,10 +286,10 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange ShiftBeepChanges = delegate(int x)
+		SettingsChange ShiftBeepChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.DisabledBeepShift + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.DisabledBeepShift + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -315,11 +315,11 @@ public class SettingsMenu : Menu
 	{
 		ChangedCategory = SettingsCategories.Graphics;
 
-		SettingsChange QualityChanges = delegate(int x)
+		SettingsChange QualityChanges = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.GraphicsQualityLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsQualityLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_GRAPHICS_QUALITY_LEVEL);
 
 			string[] GraphicsLevels = Configuration.LangStruct.GraphicsLevels;
@@ -329,11 +329,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange ChromeShadersChanges = delegate(int x)
+		SettingsChange ChromeShadersChanges = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.GraphicsChromeShaderN + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsChromeShaderN + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), 2);
 
 			string[] ShadersSets = Configuration.LangStruct.ShadersSets;
@@ -343,10 +343,10 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange GraphicsMotionBlurChanges = delegate(int x)
+		SettingsChange GraphicsMotionBlurChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.GraphicsMotionBlur + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsMotionBlur + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
