@@ -67,8 +67,8 @@ public class SettingsMenu : Menu
 		};
 		if (ChangedSettings)
 		{
-			string str = Dict["DoYouWantSave?"];
-			Action<bool> del = delegate(bool _yes)
+			string question = Dict["DoYouWantSave?"];
+			Action<bool> answerHandler = delegate(bool _yes)
 			{
 				if (_yes)
 					Configuration.ApplySettings(ChangedCategory, ChangedPoints);
@@ -80,7 +80,7 @@ public class SettingsMenu : Menu
 				if (!_yes || (ChangedCategory != SettingsCategories.General && ChangedCategory != SettingsCategories.Graphics))
 					PointHandle();
 			};
-			new ConfirmationWindow(str, del.Invoke).Build();
+			new ConfirmationWindow(question, answerHandler.Invoke).Build();
 		}
 		else
 		{
@@ -96,11 +96,11 @@ public class SettingsMenu : Menu
 
 		ChangedCategory = SettingsCategories.General;
 
-		SettingsChange Changes = delegate(int x)
+		SettingsChange UnitChanges = delegate(int step)
 		{
 			int Max = Units.Length - 1;
-			int Point = ChangedPoints.Unit + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.Unit + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -109,11 +109,11 @@ public class SettingsMenu : Menu
 			return Units[Point];
 		};
 
-		SettingsChange LanguageChanges = delegate(int x)
+		SettingsChange LanguageChanges = delegate(int step)
 		{
 			int Max = Languages.Length - 1;
-			int Point = ChangedPoints.Language + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.Language + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -122,10 +122,10 @@ public class SettingsMenu : Menu
 			return Languages[Point];
 		};
 
-		SettingsChange VibroChanges = delegate(int x)
+		SettingsChange VibroChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.VibroEnable + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.VibroEnable + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -134,10 +134,10 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange FPSChanges = delegate(int x)
+		SettingsChange FPSChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.ShowFPS + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.ShowFPS + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -146,11 +146,11 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange CameraChange = delegate(int x)
+		SettingsChange CameraChange = delegate(int step)
 		{
 			int Max = Cameras.Length - 1;
-			int Point = ChangedPoints.StandartCamera + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.StandartCamera + step;
+			ChangedSettings = step != 0;
 			if (Point > Max)
 				Point = 0;
 			else if (Point < 0)
@@ -159,10 +159,10 @@ public class SettingsMenu : Menu
 			return Cameras[Point];
 		};
 		
-		SettingsChange HiddingInterface = delegate(int x)
+		SettingsChange HiddingInterface = delegate(int step)
 		{
-			int Point = ChangedPoints.HideInterface + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.HideInterface + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -174,7 +174,7 @@ public class SettingsMenu : Menu
 		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
 		{
 			new SettingsLine(Dict["Language"], LanguageChanges(0), LanguageChanges),
-			new SettingsLine(Dict["Units"], Changes(0), Changes),
+			new SettingsLine(Dict["Units"], UnitChanges(0), UnitChanges),
 			new SettingsLine(Dict["VibroEnable"], VibroChanges(0), VibroChanges),
 			new SettingsLine(Dict["ShowFPS"], FPSChanges(0), FPSChanges),
 			new SettingsLine(Dict["StandartCamera"], CameraChange(0), CameraChange),
@@ -188,11 +188,11 @@ public class SettingsMenu : Menu
 	{
 		ChangedCategory = SettingsCategories.Sounds;
 
-		SettingsChange SoundsChanges = delegate(int x)
+		SettingsChange SoundsChanges = delegate(int step)
 		{
 			string Level = string.Empty;
-			int Point = ChangedPoints.SoundsLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.SoundsLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -210,11 +210,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange MusicChanges = delegate(int x)
+		SettingsChange MusicChanges = delegate(int step)
 		{
 			string Level = string.Empty;
-			int Point = ChangedPoints.MusicLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.MusicLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -232,11 +232,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange RaceMusic = delegate(int x)
+		SettingsChange RaceMusic = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.RaceMusicLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.RaceMusicLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -253,11 +253,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange EngineSounds = delegate(int x)
+		SettingsChange EngineSounds = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.EngineSoundsLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.EngineSoundsLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_SOUND_LEVEL);
 			if (Point == 0)
 			{
@@ -274,10 +274,10 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange StartBeepChanges = delegate(int x)
+		SettingsChange StartBeepChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.DisabledBeepStart + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.DisabledBeepStart + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -286,10 +286,10 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsChange ShiftBeepChanges = delegate(int x)
+		SettingsChange ShiftBeepChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.DisabledBeepShift + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.DisabledBeepShift + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -298,7 +298,7 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
+		SettingsLine[] SoundsSettingsLines = new SettingsLine[]
 		{
 			new SettingsLine(Dict["SoundsVolumeLevel"], SoundsChanges(0), SoundsChanges),
 			new SettingsLine(Dict["SoundsEngineVolumeLevel"], EngineSounds(0), EngineSounds),
@@ -308,18 +308,18 @@ public class SettingsMenu : Menu
 			new SettingsLine(Dict["ShiftBeepEnable"], ShiftBeepChanges(0), ShiftBeepChanges)
 		};
 
-		new SettingsWindow(Dict["SoundsSetings"], GeneralSettingsLines).Build();
+		new SettingsWindow(Dict["SoundsSetings"], SoundsSettingsLines).Build();
 	}
 
 	private void GraphicsPoint()
 	{
 		ChangedCategory = SettingsCategories.Graphics;
 
-		SettingsChange QuantityChanges = delegate(int x)
+		SettingsChange QualityChanges = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.GraphicsQualityLevel + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsQualityLevel + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), MAX_GRAPHICS_QUALITY_LEVEL);
 
 			string[] GraphicsLevels = Configuration.LangStruct.GraphicsLevels;
@@ -329,11 +329,11 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange ChromeShadersChanges = delegate(int x)
+		SettingsChange ChromeShadersChanges = delegate(int step)
 		{
 			string Level = String.Empty;
-			int Point = ChangedPoints.GraphicsChromeShaderN + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsChromeShaderN + step;
+			ChangedSettings = step != 0;
 			Point = Math.Min(Math.Max(Point, 0), 2);
 
 			string[] ShadersSets = Configuration.LangStruct.ShadersSets;
@@ -343,10 +343,10 @@ public class SettingsMenu : Menu
 			return Level;
 		};
 
-		SettingsChange GraphicsMotionBlurChanges = delegate(int x)
+		SettingsChange GraphicsMotionBlurChanges = delegate(int step)
 		{
-			int Point = ChangedPoints.GraphicsMotionBlur + x;
-			ChangedSettings = x != 0;
+			int Point = ChangedPoints.GraphicsMotionBlur + step;
+			ChangedSettings = step != 0;
 			if (Point > 1)
 				Point = 0;
 			else if (Point < 0)
@@ -355,13 +355,13 @@ public class SettingsMenu : Menu
 			return Dict[(Point == 0) ? "False" : "True"];
 		};
 
-		SettingsLine[] GeneralSettingsLines = new SettingsLine[]
+		SettingsLine[] GraphicsSettingsLines = new SettingsLine[]
 		{
-			new SettingsLine(Dict["GraphicsLevel"], QuantityChanges(0), QuantityChanges),
+			new SettingsLine(Dict["GraphicsLevel"], QualityChanges(0), QualityChanges),
 			new SettingsLine(Dict["ChromeShadersSet"], ChromeShadersChanges(0), ChromeShadersChanges)
 		};
 
-		new SettingsWindow(Dict["GraphicsSetings"], GeneralSettingsLines).Build();
+		new SettingsWindow(Dict["GraphicsSetings"], GraphicsSettingsLines).Build();
 	}
 
 	private void AboutPoint()

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class UpgradeMenu : Menu
 {
   public UpgradeMenu()
@@ -17,8 +16,7 @@ class UpgradeMenu : Menu
 
   void UpgradePointHandle() 
   { 
-    UpgradePatternMenu pTemp = new UpgradePatternMenu((UpgradeCarPartsE)CreateMenu.CurrentPush);
-    pTemp.Build();
+    new UpgradePatternMenu((UpgradeCarPartsE)CreateMenu.CurrentPush).Build();
     StaticCarsController.ShowCarFeaturesText = false;
     StaticCarsController.ShowCarUpgradePart(true, (UpgradeCarPartsE)CreateMenu.CurrentPush);
   }
