@@ -117,11 +117,11 @@ public class CityTraffic
 		int _sound_effect_id = 2;
 		if (isPolice)
 		{
-			GameObject _sn_e = UnityEngine.Object.Instantiate(_main_comp.CarSoundsPrefabs[_sound_effect_id]) as GameObject;
-			_sn_e.transform.parent = CarTransform;
-			_sn_e.transform.localPosition = new Vector3(0, 0, 0);
+			GameObject _sound_effect = UnityEngine.Object.Instantiate(_main_comp.CarSoundsPrefabs[_sound_effect_id]) as GameObject;
+			_sound_effect.transform.parent = CarTransform;
+			_sound_effect.transform.localPosition = new Vector3(0, 0, 0);
 			
-			SoundEffect = _sn_e.audio;
+			SoundEffect = _sound_effect.audio;
 		}
 		
 		if (isPolice)
@@ -145,18 +145,18 @@ public class CityTraffic
 			LOD_Containers[i] = CarTransform.FindChild("LOD" + i);
 		}
 	
-		Transform _tmp = LOD_Containers[0];
+		Transform _lod0 = LOD_Containers[0];
 		
-		FrontWheels = _tmp.FindChild("front_wheels");
-		RearWheels = _tmp.FindChild("rear_wheels");
+		FrontWheels = _lod0.FindChild("front_wheels");
+		RearWheels = _lod0.FindChild("rear_wheels");
 		
-		Body = _tmp.FindChild("body");
+		Body = _lod0.FindChild("body");
 		
 		if (Type != TrafficType.Taxi && !isPolice)
 			LOD_SetBodyColor(_body_color);
 		
-		LeftTurnMat = _tmp.FindChild("left_orange_lights").renderer.material;
-		RightTurnMat = _tmp.FindChild("right_orange_lights").renderer.material;
+		LeftTurnMat = _lod0.FindChild("left_orange_lights").renderer.material;
+		RightTurnMat = _lod0.FindChild("right_orange_lights").renderer.material;
 		
 		if (isPolice)
 		{
@@ -166,11 +166,11 @@ public class CityTraffic
 		
 		if (Type == TrafficType.Lerning)
 		{
-			Transform _pos = CarTransform.FindChild("LerningCarSign");
-			UnityEngine.Object _ph = Resources.Load("LerningCarSign");
+			Transform _sign_point = CarTransform.FindChild("LerningCarSign");
+			UnityEngine.Object _sign_prefab = Resources.Load("LerningCarSign");
 			
-			Transform _tmp_inst = (UnityEngine.Object.Instantiate(_ph, _pos.position, _pos.rotation) as GameObject).transform;
-			_tmp_inst.parent = CarTransform;
+			Transform _sign = (UnityEngine.Object.Instantiate(_sign_prefab, _sign_point.position, _sign_point.rotation) as GameObject).transform;
+			_sign.parent = CarTransform;
 		}
 		
 		CurrentWheelsAngle = 0;
@@ -471,9 +471,9 @@ public class CityTraffic
 		{
 			if (Speed > 0)
 			{
-				float _tmp = Speed;
-				_tmp -= Time.deltaTime * 20;
-				Speed = Mathf.FloorToInt(_tmp);
+				float _speed = Speed;
+				_speed -= Time.deltaTime * 20;
+				Speed = Mathf.FloorToInt(_speed);
 				if (Speed <= 0) 
 				{
 					Speed = 0;
@@ -594,7 +594,7 @@ public class CityTraffic
 		{
 			CityTraffic T = _traffics[i];
 			
-			if (T.Type == TrafficType.Empty || ((object)T) == ((object)this) || T.PotentialLine != _line)
+			if (T.Type == TrafficType.Empty || T == this || T.PotentialLine != _line)
 				continue;
 			
 			float d = CalculateDistance(T);
@@ -637,7 +637,7 @@ public class CityTraffic
 		
 		float _time = -1;
 
-		if ((object)_obstacle == (object)this) return 0.5f;
+		if (_obstacle == this) return 0.5f;
 		
 		if (_obstacle != null)
 		{
@@ -680,7 +680,7 @@ public class CityTraffic
 		for (int i = 0; i < _traffics.Length; i++)
 		{
 			CityTraffic T = _traffics[i];
-			if (T.Type == TrafficType.Empty || ((object)T) == ((object)this) || T.PotentialLine != TurnLine)
+			if (T.Type == TrafficType.Empty || T == this || T.PotentialLine != TurnLine)
 				continue;
 			
 			float d = CalculateDistance(T);
@@ -871,18 +871,18 @@ public class CityTraffic
 				{
 					Speed = _user.Speed;
 					
-					int _k = _user.Line;
-					while (CarAnimation.PoliceStoppedLines.IndexOf(_k) != -1)
+					int _free_line = _user.Line;
+					while (CarAnimation.PoliceStoppedLines.IndexOf(_free_line) != -1)
 					{
-						_k++;
-						if (_k > 4) _k = 0;
+						_free_line++;
+						if (_free_line > 4) _free_line = 0;
 					}
 					
-					int _abs_line_user2 = _k - Line;
+					int _line_to_free = _free_line - Line;
 					
-					if (_abs_line_user2 != 0)
+					if (_line_to_free != 0)
 					{
-						if (_abs_line_user2 < 0)
+						if (_line_to_free < 0)
 							AdditionalLeft();
 						else
 							AdditionalRight();
@@ -905,18 +905,18 @@ public class CityTraffic
 				else
 					Speed = _user.Speed;
 
-				float _toPolice = FindLineObstacleCT(Line);
+				float _obstacle_time = FindLineObstacleCT(Line);
 				
-				if (_toPolice > 0 && _toPolice < 2)
+				if (_obstacle_time > 0 && _obstacle_time < 2)
 				{
-					CityTraffic _toP = FindLineObstacle(Line);
+					CityTraffic _obstacle = FindLineObstacle(Line);
 					
-					if (!_toP.isPolice && !_toP.TurnActivate)
+					if (!_obstacle.isPolice && !_obstacle.TurnActivate)
 					{
 						if (Line > 2)
-							_toP.TurnRight(true);
+							_obstacle.TurnRight(true);
 						else
-							_toP.TurnLeft(true);
+							_obstacle.TurnLeft(true);
 					}
 				}
 			}
@@ -938,7 +938,7 @@ public class CityTraffic
 		}
 	}
 	
-	public void DistanceCheck(int _ar_i)
+	public void DistanceCheck(int _index)
 	{
 		Vector3 _pos = CarTransform.position;
 		
