@@ -116,41 +116,41 @@ public class CarAnimation : MonoBehaviour {
 			// rnd.Next upper bounds are exclusive, so level 3 gives 10 or 11 cars. Any other level
 			// keeps the default 15 slots and 3 preset slots.
 			int userCarPower = StaticCarsController.UserCurrentCar.PowerLevel;
-			int taxiCount = 3;
+			int busCount = 3;
 			switch (userCarPower) {
 			case 1: // Very Easy
 				TrafficCount = rnd.Next(5, 8);
-				taxiCount = 0;
+				busCount = 0;
 				break;
 			case 2: // Easy
 				TrafficCount = rnd.Next(8, 10);
-				taxiCount = 1;
+				busCount = 1;
 				break;
 			case 3: // Medium
 				TrafficCount = rnd.Next(10, 12);
-				taxiCount = 2;
+				busCount = 2;
 				break;
 			case 4: // Hard
 				TrafficCount = rnd.Next(12, 14);
-				taxiCount = 2;
+				busCount = 2;
 				break;
 			}
 
 			if (RaceWithPolice) {
 				TrafficCount = 10;
-				taxiCount = 0;
+				busCount = 0;
 			}
 
 			// Last Z placed in each lane, so later cars in that lane are spaced beyond it.
-			float[] linesY = new float[5];
-			int[] lines = new int[TrafficCount];
+			float[] linesZ = new float[5];
+			int[] slotIds = new int[TrafficCount];
 			int[] typesCount = new int[9];
 
 			// Presets slots to model id 2, which later becomes a Bus; repeated draws can hit the
 			// same slot, giving fewer.
-			for (int i = 0; i < taxiCount; i++) {
-				int tLine = rnd.Next(0, TrafficCount);
-				lines[tLine] = 2;
+			for (int i = 0; i < busCount; i++) {
+				int slot = rnd.Next(0, TrafficCount);
+				slotIds[slot] = 2;
 			}
 
 
@@ -161,15 +161,15 @@ public class CarAnimation : MonoBehaviour {
 			// Every slot not preset to 2 gets a random id from 1 to 8, excluding 2 and any id
 			// already used OneTypeCarCount times.
 			for (int i = 0; i < TrafficCount; i++) {
-				if (lines[i] != 2) {
-					int randLine = 0;
+				if (slotIds[i] != 2) {
+					int randId = 0;
 					do {
-						randLine = rnd.Next(1, 9);
-					} while (typesCount[randLine] >= OneTypeCarCount || randLine == 2);
-					typesCount[randLine]++;
-					lines[i] = randLine;
+						randId = rnd.Next(1, 9);
+					} while (typesCount[randId] >= OneTypeCarCount || randId == 2);
+					typesCount[randId]++;
+					slotIds[i] = randId;
 				}
-				dmsg += lines[i] + " ";
+				dmsg += slotIds[i] + " ";
 			}
 
 			// Picks 0 to 2 slots to become slow Lerning cars. A slot qualifies only if its lane
@@ -177,11 +177,11 @@ public class CarAnimation : MonoBehaviour {
 			// and none is picked when no slot qualifies. The same slot may be picked twice.
 			List<int> slotsLC = new List<int>();
 			for (int i = 0; i < TrafficCount; i++) {
-				if (i % 5 > 0 && i % 5 < 4 && lines[i] != 8 && lines[i] != 2) slotsLC.Add(i);
+				if (i % 5 > 0 && i % 5 < 4 && slotIds[i] != 8 && slotIds[i] != 2) slotsLC.Add(i);
 			}
-			int LCare = slotsLC.Count > 0 ? rnd.Next(0, 3) : 0;
-			int[] linesLC = new int[LCare];
-			for (int i = 0; i < LCare; i++) {
+			int countLC = slotsLC.Count > 0 ? rnd.Next(0, 3) : 0;
+			int[] linesLC = new int[countLC];
+			for (int i = 0; i < countLC; i++) {
 				linesLC[i] = slotsLC[rnd.Next(0, slotsLC.Count)];
 			}
 
@@ -193,9 +193,9 @@ public class CarAnimation : MonoBehaviour {
 			if (RaceWithPolice) {
 				countResentful = 0;
 				countRoadhog = 0;
-				LCare = 0;
+				countLC = 0;
 			}
-			Debug.Log ("LC count " + LCare);
+			Debug.Log ("LC count " + countLC);
 			Debug.Log ("Roadhog count " + countRoadhog);
 			Debug.Log ("Resentful count " + countResentful);
 
@@ -217,7 +217,7 @@ public class CarAnimation : MonoBehaviour {
 				int tLine = i % 5;
 				int zone = i / 5;
 				bool tInverse = (tLine > 2) || (tLine == 2 && ReversLineForward);
-				float stintervalz = 0;
+				float startZ = 0;
 
 				// In a police race, zones after the first on lanes 0 to 2 get a CityTraffic built
 				// with no arguments instead of a car.
@@ -227,7 +227,7 @@ public class CarAnimation : MonoBehaviour {
 				}
 				
 				TrafficType tType = TrafficType.Normal; // Normal
-				for (int j = 0; j < LCare; j++) {
+				for (int j = 0; j < countLC; j++) {
 					if (i == linesLC[j]) {
 						tType = TrafficType.Lerning;
 						break;
@@ -235,7 +235,7 @@ public class CarAnimation : MonoBehaviour {
 				}
 				int tSpeed = rnd.Next(11, 20);
 				if (tType == TrafficType.Lerning) tSpeed = 8;
-				int tID = lines[i];
+				int tID = slotIds[i];
 				if (RaceWithPolice && PoliceLines.ContainsKey(tLine) && PoliceLines[tLine] == zone) {
 					// Yields 9 or 10; 9 becomes a police patrol car and 10 a police jeep, both at
 					// speed 5.
@@ -249,23 +249,23 @@ public class CarAnimation : MonoBehaviour {
 					// at 20 to 49. Later zones add 150 to 249 or 100 to 149 to the lane's last Z.
 					// For example, lane 3 starting at 30 puts its zone 1 car at 30 + 120 = 150.
 					if (!tInverse) {
-						stintervalz = linesY[i] = rnd.Next(200, 300);
+						startZ = linesZ[i] = rnd.Next(200, 300);
 						// Slot 1 (lane 1, first zone) is forced to speed 8.
 						if (i == 1) tSpeed = 8;
 					}
-					else stintervalz = linesY[i] = rnd.Next(20, 50);
+					else startZ = linesZ[i] = rnd.Next(20, 50);
 				}
 				else {
-					if (!tInverse) stintervalz = linesY[tLine] + rnd.Next(150, 250);
-					else stintervalz = linesY[tLine] + rnd.Next(100, 150);
-					linesY[tLine] = stintervalz;
+					if (!tInverse) startZ = linesZ[tLine] + rnd.Next(150, 250);
+					else startZ = linesZ[tLine] + rnd.Next(100, 150);
+					linesZ[tLine] = startZ;
 				}
 				if (tID == 8) tType = TrafficType.Taxi;
 				Color tColor;
 				if (tID == 2) {
-					int br = rnd.Next(0, 2);
-					if (br > 1) br = 1;
-					tColor = BusColors[br];
+					int busColorIndex = rnd.Next(0, 2);
+					if (busColorIndex > 1) busColorIndex = 1;
+					tColor = BusColors[busColorIndex];
 					tType = TrafficType.Bus;
 				}
 				else tColor = CarColors[rnd.Next(0, 14)];
@@ -276,20 +276,20 @@ public class CarAnimation : MonoBehaviour {
 					if (countRC == 0) {
 						tInverse = true;
 						tLine = 0;
-						stintervalz = -150 + countRoadhog * 10;
+						startZ = -150 + countRoadhog * 10;
 						countRC = 1;
 					}
 					else {
 						tInverse = true;
 						tLine = 4;
-						stintervalz = -120 + countRoadhog * 10;
+						startZ = -120 + countRoadhog * 10;
 					}
 				}
 				if (tInverse && countResentful > 0 && tType == TrafficType.Normal) {
 					tType = TrafficType.Resentful;
 					countResentful = 0;
 				}
-				Traffics[i] = new CityTraffic (tLine, tID, tInverse, stintervalz, tSpeed, tColor, this, tType);
+				Traffics[i] = new CityTraffic (tLine, tID, tInverse, startZ, tSpeed, tColor, this, tType);
 			}
 		}
 		else {
@@ -458,9 +458,9 @@ public class CarAnimation : MonoBehaviour {
 		if (RaceController.Tutorial) {
 			// Stage 8 advances once the fixed taxi's collision time with the player drops below
 			// 0.4.
-			float checkU = Traffics[0].CalculateTimeCollision(UserInTraffic);
+			float userCollisionTime = Traffics[0].CalculateTimeCollision(UserInTraffic);
 			if (TutorialControl.CurrentStage == 8) {
-				if (checkU < 0.4f) TutorialControl.NextStage();
+				if (userCollisionTime < 0.4f) TutorialControl.NextStage();
 			}
 		}
 
@@ -506,36 +506,36 @@ public class CarAnimation : MonoBehaviour {
 			// value is between 0 and 1, the neighbours are tested. A negative value counts as a
 			// free lane and is taken first, left before right.
 			if (!RaceFinish && !RivalCC.during_depose) {
-				float LinesCC = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine);
-				if (LinesCC > 0 && LinesCC < 1) {
-					float L = 0, R = 0;
+				float currentLineTime = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine);
+				if (currentLineTime > 0 && currentLineTime < 1) {
+					float leftTime = 0, rightTime = 0;
 
-					if (RivalCurrentLine > 0) L = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine-1);
-					if (RivalCurrentLine < 4) R = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine+1);
+					if (RivalCurrentLine > 0) leftTime = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine-1);
+					if (RivalCurrentLine < 4) rightTime = RivalInTraffic.FindLineObstacleCT (RivalCurrentLine+1);
 
-					if (L < 0) RivalTurn (true); else if (R < 0) RivalTurn (false);
+					if (leftTime < 0) RivalTurn (true); else if (rightTime < 0) RivalTurn (false);
 					else {
 						// When both neighbours are under 2, the code scans all five lanes for the
 						// first free one, or else the largest value, and steps toward it. For
 						// example, from lane 3 toward lane 1, DistL = 2 gives two left turns.
-						if (L < 2 && R < 2) {
-							int l0 = -1;
-							float l0m = 0;
+						if (leftTime < 2 && rightTime < 2) {
+							int bestLine = -1;
+							float bestTime = 0;
 							for (int i = 0; i < 5; i++) {
-								float tm = RivalInTraffic.FindLineObstacleCT (i);
-								if (tm < 0) {
-									l0m = tm;
-									l0 = i;
+								float lineTime = RivalInTraffic.FindLineObstacleCT (i);
+								if (lineTime < 0) {
+									bestTime = lineTime;
+									bestLine = i;
 									break;
 								}
 								else 
-									if (tm > l0m) {
-										l0m = tm;
-										l0 = i;
+									if (lineTime > bestTime) {
+										bestTime = lineTime;
+										bestLine = i;
 									}
 							}
 
-							int DistL = RivalCurrentLine-l0;
+							int DistL = RivalCurrentLine-bestLine;
 
 							for (int i = 0; i < Mathf.Abs(DistL); i++) {
 								if (DistL < 0) RivalTurn (false); else RivalTurn (true);
@@ -545,7 +545,7 @@ public class CarAnimation : MonoBehaviour {
 						else {
 							// Otherwise the rival moves toward the neighbour with the larger
 							// value; a missing edge neighbour stays 0.
-							if (L > R) RivalTurn (true); else RivalTurn (false);
+							if (leftTime > rightTime) RivalTurn (true); else RivalTurn (false);
 						}
 					}
 				}
