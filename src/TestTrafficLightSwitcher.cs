@@ -21,9 +21,9 @@ public class TestTrafficLightSwitcher : MonoBehaviour {
             if (SwitchTime <= 0F && SwitchCount < 2)
             {
                 SwitchCount++;
-                Material[] _mat = TrafficLightRender.materials;
-                System.Array.Resize(ref _mat, 3 - SwitchCount);
-                TrafficLightRender.materials = _mat;
+                Material[] _materials = TrafficLightRender.materials;
+                System.Array.Resize(ref _materials, 3 - SwitchCount);
+                TrafficLightRender.materials = _materials;
                 if (SwitchCount == 2)
                 {
                     RaceStart = true;

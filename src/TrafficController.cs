@@ -3,13 +3,13 @@ using UnityEngine;
 public class TrafficController : MonoBehaviour {
 
     public Material[] materials;
-    private int _i;
+    private int _materialIndex;
     private float time = 2F;
 	
    
 	void Update () 
     {
-        if (_i != 2)
+        if (_materialIndex != 2)
         {
             time -= Time.deltaTime;
             if (time <= 0F)
@@ -22,7 +22,7 @@ public class TrafficController : MonoBehaviour {
     private void SwitchLight()
     {
         time = 2F;
-        transform.gameObject.renderer.material = materials[_i];
-        _i++;
+        transform.gameObject.renderer.material = materials[_materialIndex];
+        _materialIndex++;
     }
 }

@@ -51,9 +51,9 @@ public class TrafficCrash : MonoBehaviour {
             RaceController.CarControllers[0].SideCollision(this_pos.x - pcar_pos.x);
 
             Destroy(ActiveSparks);
-            Transform active = ((GameObject)Instantiate(SparksPrefab, _col.contacts[0].point, Quaternion.identity)).transform;
-            active.transform.parent = transform;
-            ActiveSparks = active.gameObject;
+            Transform sparks = ((GameObject)Instantiate(SparksPrefab, _col.contacts[0].point, Quaternion.identity)).transform;
+            sparks.transform.parent = transform;
+            ActiveSparks = sparks.gameObject;
         }
     }
 
