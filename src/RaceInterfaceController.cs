@@ -242,13 +242,13 @@ public class RaceInterfaceController : MonoBehaviour {
 	/// </summary>
 	public void EnableButton(UISprite _button){
 		_button.color = new Color(1,1,1,1);
-		GameObject g = _button.transform.parent.gameObject;
-		if (g.GetComponent<UIButtonColor>() != null){
-			g.GetComponent<UIButtonColor>().enabled = true;
+		GameObject buttonObject = _button.transform.parent.gameObject;
+		if (buttonObject.GetComponent<UIButtonColor>() != null){
+			buttonObject.GetComponent<UIButtonColor>().enabled = true;
 		}
 		
-		if (g.GetComponent<UIButtonScale>() != null){
-			g.GetComponent<UIButtonScale>().enabled = true;
+		if (buttonObject.GetComponent<UIButtonScale>() != null){
+			buttonObject.GetComponent<UIButtonScale>().enabled = true;
 		}
 	}
 	
@@ -327,13 +327,13 @@ public class RaceInterfaceController : MonoBehaviour {
 		Debug.Log("N2ODisactivate");
 		N2ODisactive = true;
 		NitroButton.spriteName = "nitro_dis";
-		GameObject g = NitroButton.transform.parent.gameObject;
-		if (g.GetComponent<UIButtonColor>() != null){
-			g.GetComponent<UIButtonColor>().enabled = false;
+		GameObject buttonObject = NitroButton.transform.parent.gameObject;
+		if (buttonObject.GetComponent<UIButtonColor>() != null){
+			buttonObject.GetComponent<UIButtonColor>().enabled = false;
 		}
 		
-		if (g.GetComponent<UIButtonScale>() != null){
-			g.GetComponent<UIButtonScale>().enabled = false;
+		if (buttonObject.GetComponent<UIButtonScale>() != null){
+			buttonObject.GetComponent<UIButtonScale>().enabled = false;
 		}
 	}
 	
@@ -341,9 +341,9 @@ public class RaceInterfaceController : MonoBehaviour {
 	/// The shift button is dimmed to dark grey and its hover and press effects are turned off.
 	/// </summary>
 	public void DeactivateShiftButton(){
-		GameObject g = ShiftButton.transform.parent.gameObject;
-		g.GetComponent<UIButtonColor>().enabled = false;
-		g.GetComponent<UIButtonScale>().enabled = false;
+		GameObject buttonObject = ShiftButton.transform.parent.gameObject;
+		buttonObject.GetComponent<UIButtonColor>().enabled = false;
+		buttonObject.GetComponent<UIButtonScale>().enabled = false;
 		ShiftButton.color = new Color(0.2f,0.2f,0.2f,1);
 	}
 	
@@ -469,9 +469,9 @@ public class RaceInterfaceController : MonoBehaviour {
 	/// The argument is the visibility applied to all children: false hides the dashboard and true
 	/// shows it. The root itself is always left active.
 	/// </summary>
-	public void HideInterface(bool _hide){
-		Debug.Log("Hide interface"+_hide);
-		InterfaceRoot.SetActiveRecursively(_hide);
+	public void HideInterface(bool _visible){
+		Debug.Log("Hide interface"+_visible);
+		InterfaceRoot.SetActiveRecursively(_visible);
 		InterfaceRoot.active = true;
 	}
 	

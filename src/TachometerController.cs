@@ -152,10 +152,10 @@ public class TachometerController
 		}
 	}
 	
-	public void SwitchGear(int i){
+	public void SwitchGear(int _direction){
 		if(!LastGear){
 			// Index 0 means shift up; any other value means shift down.
-			bool _up = i==0?true:false;
+			bool _up = _direction==0?true:false;
 			SwitchGearBool = true;
 			SwitchGearTime = SWITCH_GEAR_INTERVAL;
 			LastRPM = 0f;
