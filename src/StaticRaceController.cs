@@ -21,7 +21,7 @@ public static class StaticRaceController
 		RaceData result = new RaceData();
 		result.PowerLevel = _powerLevel;
 		CarInfo[] CarsData           = Configuration.CarsDB.CarsData;
-		RaceDistanceTypeE raceDistanceTypeE = RaceDistanceTypeE.HalfMile;
+		RaceDistanceTypeE distanceType = RaceDistanceTypeE.HalfMile;
 		int[] LevelPower             = CurrentCarInfo.LevelsPowers;
 		int[] rivalUpgrades          = new int[6];
 		int rivalCarId  = 0;
@@ -44,21 +44,21 @@ public static class StaticRaceController
 				{ 30, 32, 30, 33, 34, 37, 34, 33 } };
 			rivalCarId = rivalCarsByLevel[levelIndex, _index];
 			bool lastRace = (_index + 1 != LEVEL_CARRER_RACES_COUNT ? false : true);
-			float powerRange = (float)(maxPower - minPower);
+			float powerRange = maxPower - minPower;
 			float powerFactor = 0.8f;
 			if (levelIndex > 4)
 			{
 				powerFactor = (11 - levelIndex + 2) * 0.1f;
 			}
-			int extraPower = Mathf.FloorToInt(powerRange * powerFactor / (float)(LEVEL_CARRER_RACES_COUNT - _index));
+			int extraPower = Mathf.FloorToInt(powerRange * powerFactor / (LEVEL_CARRER_RACES_COUNT - _index));
 			rivalPower = minPower + extraPower;
 			rivalUpgrades = new int[] { 0, 0, 0, _index, (_index > 5 ? _index - 5 : 0), _index };
-			raceDistanceTypeE = RaceDistanceTypeE.HalfMile;
+			distanceType = RaceDistanceTypeE.HalfMile;
 			if (_index == 1 || _index == 5)
 			{
-				raceDistanceTypeE = RaceDistanceTypeE.QuarterMile;
+				distanceType = RaceDistanceTypeE.QuarterMile;
 			}
-			prize = (float)(1500 * _powerLevel + _index * 250);
+			prize = 1500 * _powerLevel + _index * 250;
 			if (raceWon)
 			{
 				prize /= 2f;
@@ -87,9 +87,7 @@ public static class StaticRaceController
 						candidates.Add(i);
 					}
 				}
-				int randomCar = 0;
-				randomCar = candidates[UnityEngine.Random.Range(0, candidates.Count)];
-				rivalCarId = randomCar;
+				rivalCarId = candidates[UnityEngine.Random.Range(0, candidates.Count)];
 			}
 			else
 			{
@@ -100,7 +98,7 @@ public static class StaticRaceController
 				rivalCarId = 37;
 			}
 			int extraPower = 0;
-			float powerRange = (float)(maxPower - minPower);
+			float powerRange = maxPower - minPower;
 			if (_difficulty == RaceDifficultyTypeE.Low)
 			{
 				extraPower = Mathf.FloorToInt(powerRange / 6f);
@@ -116,8 +114,8 @@ public static class StaticRaceController
 				rivalUpgrades = new int[] { 0, 0, 0, 4, 2, 4 };
 			}
 			rivalPower = minPower + extraPower;
-			raceDistanceTypeE = (RaceDistanceTypeE)_index;
-			prize = (float)(650 * ((int)_difficulty + 1) * _powerLevel);
+			distanceType = (RaceDistanceTypeE)_index;
+			prize = 650 * ((int)_difficulty + 1) * _powerLevel;
 			result.DifficultyType = _difficulty;
 		}
 		result.Index = _index;
@@ -125,9 +123,9 @@ public static class StaticRaceController
 		result.RivalCarName = Configuration.CarsDB.CarsData[rivalCarId].Name;
 		result.RivalCarPower = rivalPower;
 		result.RivalUpgradesLevels = rivalUpgrades;
-		result.DistanceType = raceDistanceTypeE;
+		result.DistanceType = distanceType;
 
-		result.PrizeCost = (float)prize/1000f;
+		result.PrizeCost = prize/1000f;
 
 		return result;
 	}
