@@ -44,10 +44,9 @@ public class TutorialController : MonoBehaviour
 			this.MainCamera = GameObject.Find("CameraParent").transform;
 		}
 		// The extra Objects are shown only while the tutorial is active.
-		bool active = this.TutorialActive;
 		for (int i = 0; i < this.Objects.Length; i++)
 		{
-			this.Objects[i].gameObject.SetActiveRecursively(active);
+			this.Objects[i].gameObject.SetActiveRecursively(this.TutorialActive);
 		}
 	}
 

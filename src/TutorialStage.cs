@@ -22,8 +22,8 @@ public class TutorialStage : MonoBehaviour
 		for (int i = 0; i < this.Labels.Length; i++)
 		{
 			// The label's authored text serves as the lookup key for its translation.
-			string text = this.Labels[i].text;
-			this.Labels[i].text = Configuration.LangDictionary[text];
+			string key = this.Labels[i].text;
+			this.Labels[i].text = Configuration.LangDictionary[key];
 		}
 	}
 
