@@ -559,26 +559,26 @@ public class CityTraffic
 		LOD_CheckLevel();
 	}
 	
-	public float CalculateDistance(CityTraffic T)
+	public float CalculateDistance(CityTraffic _other)
 	{
-		float _delta = CurrentZ - T.CurrentZ;
+		float _delta = CurrentZ - _other.CurrentZ;
 		
 		if (Forward) return -_delta;
 		else return _delta;
 	}
 	
-	public float CalculateTimeCollision(CityTraffic T)
+	public float CalculateTimeCollision(CityTraffic _other)
 	{
-		float _distance = CalculateDistance(T);
+		float _distance = CalculateDistance(_other);
 		
-		if ((Forward && T.Forward) || (!Forward && !T.Forward))
+		if ((Forward && _other.Forward) || (!Forward && !_other.Forward))
 		{
-			int _speed = Speed - T.Speed;
+			int _speed = Speed - _other.Speed;
 			return (_distance / _speed);
 		}
 		else
 		{
-			return (_distance / (Speed + T.Speed));
+			return (_distance / (Speed + _other.Speed));
 		}
 	}
 	
@@ -592,18 +592,18 @@ public class CityTraffic
 		
 		for (int i = 0; i < _traffics.Length; i++)
 		{
-			CityTraffic T = _traffics[i];
+			CityTraffic _other = _traffics[i];
 			
-			if (T.Type == TrafficType.Empty || T == this || T.PotentialLine != _line)
+			if (_other.Type == TrafficType.Empty || _other == this || _other.PotentialLine != _line)
 				continue;
 			
-			float d = CalculateDistance(T);
+			float d = CalculateDistance(_other);
 			
 			if (d > 0 && d < _distance)
 			{
 				_distance = d;
 				
-				_obstacle = T;
+				_obstacle = _other;
 			}
 		}
 		
@@ -679,23 +679,23 @@ public class CityTraffic
 		
 		for (int i = 0; i < _traffics.Length; i++)
 		{
-			CityTraffic T = _traffics[i];
-			if (T.Type == TrafficType.Empty || T == this || T.PotentialLine != TurnLine)
+			CityTraffic _other = _traffics[i];
+			if (_other.Type == TrafficType.Empty || _other == this || _other.PotentialLine != TurnLine)
 				continue;
 			
-			float d = CalculateDistance(T);
+			float d = CalculateDistance(_other);
 			
 			if (d > 0 && d < _min_forward_d)
 			{
 				_min_forward_d = d;
 				
-				_fwd = T;
+				_fwd = _other;
 			}
 			if (d < 0 && d > _min_backward_d)
 			{
 				_min_backward_d = d;
 				
-				_bwd = T;
+				_bwd = _other;
 			}
 		}
 		
