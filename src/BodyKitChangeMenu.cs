@@ -7,7 +7,6 @@
  */
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class BodyKitChangeMenu : Menu
 {
   CurrentCarInfo UserCar;
@@ -71,21 +70,21 @@ class BodyKitChangeMenu : Menu
     new ConfirmationWindow(message, BuyConfirmation).Build();
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       int result = Configuration.BuyKit(SelectedKit, KitPrice(SelectedKit));
       if (result == -1)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new VisualTuningMenu().Build(); };
         InterfaceC.DisabledSelectedKits();
         StaticCarsController.ChangeCar(0);
         new TextWindow(Dict["SuccessBodyKit"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { InterfaceC.VisibleBodyKits(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { InterfaceC.VisibleBodyKits(true); };
         new TextWindow(Dict[result == 0 ? "NotMoneyBodyKit" : "AlreadyBodyKit"], pTextHandle).Build();
       }
     }

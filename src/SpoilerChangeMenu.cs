@@ -7,7 +7,6 @@
  */
 using UnityEngine;
 
-// ========================== Assembly-CSharp
 class SpoilerChangeMenu : Menu
 {
   SpoilersInterfaceController SpoilersControl;
@@ -86,14 +85,14 @@ class SpoilerChangeMenu : Menu
     new ConfirmationWindow(message, SellConfirmation).Build();
   }
 
-  void SellConfirmation(bool _a)
+  void SellConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       Configuration.RemoveSpoilers(UserCar.Name);
       Configuration.SetMoney(SellPrice);
 
-      DelegateVoidOneBool pTextHandle = (_b) =>
+      DelegateVoidOneBool pTextHandle = (_button) =>
       {
         new VisualTuningMenu().Build();
         StaticCarsController.InstallUserKitAndSpoilers(false);
@@ -110,7 +109,7 @@ class SpoilerChangeMenu : Menu
   {
     if (_code == -1)
     {
-      DelegateVoidOneBool pTextHandle = (_a) => { SpoilersControl.VisibleRoot(true); };
+      DelegateVoidOneBool pTextHandle = (_button) => { SpoilersControl.VisibleRoot(true); };
 
       SpoilersControl.VisibleRoot(false);
       new TextWindow(Dict["SpoilerAlready"], pTextHandle).Build();
@@ -127,20 +126,20 @@ class SpoilerChangeMenu : Menu
     }
   }
 
-  void BuyConfirmation(bool _a)
+  void BuyConfirmation(bool _confirmed)
   {
-    if (_a)
+    if (_confirmed)
     {
       int result = Configuration.BuySpoiler(BuyedSpoiler, BuyedSpoiler.Price);
       if (result == 0)
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { SpoilersControl.VisibleRoot(true); };
+        DelegateVoidOneBool pTextHandle = (_button) => { SpoilersControl.VisibleRoot(true); };
         SpoilersControl.VisibleRoot(false);
         new TextWindow(Dict["SpoilerNotEnoughMoney"], pTextHandle).Build();
       }
       else
       {
-        DelegateVoidOneBool pTextHandle = (_b) => { new VisualTuningMenu().Build(); };
+        DelegateVoidOneBool pTextHandle = (_button) => { new VisualTuningMenu().Build(); };
         SpoilersControl.Unload();
         new TextWindow(Dict["SpoilerSuccessfulBuy"], pTextHandle).Build();
       }
