@@ -68,11 +68,11 @@ public class SuspensionInfo
 public class DiskGroup
 {
 	public string Name;
-	public DiskInfo[] SpList;
-	public DiskGroup(string _name, DiskInfo[] _sp_list)
+	public DiskInfo[] DiskList;
+	public DiskGroup(string _name, DiskInfo[] _disk_list)
 	{
 		Name = _name;
-		SpList = _sp_list;
+		DiskList = _disk_list;
 	}
 }
 

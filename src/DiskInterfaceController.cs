@@ -117,11 +117,11 @@ public class DiskInterfaceController : MonoBehaviour
 
         // Placeholder with disk id -1 until SetDefaultInfo supplies the real old data.
         OldData = new DefWheelData(0,0,-1);
-        var disks0 = Disk_Database[0].SpList;
-        var disks1 = Disk_Database[1].SpList;
-        var disks2 = Disk_Database[2].SpList;
-        var disks3 = Disk_Database[3].SpList;
-        var disks4 = Disk_Database[4].SpList;
+        var disks0 = Disk_Database[0].DiskList;
+        var disks1 = Disk_Database[1].DiskList;
+        var disks2 = Disk_Database[2].DiskList;
+        var disks3 = Disk_Database[3].DiskList;
+        var disks4 = Disk_Database[4].DiskList;
         int length0 = disks0.Length, length1 = disks1.Length, length2 = disks2.Length, length3 = disks3.Length, length4 = disks4.Length;
         // Example: group lengths 3, 4, 2, 5, 1 give 15 entries, with group one at 0..2, group two
         // at 3..6, and so on by the offsets below.
@@ -230,7 +230,7 @@ public class DiskInterfaceController : MonoBehaviour
         }
         else
         {
-            _disks=Disk_Database[_group-1].SpList;
+            _disks=Disk_Database[_group-1].DiskList;
         }
         int _disksLen=_disks.Length;
         CurrentListObjs=new GameObject[_disksLen];
