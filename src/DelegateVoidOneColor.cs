@@ -3,4 +3,4 @@
  */
 using UnityEngine;
 
-public delegate void DelegateVoidOneColor(Color _c);
+public delegate void DelegateVoidOneColor(Color _color);

@@ -1,4 +1,4 @@
 /// <summary>
-/// A callback that receives one int named _push_rect and returns nothing.
+/// A callback that receives one int and returns nothing.
 /// </summary>
-public delegate void DelegateVoidOneInt(int _push_rect);
+public delegate void DelegateVoidOneInt(int _int_param);
