@@ -59,9 +59,9 @@ public struct UpgradePartInformation
 					{
 						if (FeatureNumber == 3)
 						{
-							float impossible = features[3];
-							impossible *= Configuration.ge();
-							result += impossible;
+							float improvement = features[3];
+							improvement *= Configuration.ge();
+							result += improvement;
 						}
                         else
 						{
@@ -86,9 +86,9 @@ public struct UpgradePartInformation
 			{
 				if (FeatureNumber == 3)
 				{
-					float impossible = this.Features[FeatureNumber];
-					impossible *= Configuration.ge();
-					result = impossible;
+					float improvement = this.Features[FeatureNumber];
+					improvement *= Configuration.ge();
+					result = improvement;
 				}
 				else
 				{
