@@ -180,9 +180,9 @@ public class CarAnimation : MonoBehaviour {
 				if (i % 5 > 0 && i % 5 < 4 && slotIds[i] != 8 && slotIds[i] != 2) slotsLC.Add(i);
 			}
 			int countLC = slotsLC.Count > 0 ? rnd.Next(0, 3) : 0;
-			int[] linesLC = new int[countLC];
+			int[] chosenSlotsLC = new int[countLC];
 			for (int i = 0; i < countLC; i++) {
-				linesLC[i] = slotsLC[rnd.Next(0, slotsLC.Count)];
+				chosenSlotsLC[i] = slotsLC[rnd.Next(0, slotsLC.Count)];
 			}
 
 			int countRoadhog = rnd.Next(0, 5) / 2;
@@ -228,7 +228,7 @@ public class CarAnimation : MonoBehaviour {
 				
 				TrafficType tType = TrafficType.Normal; // Normal
 				for (int j = 0; j < countLC; j++) {
-					if (i == linesLC[j]) {
+					if (i == chosenSlotsLC[j]) {
 						tType = TrafficType.Lerning;
 						break;
 					}
@@ -415,11 +415,11 @@ public class CarAnimation : MonoBehaviour {
 			// is ahead under the same limit.
 			if (type == TrafficType.Roadhog || type == TrafficType.Resentful) {
 				if (!RaceStart && type != TrafficType.Resentful) continue;
-				float tUserDist = tCar.CalculateTimeCollision (UserInTraffic);
-				float tRivalDist = tCar.CalculateTimeCollision (RivalInTraffic);
+				float tUserTime = tCar.CalculateTimeCollision (UserInTraffic);
+				float tRivalTime = tCar.CalculateTimeCollision (RivalInTraffic);
 				if (((tCar.Line == UserInTraffic.TurnLine || tCar.Line == UserInTraffic.Line) &&
-				    (tUserDist > 0 && tUserDist < 1.5f && tCar.CurrentZ < UserInTraffic.CurrentZ)) ||
-				    (tCar.Line == RivalInTraffic.Line && tRivalDist > 0 && tRivalDist < 1.5f && tCar.CurrentZ < RivalInTraffic.CurrentZ)) {
+				    (tUserTime > 0 && tUserTime < 1.5f && tCar.CurrentZ < UserInTraffic.CurrentZ)) ||
+				    (tCar.Line == RivalInTraffic.Line && tRivalTime > 0 && tRivalTime < 1.5f && tCar.CurrentZ < RivalInTraffic.CurrentZ)) {
 					if (tCar.Line != 4) tCar.TurnRight(); else tCar.TurnLeft ();
 				}
 			}
