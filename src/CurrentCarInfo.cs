@@ -522,10 +522,10 @@ public class CurrentCarInfo
 		};
 		_dist = ChangeValue(_dist);		
 		_dist = Mathf.Clamp(_dist, MinLimit, MaxLimit);
-		Vector3 new_dist = UCBodyGO.transform.localPosition;
-		new_dist.y -= SuspOldDist;
-		new_dist.y += _dist;
-		UCBodyGO.transform.localPosition = new_dist;
+		Vector3 body_position = UCBodyGO.transform.localPosition;
+		body_position.y -= SuspOldDist;
+		body_position.y += _dist;
+		UCBodyGO.transform.localPosition = body_position;
 		SuspOldDist = _dist;
 		UpdateSuspensionsSprings();
 	}
@@ -668,9 +668,9 @@ public class CurrentCarInfo
 			//Разбираемся с тормозным диском
 			Transform brake = WheelsGO[i].transform.FindChild("Brake");
 			float wheel_scale = WheelsGO[i].transform.localScale.x;
-			float k1 = 2f / wheel_scale;
+			float brake_x_factor = 2f / wheel_scale;
 			float brake_scale = BrakesScale[CurrentTireType];
-			brake.localScale = new Vector3(brake_scale * k1, brake_scale, brake_scale);
+			brake.localScale = new Vector3(brake_scale * brake_x_factor, brake_scale, brake_scale);
 		}
 
 		ChangeDisk(CurrentDiskID);
@@ -874,12 +874,12 @@ public class CurrentCarInfo
 	}
 
 	//---
-	public void DisableCollider(bool _trigger)
+	public void DisableCollider(bool _solid)
 	{
 		Transform collider_parent = RecursiveFindTransform("Collider");
-		collider_parent.collider.isTrigger = !_trigger;
-		collider_parent.GetChild(0).collider.isTrigger = !_trigger;
-		DisabledCollidersBool = !_trigger;
+		collider_parent.collider.isTrigger = !_solid;
+		collider_parent.GetChild(0).collider.isTrigger = !_solid;
+		DisabledCollidersBool = !_solid;
 	}
 
 	//---Замена хромированных объекетов на обычных аналогов
@@ -1155,7 +1155,7 @@ public class CurrentCarInfo
 	}
 
 	//---
-	public void DisabledUnityCarPhysics(bool _disable)
+	public void DisabledUnityCarPhysics(bool _enable)
 	{
 		CarController controller = CarGO.GetComponent<AxisCarController>();
 		CarDynamics dynamics = CarGO.GetComponent<CarDynamics>();
@@ -1163,17 +1163,17 @@ public class CurrentCarInfo
 		{
 			controller = CarGO.GetComponent<MobileCarController>();
 		}
-		PhysicsEnabled = _disable;
-		CarGO.GetComponent<SoundController>().enabled = _disable;
-		controller.enabled = _disable;
-		CarGO.GetComponent<CarDynamics>().enabled = _disable;
-		CarGO.GetComponent<Drivetrain>().enabled = _disable;
-		CarGO.GetComponent<Wheels>().enabled = _disable;
+		PhysicsEnabled = _enable;
+		CarGO.GetComponent<SoundController>().enabled = _enable;
+		controller.enabled = _enable;
+		CarGO.GetComponent<CarDynamics>().enabled = _enable;
+		CarGO.GetComponent<Drivetrain>().enabled = _enable;
+		CarGO.GetComponent<Wheels>().enabled = _enable;
 		if (RecursiveFindTransform("NotBatching") == null)
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _disable;
+				WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _enable;
 				if (BrakesGO[i] != null)
 				{
 					BrakesGO[i].isStatic = true;
