@@ -12,7 +12,7 @@ public class VeloReflection : MonoBehaviour {
 	
 	void Start ()
 	{
-		_dt = transform.root.GetComponent<Drivetrain>();
+		_drivetrain = transform.root.GetComponent<Drivetrain>();
 		
 		_mat = renderer.material;
 		_riv_mat = StaticCarsController.RivalCurrentCar.BodyGO.renderer.material;
@@ -68,7 +68,7 @@ public class VeloReflection : MonoBehaviour {
 		{
 			// Rotation scales with speed: a velo of 90 adds 1 per second, or about 0.0167 per
 			// frame at 60 fps.
-			float angle_step=_dt.velo/90*Time.deltaTime;
+			float angle_step=_drivetrain.velo/90*Time.deltaTime;
 			
 			if(down)
 			{
@@ -141,7 +141,7 @@ public class VeloReflection : MonoBehaviour {
 		{
 			// YAngle advances here by the same rule as in Update, but only Update writes it to the
 			// material.
-			float angle_step=_dt.velo/90*Time.deltaTime;
+			float angle_step=_drivetrain.velo/90*Time.deltaTime;
 			
 			if(down)
 			{
@@ -214,7 +214,7 @@ public class VeloReflection : MonoBehaviour {
 		DestroyImmediate (CubemapTexture); 
 	}
 	
-	Drivetrain _dt;
+	Drivetrain _drivetrain;
 	
 	Material _mat, _riv_mat;
 	
