@@ -105,28 +105,28 @@ public class MenuController : MonoBehaviour {
 		Vector3 point = new Vector3(Screen.width / 2.0f, Screen.height - 1, 0);
 		
 		float step = Screen.width * 0.05f;
-		float memory = 0.0f;
+		float edgeX = 0.0f;
 		Ray ray;
 		RaycastHit hitInfo;
 		do {
-			memory = point.x;
+			edgeX = point.x;
 			point.x -= -1 * step;
 			ray = NGUICam.ScreenPointToRay(point);
 		} while(!_col.Raycast(ray, out hitInfo, 100.0f));
 		
 		do {
 			step = step / 2.0f;
-			point.x = memory + step / 2;
+			point.x = edgeX + step / 2;
 			ray = NGUICam.ScreenPointToRay(point);
 			bool hit = _col.Raycast(ray, out hitInfo, 100.0f);
 			if(hit) {
-				memory -= step / 2;
+				edgeX -= step / 2;
 			} else {
-				memory += step;
+				edgeX += step;
 			}
 		} while(step >= 3.0f);
 		_col.enabled = false;
-		return memory;
+		return edgeX;
 	}
 	/// <summary>
 	/// Same search along the y axis, walking down from the top row 10 pixels left of the right edge
@@ -137,27 +137,27 @@ public class MenuController : MonoBehaviour {
 		Vector3 point = new Vector3(Screen.width - 10, Screen.height - 1, 0);
 		
 		float step = Screen.height * 0.05f;
-		float memory = 0.0f;
+		float edgeY = 0.0f;
 		Ray ray;
 		RaycastHit hitInfo;
 		do {
-			memory = point.y;
+			edgeY = point.y;
 			point.y -= 1 * step;
 			ray = NGUICam.ScreenPointToRay(point);
 		} while(!_col.Raycast(ray, out hitInfo, 100.0f));
 		do {
 			step = step / 2.0f;
-			point.y = memory - step / 2;
+			point.y = edgeY - step / 2;
 			ray = NGUICam.ScreenPointToRay(point);
 			bool hit = _col.Raycast(ray, out hitInfo, 100.0f);
 			if(hit) {
-				memory += step / 2;
+				edgeY += step / 2;
 			} else {
-				memory -= step;
+				edgeY -= step;
 			}
 		} while(step >= 3.0f);
 		_col.enabled = false;
-		return memory;
+		return edgeY;
 	}
 	#endregion
 	
