@@ -235,16 +235,16 @@ public class PaintInterfaceController : MonoBehaviour
 				SwitchPaintObject(1);
 				break;
 			case "MetallicTypeButton":
-				SwitchPaintMaterial(0);
+				SwitchPaintMaterial((int)PaintMaterialTypeE.Metallic);
 				break;
 			case "CaramelTypeButton":
-				SwitchPaintMaterial(1);
+				SwitchPaintMaterial((int)PaintMaterialTypeE.Caramel);
 				break;
 			case "MattTypeButton":
-				SwitchPaintMaterial(2);
+				SwitchPaintMaterial((int)PaintMaterialTypeE.Matt);
 				break;
 			case "ChromeTypeButton":
-				SwitchPaintMaterial(3);
+				SwitchPaintMaterial((int)PaintMaterialTypeE.Chrome);
 				break;
 			case "ChooseCameraButton":
 				ChangeCameraPosition();
