@@ -255,14 +255,14 @@ public class SpoilersInterfaceController : MonoBehaviour
         {
             if (SelectedId != -1)
             {
-                int _old_one = CurListIDs.IndexOf(SelectedId);
-                SetGridItemActive(_old_one, false);
+                int _old_index = CurListIDs.IndexOf(SelectedId);
+                SetGridItemActive(_old_index, false);
             }
 
 
-            int _new_one = CurListIDs.IndexOf(_spoiler_id);
+            int _new_index = CurListIDs.IndexOf(_spoiler_id);
             SelectedId = _spoiler_id;
-            SetGridItemActive(_new_one, true);
+            SetGridItemActive(_new_index, true);
             ChangeSpoilerHandler(_spoiler_id);
             SetVisibilityParameters(true);
 
@@ -436,22 +436,22 @@ public class SpoilersInterfaceController : MonoBehaviour
 
     public void SpoilersSwitchSetLeft()
     {
-        int _new_index = CurrentGroupId-1;
-        if (_new_index < 0)
+        int _new_group = CurrentGroupId-1;
+        if (_new_group < 0)
         {
-            _new_index = 3;
+            _new_group = 3;
         }        
-        SpoilersSwitchSet(_new_index);        
+        SpoilersSwitchSet(_new_group);        
     }
 
     public void SpoilersSwitchSetRight()
     {
-        int _new_index = CurrentGroupId + 1;
-        if (_new_index >3)
+        int _new_group = CurrentGroupId + 1;
+        if (_new_group >3)
         {
-            _new_index = 0;
+            _new_group = 0;
         }
-        SpoilersSwitchSet(_new_index);
+        SpoilersSwitchSet(_new_group);
     }
 
     public void UpdateSpSetName()
