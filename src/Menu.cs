@@ -225,9 +225,9 @@ public class StatisticsMenu : Menu
     {
 		// Вложенные делегаты выглядят кошмарно, но деваться некуда: ConfirmationWindow использует DelegateVoidOneBool,
 		// тогда как нам требуется динамическое создание метода в данной функции.
-        DelegateVoidOneBool handle = new DelegateVoidOneBool(_button =>
+        DelegateVoidOneBool handle = new DelegateVoidOneBool(_confirmed =>
                                                              {
-                                                                 if (_button)
+                                                                 if (_confirmed)
                                                                  {
                                                                      Configuration.ResetGameProgress();
                                                                  }
